@@ -3,9 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.Central.Common.Enums;
-using VALNEVIK.CSSInterface;
-using VALNEVIK.Central.WS;
+using MYOB.Central.Common.Enums;
+using MYOB.CSSInterface;
+using MYOB.Central.WS;
 using Renladex.VPM.Client.UIHelperClasses;
 
 
@@ -1112,7 +1112,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                         colGroup = table.Columns.Add("MyDotLoginName");
                         colGroup.DataMember = "MyDotLoginName";
-                        colGroup.Caption = "my.VALNEVIK login";
+                        colGroup.Caption = "my.MYOB login";
                         colGroup.EditType = Janus.Windows.GridEX.EditType.NoEdit;
                         colGroup.ShowInFieldChooser = true;
                         colGroup.Visible = false;

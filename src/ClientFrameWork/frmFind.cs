@@ -6,26 +6,26 @@ using System.Windows.Forms;
 using System.Data;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using VALNEVIK.CSSInterface;
-using VALNEVIK.Central.Common.Enums;
+using MYOB.CSSInterface;
+using MYOB.Central.Common.Enums;
 using CSS;
 using NodeTree;
-using VALNEVIK.AF.Core.Customisation;
-using VALNEVIK.AF.DataObjects;
-using VALNEVIK.CSSInterface.UI;
-using VALNEVIK.CSSInterface.BusinessObjects;
-using VALNEVIK.CSSInterface.BusinessLogic.Search;
-using VALNEVIK.CSSInterface.Core.Search;
+using MYOB.AF.Core.Customisation;
+using MYOB.AF.DataObjects;
+using MYOB.CSSInterface.UI;
+using MYOB.CSSInterface.BusinessObjects;
+using MYOB.CSSInterface.BusinessLogic.Search;
+using MYOB.CSSInterface.Core.Search;
 using BMyListData;
 using Microsoft.VisualBasic;
 using Janus.Windows.UI.Dock;
-using VALNEVIK.Central.Common.Security;
-using VALNEVIK.CSSInterface.Licensing;
+using MYOB.Central.Common.Security;
+using MYOB.CSSInterface.Licensing;
 using CSS.SenderGroup;
 using DataAccess;
 using ReportDescriptors;
 using Renladex.VPM.Client.UIHelperClasses;
-using LoginDescriptor = VALNEVIK.CSSInterface.BusinessObjects.LoginDescriptor;
+using LoginDescriptor = MYOB.CSSInterface.BusinessObjects.LoginDescriptor;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
@@ -44,7 +44,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         private System.ComponentModel.IContainer components;
 
-        private VALNEVIK.Central.Common.Enums.eFindType _FindType;
+        private MYOB.Central.Common.Enums.eFindType _FindType;
         private int _CollectionID;
 
         private string _SearchString;
@@ -69,14 +69,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
         private bool Cancelled;
         private int mReportID = -1;
         private int mListID = -1;
-        private VALNEVIK.Central.Common.Enums.ExtraFieldGroupEnum mExtraGroupId = VALNEVIK.Central.Common.Enums.ExtraFieldGroupEnum.ExtraFieldGroupNone;
+        private MYOB.Central.Common.Enums.ExtraFieldGroupEnum mExtraGroupId = MYOB.Central.Common.Enums.ExtraFieldGroupEnum.ExtraFieldGroupNone;
         private int mCurrentReportId = -1;
         private System.Data.DataTable mReportData = null;
         private DateTime? _reportSearchStartDate = null;
         private DateTime? _reportSearchEndDate = null;
 
         //CSS Interface variables
-        private VALNEVIK.CSSInterface.PropertyBag _pb;
+        private MYOB.CSSInterface.PropertyBag _pb;
         private bool mShowCheckedColumn;
 
         // local property
@@ -120,7 +120,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         }
         private Label _lblSearchFor;
 
-        internal virtual VALNEVIK.AF.Core.UXControls.EditBox txtSearchFor
+        internal virtual MYOB.AF.Core.UXControls.EditBox txtSearchFor
         {
             get { return _txtSearchFor; }
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -140,7 +140,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 }
             }
         }
-        private VALNEVIK.AF.Core.UXControls.EditBox _txtSearchFor;
+        private MYOB.AF.Core.UXControls.EditBox _txtSearchFor;
 
         internal virtual Label lblResultCount
         {
@@ -441,7 +441,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmFind));
 
             this.lblSearchFor = new System.Windows.Forms.Label();
-            this.txtSearchFor = new VALNEVIK.AF.Core.UXControls.EditBox();
+            this.txtSearchFor = new MYOB.AF.Core.UXControls.EditBox();
             this.lblResultCount = new System.Windows.Forms.Label();
             this.GridEX1 = new Janus.Windows.GridEX.GridEX();
             this.chkSearchAnyPart = new System.Windows.Forms.CheckBox();
@@ -479,14 +479,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.txtSearchFor.CurrentId = -1;
             resources.ApplyResources(this.txtSearchFor, "txtSearchFor");
             this.txtSearchFor.ForeColor = System.Drawing.SystemColors.ControlText;
-            this.txtSearchFor.HighlightBehavior = VALNEVIK.AF.Core.UXControls.HighlightBehavior.Disabled;
+            this.txtSearchFor.HighlightBehavior = MYOB.AF.Core.UXControls.HighlightBehavior.Disabled;
             this.txtSearchFor.IsDirty = false;
             this.txtSearchFor.Name = "txtSearchFor";
             this.txtSearchFor.Top = 10;
             this.txtSearchFor.Left = 80;
             this.txtSearchFor.Width = 300;
             this.txtSearchFor.SelectedId = -1;
-            this.txtSearchFor.TextBoxMode = VALNEVIK.AF.Core.UXControls.TextBoxMode.Normal;
+            this.txtSearchFor.TextBoxMode = MYOB.AF.Core.UXControls.TextBoxMode.Normal;
             this.txtSearchFor.UseButtonImageSize = true;
             this.txtSearchFor.TabIndex = 1;
             //
@@ -676,7 +676,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             // This call is required by the Windows Form Designer.
             InitializeComponent();
 
-            _FindType = (VALNEVIK.Central.Common.Enums.eFindType)Params[0];
+            _FindType = (MYOB.Central.Common.Enums.eFindType)Params[0];
             if (Params.GetLength(0) > 1)
             {
                 _SearchString = Params[1].ToString();

@@ -15,27 +15,27 @@ using System.Threading.Tasks;
 
 using Keyoti.RapidSpell;
 
-using VALNEVIK.AF.Core.LangResources;
+using MYOB.AF.Core.LangResources;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.AF.BusinessLogic;
-using VALNEVIK.AF.Core.DataObjects.Documents;
-using DocumentDataType = VALNEVIK.AF.Core.DataObjects.Documents.DocumentPathInfo.DocumentDataType;
-using AF = VALNEVIK.AF;
-using Central = VALNEVIK.Central;
-using WS = VALNEVIK.Central.WS;
-using CSSInterface = VALNEVIK.CSSInterface;
+using MYOB.AF.BusinessLogic;
+using MYOB.AF.Core.DataObjects.Documents;
+using DocumentDataType = MYOB.AF.Core.DataObjects.Documents.DocumentPathInfo.DocumentDataType;
+using AF = MYOB.AF;
+using Central = MYOB.Central;
+using WS = MYOB.Central.WS;
+using CSSInterface = MYOB.CSSInterface;
 
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
-    public class Host : VALNEVIK.CSSInterface.CSSHost, VALNEVIK.CSSTaskManagement.ICSSTaskProvider
+    public class Host : MYOB.CSSInterface.CSSHost, MYOB.CSSTaskManagement.ICSSTaskProvider
     {
         internal frmMain MainForm;
         private readonly Personalisation _personalisation;
-        private VALNEVIK.CSSInterface.Host.Token _adminToken;
-        private VALNEVIK.CSSInterface.Host.Token _employeeToken;
-        private VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService _bulkEmailService;
+        private MYOB.CSSInterface.Host.Token _adminToken;
+        private MYOB.CSSInterface.Host.Token _employeeToken;
+        private MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService _bulkEmailService;
         private readonly AF.BusinessLogic.Security.PracticeSecurityService _practiceSecurityService;
         private readonly AF.BusinessLogic.Security.EmployeeSecurityService _employeeSecurityService;
         private bool mbRegisterExternal;
@@ -49,16 +49,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
         }
 
         private delegate void NoArgsDelegate();
-        private delegate void RegisterDelegate(VALNEVIK.CSSInterface.FrameworkForm frameworkForm);
-        private delegate void RegisterFormDelegate(VALNEVIK.CSSInterface.FrameworkForm frameworkForm, int collectionId, bool callerIsParent);
+        private delegate void RegisterDelegate(MYOB.CSSInterface.FrameworkForm frameworkForm);
+        private delegate void RegisterFormDelegate(MYOB.CSSInterface.FrameworkForm frameworkForm, int collectionId, bool callerIsParent);
 
-        VALNEVIK.CSSInterface.PropertyBag VALNEVIK.CSSTaskManagement.ICSSTaskProvider.GetNote()
+        MYOB.CSSInterface.PropertyBag MYOB.CSSTaskManagement.ICSSTaskProvider.GetNote()
         {
             UIHelperClasses.FormFactory.UIHelperClasses.Note frmTemp = new UIHelperClasses.FormFactory.UIHelperClasses.Note();
             return this.RegisterModalForm(frmTemp);
         }
 
-        public VALNEVIK.CSSInterface.PropertyBag GetNote(string title, string note)
+        public MYOB.CSSInterface.PropertyBag GetNote(string title, string note)
         {
             UIHelperClasses.FormFactory.UIHelperClasses.Note frmTemp = new UIHelperClasses.FormFactory.UIHelperClasses.Note(title, note);
             return this.RegisterModalForm(frmTemp);
@@ -66,14 +66,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         public override bool HasBeenProvisioned(int productId)
         {
-            VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService provisioning =
-                new VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService();
+            MYOB.AF.BusinessLogic.Maintenance.ProvisioningService provisioning =
+                new MYOB.AF.BusinessLogic.Maintenance.ProvisioningService();
             return provisioning.HasBeenProvisionedOnline(productId);
         }
 
         public override string GetProvisionedDataSetId(int productId)
         {
-            VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService provisioning = new VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService();
+            MYOB.AF.BusinessLogic.Maintenance.ProvisioningService provisioning = new MYOB.AF.BusinessLogic.Maintenance.ProvisioningService();
             return provisioning.GetProvisionedOnlineDataSetId(productId);
         }
 
@@ -99,7 +99,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             get { return UIHelperClasses.LocalSettings.CSSContext; }
         }
 
-        public override VALNEVIK.CSSInterface.ICSSPersonalisation Personalisation
+        public override MYOB.CSSInterface.ICSSPersonalisation Personalisation
         {
             get
             {
@@ -107,13 +107,13 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override VALNEVIK.CSSInterface.Host.Token AdminToken
+        public override MYOB.CSSInterface.Host.Token AdminToken
         {
             get
             {
                 if (_adminToken == null)
                 {
-                    _adminToken = new VALNEVIK.CSSInterface.Host.Token();
+                    _adminToken = new MYOB.CSSInterface.Host.Token();
                 }
 
                 if (_adminToken.HasTokenExpired)
@@ -130,13 +130,13 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override VALNEVIK.CSSInterface.Host.Token EmployeeToken
+        public override MYOB.CSSInterface.Host.Token EmployeeToken
         {
             get
             {
                 if (_employeeToken == null)
                 {
-                    _employeeToken = new VALNEVIK.CSSInterface.Host.Token();
+                    _employeeToken = new MYOB.CSSInterface.Host.Token();
                 }
 
                 if (_employeeToken.HasTokenExpired)
@@ -167,7 +167,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override bool LoginWithMyValnevik
+        public override bool LoginWithMyMyob
         {
             get
             {
@@ -209,7 +209,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override void OpenClient(int clientId, VALNEVIK.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
+        public override void OpenClient(int clientId, MYOB.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
         {
 
             int contactId = WS.WebServices.Client.GetContactId(UIHelperClasses.LocalSettings.ConnectionStringKey, clientId);
@@ -257,7 +257,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override void OpenClient(string clientCode, VALNEVIK.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
+        public override void OpenClient(string clientCode, MYOB.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
         {
             var clientId = WS.WebServices.Client.GetClientId(UIHelperClasses.LocalSettings.ConnectionStringKey, clientCode);
             var contactId = WS.WebServices.Client.GetContactId(UIHelperClasses.LocalSettings.ConnectionStringKey, clientId);
@@ -339,7 +339,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override void OpenContact(int contactId, VALNEVIK.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
+        public override void OpenContact(int contactId, MYOB.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
         {
             var clientId = WS.WebServices.Client.GetClientId(UIHelperClasses.LocalSettings.ConnectionStringKey, contactId);
             if (clientId == 0)
@@ -389,7 +389,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             frmEmployee.Register();
         }
 
-        public override void OpenEmployee(int employeeId, VALNEVIK.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
+        public override void OpenEmployee(int employeeId, MYOB.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
         {
             UIHelperClasses.FormFactory.Employee.EmployeeDetails frmEmployee = new UIHelperClasses.FormFactory.Employee.EmployeeDetails(employeeId, (int)coreTabToLoad);
             frmEmployee.Register();
@@ -407,7 +407,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             frmAssignment.Register();
         }
 
-        public override void OpenAssignment(int assignmentId, VALNEVIK.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
+        public override void OpenAssignment(int assignmentId, MYOB.CSSInterface.ICSSClientFormPlugIn.CoreTabs coreTabToLoad)
         {
             UIHelperClasses.FormFactory.Assignment.Assignment frmAssignment = new UIHelperClasses.FormFactory.Assignment.Assignment(assignmentId, (int)coreTabToLoad);
             frmAssignment.Register();
@@ -419,7 +419,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             frmAssignment.Register();
         }
 
-        public override void OpenAssignment(int assignmentId, string tabKeyToLoad, VALNEVIK.CSSInterface.PropertyBag extraInfoToLoad)
+        public override void OpenAssignment(int assignmentId, string tabKeyToLoad, MYOB.CSSInterface.PropertyBag extraInfoToLoad)
         {
             UIHelperClasses.FormFactory.Assignment.Assignment frmAssignment = new UIHelperClasses.FormFactory.Assignment.Assignment(assignmentId, tabKeyToLoad, extraInfoToLoad);
             frmAssignment.Register();
@@ -486,13 +486,13 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             var employeeIdList = new List<int>();
             employeeIdList.Add(EmployeeId);
-            var cloudFileService = new VALNEVIK.AF.BusinessLogic.Employee.CloudFileService();
+            var cloudFileService = new MYOB.AF.BusinessLogic.Employee.CloudFileService();
             return cloudFileService.AddEmployeesToClientFile(clientId, fileGuid, employeeIdList, clientName).Message;
         }
 
         public override string AddRemoveTeamMembers(string fileId, int clientId, EventArgs e)
         {
-            var teamArg = e as VALNEVIK.AF.Core.DataObjects.Contact.TeamChangeEvent;
+            var teamArg = e as MYOB.AF.Core.DataObjects.Contact.TeamChangeEvent;
             if (teamArg != null)
             {
                 if (MessageBox.Show(
@@ -504,7 +504,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     return string.Empty;
                 }
 
-                var cloudFileService = new VALNEVIK.AF.BusinessLogic.Employee.CloudFileService();
+                var cloudFileService = new MYOB.AF.BusinessLogic.Employee.CloudFileService();
                 return cloudFileService.AddRemoveCloudFileAccessForNonTeamMembers(teamArg, clientId, fileId);
             }
             return string.Empty;
@@ -512,14 +512,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         public override void UpdateCloudFileLastAccess(int clientId, string fileId)
         {
-            var cloudFileService = new VALNEVIK.AF.BusinessLogic.Employee.CloudFileService();
+            var cloudFileService = new MYOB.AF.BusinessLogic.Employee.CloudFileService();
             cloudFileService.UpdateLastAccessDate(EmployeeId, clientId, fileId);
         }
 
         public override Task<bool> ProvisionOnlineDatabase(int productId)
         {
-            VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService provisioning =
-                new VALNEVIK.AF.BusinessLogic.Maintenance.ProvisioningService();
+            MYOB.AF.BusinessLogic.Maintenance.ProvisioningService provisioning =
+                new MYOB.AF.BusinessLogic.Maintenance.ProvisioningService();
 
             return provisioning.CreateProvisionedProduct(productId);
         }
@@ -640,27 +640,27 @@ namespace Renladex.VPM.Client.ClientFrameWork
         }
 
 
-        public override int[] RetrieveEntityId(VALNEVIK.CSSInterface.CSSFormEventHandler.CSSEventArea type)
+        public override int[] RetrieveEntityId(MYOB.CSSInterface.CSSFormEventHandler.CSSEventArea type)
         {
 
-            VALNEVIK.CSSInterface.EntityType et = default(VALNEVIK.CSSInterface.EntityType);
+            MYOB.CSSInterface.EntityType et = default(MYOB.CSSInterface.EntityType);
             switch (type)
             {
-                case VALNEVIK.CSSInterface.CSSFormEventHandler.CSSEventArea.Admin:
-                    et = VALNEVIK.CSSInterface.EntityType.Admin;
+                case MYOB.CSSInterface.CSSFormEventHandler.CSSEventArea.Admin:
+                    et = MYOB.CSSInterface.EntityType.Admin;
                     break;
-                case VALNEVIK.CSSInterface.CSSFormEventHandler.CSSEventArea.Clients:
-                    et = VALNEVIK.CSSInterface.EntityType.Client;
+                case MYOB.CSSInterface.CSSFormEventHandler.CSSEventArea.Clients:
+                    et = MYOB.CSSInterface.EntityType.Client;
                     break;
-                case VALNEVIK.CSSInterface.CSSFormEventHandler.CSSEventArea.Employees:
-                    et = VALNEVIK.CSSInterface.EntityType.Employee;
+                case MYOB.CSSInterface.CSSFormEventHandler.CSSEventArea.Employees:
+                    et = MYOB.CSSInterface.EntityType.Employee;
                     break;
-                case VALNEVIK.CSSInterface.CSSFormEventHandler.CSSEventArea.Reports:
-                    et = VALNEVIK.CSSInterface.EntityType.Reports;
+                case MYOB.CSSInterface.CSSFormEventHandler.CSSEventArea.Reports:
+                    et = MYOB.CSSInterface.EntityType.Reports;
                     break;
             }
 
-            VALNEVIK.CSSInterface.PropertyBag prop = UIHelperClasses.UIHelperClass.GetResultFromCoreDialog(et, null);
+            MYOB.CSSInterface.PropertyBag prop = UIHelperClasses.UIHelperClass.GetResultFromCoreDialog(et, null);
             int[] result = null;
 
             if (prop.Contains("CheckedIds"))
@@ -735,14 +735,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         #region Form Registration
 
-        public override void RegisterExternalForm(VALNEVIK.CSSInterface.FrameworkForm frameWorkForm)
+        public override void RegisterExternalForm(MYOB.CSSInterface.FrameworkForm frameWorkForm)
         {
 
             base.Register(frameWorkForm);
 
             Form oForm = default(Form);
 
-            UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSInterface.ICSSDisplayMainArea).ToString()][frameWorkForm.FullyQualifiedName];
+            UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSInterface.ICSSDisplayMainArea).ToString()][frameWorkForm.FullyQualifiedName];
 
             if (plugIn == null)
             {
@@ -798,7 +798,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         }
 
-        public override VALNEVIK.CSSInterface.PropertyBag RegisterModalForm(VALNEVIK.CSSInterface.FrameworkForm frameworkForm)
+        public override MYOB.CSSInterface.PropertyBag RegisterModalForm(MYOB.CSSInterface.FrameworkForm frameworkForm)
         {
             // Get the Form the is being requested to display
             // retrieve the assembly name
@@ -809,7 +809,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             Form theForm = default(Form);
             string nameSpace = null;
             bool usePlugIn = true;
-            VALNEVIK.CSSInterface.PropertyBag propertyBag = null;
+            MYOB.CSSInterface.PropertyBag propertyBag = null;
             nameSpace = null;
             if (frameworkForm is Renladex.VPM.Client.UIHelperClasses.FrameworkForm)
             {
@@ -822,7 +822,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             {
                 try
                 {
-                    UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSInterface.ICSSDisplayMainArea).ToString()][frameworkForm.FullyQualifiedName];
+                    UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSInterface.ICSSDisplayMainArea).ToString()][frameworkForm.FullyQualifiedName];
                     if (plugIn == null)
                     {
                         Interaction.MsgBox("The form " + frameworkForm.FullyQualifiedName + "\n" + "cannot be found or the constructer" + "\n" + "is missing a framework form argument", MsgBoxStyle.Exclamation, "Important Information");
@@ -888,7 +888,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
 
             //Show the form as a modal window and pass back the returned arguments
-            if (theForm is VALNEVIK.CSSInterface.ICSSDisplayModalForm)
+            if (theForm is MYOB.CSSInterface.ICSSDisplayModalForm)
             {
                 try
                 {
@@ -901,7 +901,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                     UIHelperClasses.LocalSettings.ICSSPlugInSetContext(theForm);
 
-                    propertyBag = ((VALNEVIK.CSSInterface.ICSSDisplayModalForm)theForm).Display();
+                    propertyBag = ((MYOB.CSSInterface.ICSSDisplayModalForm)theForm).Display();
                 }
                 catch (Exception exc)
                 {
@@ -911,7 +911,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else
             {
-                throw new InvalidCastException(string.Format("Form {0} does not implement VALNEVIK.CSSInterface.ICSSDisplayModalForm.", theForm.Name));
+                throw new InvalidCastException(string.Format("Form {0} does not implement MYOB.CSSInterface.ICSSDisplayModalForm.", theForm.Name));
             }
 
             return propertyBag;
@@ -959,7 +959,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return UIHelperClasses.HelpFunctions.ShowHelp(keyDownSender, isModal);
         }
 
-        public override void Register(VALNEVIK.CSSInterface.FrameworkForm frameworkForm)
+        public override void Register(MYOB.CSSInterface.FrameworkForm frameworkForm)
         {
             if (this.MainForm.InvokeRequired)
             {
@@ -971,7 +971,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override void RegisterForm(VALNEVIK.CSSInterface.FrameworkForm frameworkForm, int collectionId, bool callerIsParent)
+        public override void RegisterForm(MYOB.CSSInterface.FrameworkForm frameworkForm, int collectionId, bool callerIsParent)
         {
             Stopwatch watch = new Stopwatch();
             watch.Start();
@@ -1013,7 +1013,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                     if (usePlugIn)
                     {
-                        UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSInterface.ICSSDisplayMainArea).ToString()][frameworkForm.FullyQualifiedName];
+                        UIHelperClasses.Plugins.PlugIn plugIn = UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSInterface.ICSSDisplayMainArea).ToString()][frameworkForm.FullyQualifiedName];
                         if (plugIn == null)
                         {
                             Interaction.MsgBox("The form " + frameworkForm.FullyQualifiedName + " cannot be found", MsgBoxStyle.Exclamation, "Important Information");
@@ -1039,7 +1039,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     if (oForm != null)
                     {
                         UIHelperClasses.LocalSettings.ICSSPlugInSetContext(oForm);
-                        VALNEVIK.CSSInterface.SideBarGroups group = MainForm.RegisterFormInternal(oForm, collectionId, callerIsParent);
+                        MYOB.CSSInterface.SideBarGroups group = MainForm.RegisterFormInternal(oForm, collectionId, callerIsParent);
                         if (group != null)
                         {
                             group.FrameworkForm = frameworkForm;
@@ -1082,17 +1082,17 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         #region Navigation Methods
 
-        public override Form FindHomepage(VALNEVIK.Central.Common.Enums.eHomeType homeType)
+        public override Form FindHomepage(MYOB.Central.Common.Enums.eHomeType homeType)
         {
             return this.MainForm.FindHomepage(homeType);
         }
 
-        public override int GetExistingFramworkFormCollectionId(VALNEVIK.CSSInterface.FrameworkForm frameworkForm)
+        public override int GetExistingFramworkFormCollectionId(MYOB.CSSInterface.FrameworkForm frameworkForm)
         {
             return this.MainForm.GetExistingFrameworkFormCollectionId(frameworkForm);
         }
 
-        public override VALNEVIK.CSSInterface.FrameworkForm GetExistingFramworkForm(int collectionId)
+        public override MYOB.CSSInterface.FrameworkForm GetExistingFramworkForm(int collectionId)
         {
             return this.MainForm.GetExistingFramworkForm(collectionId);
         }
@@ -1115,7 +1115,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return (Microsoft.VisualBasic.Collection)this.MainForm.PluginMenus[productName];
         }
 
-        public override void MailMerge(VALNEVIK.CSSInterface.MergeType type, int[] ids)
+        public override void MailMerge(MYOB.CSSInterface.MergeType type, int[] ids)
         {
             if (ids == null)
             {
@@ -1139,16 +1139,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 Central.Common.Enums.eFindType findType = default(Central.Common.Enums.eFindType);
                 switch (type)
                 {
-                    case VALNEVIK.CSSInterface.MergeType.Admin:
+                    case MYOB.CSSInterface.MergeType.Admin:
                         findType = Central.Common.Enums.eFindType.Contacts;
                         break;
-                    case VALNEVIK.CSSInterface.MergeType.Clients:
+                    case MYOB.CSSInterface.MergeType.Clients:
                         findType = Central.Common.Enums.eFindType.Clients;
                         break;
-                    case VALNEVIK.CSSInterface.MergeType.Employees:
+                    case MYOB.CSSInterface.MergeType.Employees:
                         findType = Central.Common.Enums.eFindType.Employees;
                         break;
-                    case VALNEVIK.CSSInterface.MergeType.Reports:
+                    case MYOB.CSSInterface.MergeType.Reports:
                         findType = Central.Common.Enums.eFindType.Reports;
                         break;
                 }
@@ -1172,16 +1172,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        VALNEVIK.CSSTaskManagement.CSSTaskAction VALNEVIK.CSSTaskManagement.ICSSTaskProvider.GetTaskAction(string fullName)
+        MYOB.CSSTaskManagement.CSSTaskAction MYOB.CSSTaskManagement.ICSSTaskProvider.GetTaskAction(string fullName)
         {
-            if (UIHelperClasses.LocalSettings.HomePageApplets["VALNEVIK.CSSTaskManagement.CSSTaskAction"] != null)
+            if (UIHelperClasses.LocalSettings.HomePageApplets["MYOB.CSSTaskManagement.CSSTaskAction"] != null)
             {
-                foreach (DictionaryEntry o in UIHelperClasses.LocalSettings.HomePageApplets["VALNEVIK.CSSTaskManagement.CSSTaskAction"])
+                foreach (DictionaryEntry o in UIHelperClasses.LocalSettings.HomePageApplets["MYOB.CSSTaskManagement.CSSTaskAction"])
                 {
                     UIHelperClasses.Plugins.PlugIn plugIn = (UIHelperClasses.Plugins.PlugIn)o.Value;
                     try
                     {
-                        VALNEVIK.CSSTaskManagement.CSSTaskAction obj = (VALNEVIK.CSSTaskManagement.CSSTaskAction)plugIn.CreateInstance();
+                        MYOB.CSSTaskManagement.CSSTaskAction obj = (MYOB.CSSTaskManagement.CSSTaskAction)plugIn.CreateInstance();
 
                         if (obj == null)
                         {
@@ -1224,34 +1224,34 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return text;
         }
 
-        public override VALNEVIK.CSSInterface.CSSMRUItem[] RetrieveMRU()
+        public override MYOB.CSSInterface.CSSMRUItem[] RetrieveMRU()
         {
             int index = 0;
             UIHelperClasses.RecentActivity recentActivity = new UIHelperClasses.RecentActivity();
-            VALNEVIK.CSSInterface.CSSMRUItem[] results = null;
+            MYOB.CSSInterface.CSSMRUItem[] results = null;
 
             foreach (UIHelperClasses.ActivityItem item in recentActivity)
             {
                 //Make the list bigger
-                results = (VALNEVIK.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new VALNEVIK.CSSInterface.CSSMRUItem[index + 1]);
+                results = (MYOB.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new MYOB.CSSInterface.CSSMRUItem[index + 1]);
                 //Add the new row
 
-                results[index] = new VALNEVIK.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
+                results[index] = new MYOB.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
                 index++;
             }
 
             if (results == null)
-                return new VALNEVIK.CSSInterface.CSSMRUItem[0];
+                return new MYOB.CSSInterface.CSSMRUItem[0];
             else
                 return results;
         }
 
         //Get recently used items just by type
-        public override VALNEVIK.CSSInterface.CSSMRUItem[] RetrieveMRU(VALNEVIK.CSSInterface.MRUItemType type)
+        public override MYOB.CSSInterface.CSSMRUItem[] RetrieveMRU(MYOB.CSSInterface.MRUItemType type)
         {
             int index = 0;
             UIHelperClasses.RecentActivity recentActivity = new UIHelperClasses.RecentActivity();
-            VALNEVIK.CSSInterface.CSSMRUItem[] results = null;
+            MYOB.CSSInterface.CSSMRUItem[] results = null;
 
             foreach (UIHelperClasses.ActivityItem item in recentActivity)
             {
@@ -1259,42 +1259,42 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 if (item.Type == type)
                 {
                     //Make the list bigger
-                    results = (VALNEVIK.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new VALNEVIK.CSSInterface.CSSMRUItem[index + 1]);
+                    results = (MYOB.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new MYOB.CSSInterface.CSSMRUItem[index + 1]);
                     //Add the new row
-                    results[index] = new VALNEVIK.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
+                    results[index] = new MYOB.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
 
                     index++;
                 }
             }
             if (results == null)
-                return new VALNEVIK.CSSInterface.CSSMRUItem[0];
+                return new MYOB.CSSInterface.CSSMRUItem[0];
             else
                 return results;
 
         }
 
         //Get recently used items based on where they've been used.
-        public override VALNEVIK.CSSInterface.CSSMRUItem[] RetrieveMRU(string pluginName)
+        public override MYOB.CSSInterface.CSSMRUItem[] RetrieveMRU(string pluginName)
         {
             int index = 0;
             UIHelperClasses.RecentActivity recentActivity = new UIHelperClasses.RecentActivity();
-            VALNEVIK.CSSInterface.CSSMRUItem[] results = null;
+            MYOB.CSSInterface.CSSMRUItem[] results = null;
 
             foreach (UIHelperClasses.ActivityItem item in recentActivity)
             {
-                if (item.Type == VALNEVIK.CSSInterface.MRUItemType.CSSForm &
+                if (item.Type == MYOB.CSSInterface.MRUItemType.CSSForm &
                 Operators.CompareString(item.PluginName, pluginName, false) == 0)
                 {
                     //Make the list bigger
-                    results = (VALNEVIK.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new VALNEVIK.CSSInterface.CSSMRUItem[index + 1]);
+                    results = (MYOB.CSSInterface.CSSMRUItem[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new MYOB.CSSInterface.CSSMRUItem[index + 1]);
                     //Add the new row
-                    results[index] = new VALNEVIK.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
+                    results[index] = new MYOB.CSSInterface.CSSMRUItem(item.ID, item.Description.Substring(item.Description.IndexOf(":") + 2), item.Type, item.PluginName);
 
                     index++;
                 }
             }
             if (results == null)
-                return new VALNEVIK.CSSInterface.CSSMRUItem[0];
+                return new MYOB.CSSInterface.CSSMRUItem[0];
             else
                 return results;
         }
@@ -1302,9 +1302,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
         //Create a new task
         public override int NewTask()
         {
-            VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm();
-            VALNEVIK.CSSInterface.PropertyBag returnInfo = this.RegisterModalForm(frmTemp);
-            VALNEVIK.CSSTaskManagement.CSSTask task = returnInfo["Task"] as VALNEVIK.CSSTaskManagement.CSSTask;
+            MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm();
+            MYOB.CSSInterface.PropertyBag returnInfo = this.RegisterModalForm(frmTemp);
+            MYOB.CSSTaskManagement.CSSTask task = returnInfo["Task"] as MYOB.CSSTaskManagement.CSSTask;
             if ((task != null))
             {
                 return task.TaskId;
@@ -1316,16 +1316,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
         //Open a task for edit
         public override void OpenTask(int taskId)
         {
-            VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm(VALNEVIK.CSSTaskManagement.CSSTask.Open(taskId));
+            MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm(MYOB.CSSTaskManagement.CSSTask.Open(taskId));
             this.RegisterModalForm(frmTemp);
         }
 
         //get all the tasks the host can perform
-        VALNEVIK.CSSTaskManagement.CSSTaskAction[] VALNEVIK.CSSTaskManagement.ICSSTaskProvider.GetTaskActions()
+        MYOB.CSSTaskManagement.CSSTaskAction[] MYOB.CSSTaskManagement.ICSSTaskProvider.GetTaskActions()
         {
             int count = 0;
-            UIHelperClasses.Plugins.PlugIns templates = UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSTaskManagement.CSSTaskAction).ToString()];
-            VALNEVIK.CSSTaskManagement.CSSTaskAction[] results = new VALNEVIK.CSSTaskManagement.CSSTaskAction[1];
+            UIHelperClasses.Plugins.PlugIns templates = UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSTaskManagement.CSSTaskAction).ToString()];
+            MYOB.CSSTaskManagement.CSSTaskAction[] results = new MYOB.CSSTaskManagement.CSSTaskAction[1];
 
             if (templates != null)
             {
@@ -1334,7 +1334,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     UIHelperClasses.Plugins.PlugIn plugIn = (UIHelperClasses.Plugins.PlugIn)oItem.Value;
                     try
                     {
-                        VALNEVIK.CSSTaskManagement.CSSTaskAction obj = (VALNEVIK.CSSTaskManagement.CSSTaskAction)plugIn.CreateInstance();
+                        MYOB.CSSTaskManagement.CSSTaskAction obj = (MYOB.CSSTaskManagement.CSSTaskAction)plugIn.CreateInstance();
 
                         if (obj == null)
                         {
@@ -1342,7 +1342,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                         }
                         else
                         {
-                            results = (VALNEVIK.CSSTaskManagement.CSSTaskAction[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new VALNEVIK.CSSTaskManagement.CSSTaskAction[count + 1]);
+                            results = (MYOB.CSSTaskManagement.CSSTaskAction[])Microsoft.VisualBasic.CompilerServices.Utils.CopyArray(results, new MYOB.CSSTaskManagement.CSSTaskAction[count + 1]);
                             results[count] = obj;
 
                             count = checked(count + 1);
@@ -1371,20 +1371,20 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override VALNEVIK.CSSInterface.SegmentationMode CurrentSegmentationMode
+        public override MYOB.CSSInterface.SegmentationMode CurrentSegmentationMode
         {
             get
             {
                 if (UIHelperClasses.LocalSettings.IsAOMode)
                 {
-                    return VALNEVIK.CSSInterface.SegmentationMode.Time;
+                    return MYOB.CSSInterface.SegmentationMode.Time;
                 }
 
-                return VALNEVIK.CSSInterface.SegmentationMode.Timeless;
+                return MYOB.CSSInterface.SegmentationMode.Timeless;
             }
         }
 
-        public override DataTable GetMailMergeData(string context, DataTable reportData, DataSet extraFieldsAndResponsibilities, VALNEVIK.CSSInterface.PropertyBag propertyBag)
+        public override DataTable GetMailMergeData(string context, DataTable reportData, DataSet extraFieldsAndResponsibilities, MYOB.CSSInterface.PropertyBag propertyBag)
         {
             DataSet mailMergeData;
             var frmTemp = new frmMailMerge();
@@ -1431,26 +1431,26 @@ namespace Renladex.VPM.Client.ClientFrameWork
         public override void AddMRUItem(int id, string description, string pluginName)
         {
             var recentActivity = new UIHelperClasses.RecentActivity();
-            recentActivity.Add(pluginName + id.ToString(), description, VALNEVIK.CSSInterface.MRUItemType.CSSForm, id, pluginName);
+            recentActivity.Add(pluginName + id.ToString(), description, MYOB.CSSInterface.MRUItemType.CSSForm, id, pluginName);
         }
 
         public override void RemoveMRUItem(int id, string pluginName)
         {
             var recentActivity = new UIHelperClasses.RecentActivity();
-            recentActivity.Remove(id, VALNEVIK.CSSInterface.MRUItemType.CSSForm, pluginName);
+            recentActivity.Remove(id, MYOB.CSSInterface.MRUItemType.CSSForm, pluginName);
         }
 
-        public override Form GetExtrasFrom(VALNEVIK.CSSInterface.ExtrasType type)
+        public override Form GetExtrasFrom(MYOB.CSSInterface.ExtrasType type)
         {
             switch (type)
             {
-                case VALNEVIK.CSSInterface.ExtrasType.CustomFields:
+                case MYOB.CSSInterface.ExtrasType.CustomFields:
                     UIHelperClasses.FormFactory.Maintenance.CustomFields bss1 = new UIHelperClasses.FormFactory.Maintenance.CustomFields();
                     Maintenance.frmCustomFields frmTemp1 = new Maintenance.frmCustomFields(bss1);
                     frmTemp1.HideButtonsAndMaximiseGrid();
                     return frmTemp1;
 
-                case VALNEVIK.CSSInterface.ExtrasType.CustomCategories:
+                case MYOB.CSSInterface.ExtrasType.CustomCategories:
                     UIHelperClasses.FormFactory.Maintenance.CustomCategories bss = new UIHelperClasses.FormFactory.Maintenance.CustomCategories();
                     Maintenance.frmCustomCategories frmTemp = new Maintenance.frmCustomCategories(bss);
                     frmTemp.HideButtonsAndMaximiseGrid();
@@ -1459,18 +1459,18 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return null;
         }
 
-        public List<VALNEVIK.CSSTaskManagement.ICSSDeleteTask> GetDeleteTasks()
+        public List<MYOB.CSSTaskManagement.ICSSDeleteTask> GetDeleteTasks()
         {
-            var deleteTasks = new List<VALNEVIK.CSSTaskManagement.ICSSDeleteTask>();
+            var deleteTasks = new List<MYOB.CSSTaskManagement.ICSSDeleteTask>();
 
-            if (UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSTaskManagement.ICSSDeleteTask).ToString()] != null)
+            if (UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSTaskManagement.ICSSDeleteTask).ToString()] != null)
             {
-                foreach (object oItem in (System.Collections.IEnumerable)UIHelperClasses.LocalSettings.HomePageApplets[typeof(VALNEVIK.CSSTaskManagement.ICSSDeleteTask).ToString()])
+                foreach (object oItem in (System.Collections.IEnumerable)UIHelperClasses.LocalSettings.HomePageApplets[typeof(MYOB.CSSTaskManagement.ICSSDeleteTask).ToString()])
                 {
                     UIHelperClasses.Plugins.PlugIn plugIn = (UIHelperClasses.Plugins.PlugIn)((DictionaryEntry)oItem).Value;
                     try
                     {
-                        VALNEVIK.CSSTaskManagement.ICSSDeleteTask obj = (VALNEVIK.CSSTaskManagement.ICSSDeleteTask)plugIn.CreateInstance();
+                        MYOB.CSSTaskManagement.ICSSDeleteTask obj = (MYOB.CSSTaskManagement.ICSSDeleteTask)plugIn.CreateInstance();
 
                         if (obj == null)
                         {
@@ -1497,7 +1497,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
         public void OpenNewTask(int taskId)
         {
-            VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new VALNEVIK.CSSTaskManagement.Classes.FormFactory.TaskForm(VALNEVIK.CSSTaskManagement.CSSTask.Open(taskId));
+            MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm frmTemp = new MYOB.CSSTaskManagement.Classes.FormFactory.TaskForm(MYOB.CSSTaskManagement.CSSTask.Open(taskId));
             frmTemp.NewTask = true;
             this.RegisterModalForm(frmTemp);
         }
@@ -1507,7 +1507,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.MainForm.UpdateTabTitle();
         }
 
-        public override VALNEVIK.CSSInterface.SideBarGroups RetrieveCurrentSideBarGroups()
+        public override MYOB.CSSInterface.SideBarGroups RetrieveCurrentSideBarGroups()
         {
             return MainForm.CurrentSideBarGroups;
         }
@@ -1517,18 +1517,18 @@ namespace Renladex.VPM.Client.ClientFrameWork
             MainForm.RefreshDropdownMenus(menuName);
         }
 
-        public override bool LogIntoMyValnevik()
+        public override bool LogIntoMyMyob()
         {
             if (AdminToken != null && AdminToken.HasRefreshToken)
             {
                 return CheckEmployeeToken();
             }
 
-            using (var settingForm = new AF.UI.Maintenance.PracticeMyVALNEVIKSettingsForm())
+            using (var settingForm = new AF.UI.Maintenance.PracticeMyMYOBSettingsForm())
             {
-                settingForm.ScreenResource.TaskPermissionDenyMessage = AF.BusinessLogic.Employee.SettingsService.GetMessageForNotAbleToShowMyValnevikPracticeDetails();
+                settingForm.ScreenResource.TaskPermissionDenyMessage = AF.BusinessLogic.Employee.SettingsService.GetMessageForNotAbleToShowMyMyobPracticeDetails();
 
-                if (settingForm.DisplayPracticeMyValnevikSettingsNonEmptyFieldAllowed())
+                if (settingForm.DisplayPracticeMyMyobSettingsNonEmptyFieldAllowed())
                 {
                     return CheckEmployeeToken();
                 }
@@ -1538,9 +1538,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        private bool ValidateMyValnevikLogin()
+        private bool ValidateMyMyobLogin()
         {
-            using (var loginForm = new AF.UI.Employee.MyValnevikLoginForm(EmployeeId))
+            using (var loginForm = new AF.UI.Employee.MyMyobLoginForm(EmployeeId))
             {
                 if (loginForm.ShowDialog() == DialogResult.OK)
                 {
@@ -1561,23 +1561,23 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
             if (!string.IsNullOrEmpty(EmployeeToken.Login))
             {
-                return ValidateMyValnevikLogin();
+                return ValidateMyMyobLogin();
             }
 
-            using (var loginForm = new AF.UI.Employee.EmployeeMyValnevikDetailsForm(EmployeeId))
+            using (var loginForm = new AF.UI.Employee.EmployeeMyMyobDetailsForm(EmployeeId))
             {
-                loginForm.ScreenResource.TaskPermissionDenyMessage = AF.BusinessLogic.Employee.SettingsService.GetMessageForNotAbleToShowMyValnevikDetailsWhenLogin();
+                loginForm.ScreenResource.TaskPermissionDenyMessage = AF.BusinessLogic.Employee.SettingsService.GetMessageForNotAbleToShowMyMyobDetailsWhenLogin();
 
                 if (loginForm.ShowDialog() == DialogResult.OK)
                 {
-                    return ValidateMyValnevikLogin();
+                    return ValidateMyMyobLogin();
                 }
             }
 
             return false;
         }
 
-        public override string PublishFileToClientPortal(string localFilePath, VALNEVIK.CSSInterface.ClientPortalPublishFileSetting setting)
+        public override string PublishFileToClientPortal(string localFilePath, MYOB.CSSInterface.ClientPortalPublishFileSetting setting)
         {
             var practiceOnlineService = new AF.BusinessLogic.PracticeOnline.PracticeOnlineService();
             return practiceOnlineService.PublishFileToClientPortal(localFilePath, setting);
@@ -1589,7 +1589,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return practiceOnlineService.PublishFilesToPortal(clientId, infoList, progressCallback);
         }
 
-        public override VALNEVIK.CSSInterface.FilePublishedStatus IsClientPortalFilePublished(string fileId)
+        public override MYOB.CSSInterface.FilePublishedStatus IsClientPortalFilePublished(string fileId)
         {
             var practiceOnlineService = new AF.BusinessLogic.PracticeOnline.PracticeOnlineService();
             return practiceOnlineService.IsClientPortalFilePublished(fileId);
@@ -1637,7 +1637,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         public override AF.Core.DataObjects.BulkEmail.BulkEmailResults CreateMailFilesAndReturnPaths(
             AF.Core.DataObjects.BulkEmail.BulkEmailInfo bulkEmailInfo)
         {
-            var bulkEmailService = new VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService();
+            var bulkEmailService = new MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService();
             bulkEmailService.SendEmailProgressUpdated += Host_SendEmailProgressUpdated;
             bulkEmailService.ConfirmSendEmailIssueUserAction += Host_ConfirmSendEmailIssueUserAction;
             return bulkEmailService.CreateMailFilesAndReturnPaths(bulkEmailInfo);
@@ -1696,7 +1696,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
             if (result == true)
             {
-                VALNEVIK.AF.BusinessLogic.Helpers.DocumentManagerHelper helper = new VALNEVIK.AF.BusinessLogic.Helpers.DocumentManagerHelper();
+                MYOB.AF.BusinessLogic.Helpers.DocumentManagerHelper helper = new MYOB.AF.BusinessLogic.Helpers.DocumentManagerHelper();
                 resultResponse = helper.ShowSendViaEmailWizard(info);
             }
             else
@@ -1738,7 +1738,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             if (_bulkEmailService == null)
             {
-                _bulkEmailService = new VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService();
+                _bulkEmailService = new MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService();
             }
 
             return _bulkEmailService.ValidateAllowableEmailFileTypes(filename);
@@ -1765,7 +1765,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             var feeNote = new UIHelperClasses.FeeNote();
             List<AF.Core.DataObjects.BulkEmail.ContactBillInfo> billContacts = feeNote.ReturnContactIdsAndFilePaths(contactBillsList);
             AF.Core.DataObjects.BulkEmail.EmailTemplateInfo emailTemplateInfo = GetEmailTemplateInfo(((AF.Core.DataObjects.BulkEmail.TemplatebasedEmailInfo)info).Template.Id, ((AF.Core.DataObjects.BulkEmail.TemplatebasedEmailInfo)info).Template.SubjectRtf);
-            var bulkEmailService = new VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService();
+            var bulkEmailService = new MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService();
             bulkEmailService.SendEmailProgressUpdated += Host_SendEmailProgressUpdated;
             bulkEmailService.ConfirmSendEmailIssueUserAction += Host_ConfirmSendEmailIssueUserAction;
             var result = bulkEmailService.SendEmailInvoices(emailTemplateInfo, billContacts, AF.BusinessLogic.Employee.EmployeeService.CurrentEmployeeId, info.SendFromEmailAccountList, ((AF.Core.DataObjects.BulkEmail.TemplatebasedEmailInfo)info).DocumentName, info.DestinationEmailType);
@@ -1789,7 +1789,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             AF.Core.DataObjects.EmailTypes destinationEmailType,
             List<AF.Core.DataObjects.OutlookEmailSystem.SendFromEmailAccount> sendFromEmailAccountList)
         {
-            var bulkEmailService = new VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService();
+            var bulkEmailService = new MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService();
             bulkEmailService.SendEmailProgressUpdated += Host_SendEmailProgressUpdated;
             bulkEmailService.ConfirmSendEmailIssueUserAction += Host_ConfirmSendEmailIssueUserAction;
 
@@ -1830,9 +1830,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
             createDoc.AttachFileToClientDocuments(documentPathInfo, filePath, fileDescription);
         }
 
-        public override VALNEVIK.AF.Core.DataObjects.Response ImportFilesToClientDocuments(VALNEVIK.AF.Core.DataObjects.BulkEmail.ContactBillInfo contactBill, Dictionary<string, object> additionalInfo)
+        public override MYOB.AF.Core.DataObjects.Response ImportFilesToClientDocuments(MYOB.AF.Core.DataObjects.BulkEmail.ContactBillInfo contactBill, Dictionary<string, object> additionalInfo)
         {
-            var helper = new VALNEVIK.AF.BusinessLogic.Helpers.DocumentManagerHelper();
+            var helper = new MYOB.AF.BusinessLogic.Helpers.DocumentManagerHelper();
             return helper.ImportFilesToClientDocuments(contactBill, additionalInfo);
         }
 
@@ -1893,15 +1893,15 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        public override void MergeExtraFields(DataSet extraData, DataTable resultTable, VALNEVIK.Central.Common.Enums.ExtraFieldGroupEnum extraGroupId = VALNEVIK.Central.Common.Enums.ExtraFieldGroupEnum.PracticeClients, VALNEVIK.Central.Common.Enums.eFindType findType = VALNEVIK.Central.Common.Enums.eFindType.Employees, bool useDateType = false, bool surNameFirst = false)
+        public override void MergeExtraFields(DataSet extraData, DataTable resultTable, MYOB.Central.Common.Enums.ExtraFieldGroupEnum extraGroupId = MYOB.Central.Common.Enums.ExtraFieldGroupEnum.PracticeClients, MYOB.Central.Common.Enums.eFindType findType = MYOB.Central.Common.Enums.eFindType.Employees, bool useDateType = false, bool surNameFirst = false)
         {
             var createDoc = new UIHelperClasses.DocumentCreation();
             createDoc.MergeExtraFields(extraData, resultTable, extraGroupId, findType, useDateType, surNameFirst, false);
         }
 
-        public override List<int> ShowInvalidEmailAddressFrom(List<int> contactIdList, VALNEVIK.AF.Core.DataObjects.EmailTypes destinationEmail, int? otherEmailPhoneNumTypeId)
+        public override List<int> ShowInvalidEmailAddressFrom(List<int> contactIdList, MYOB.AF.Core.DataObjects.EmailTypes destinationEmail, int? otherEmailPhoneNumTypeId)
         {
-            var frm = new VALNEVIK.AF.UI.Client.InvalidEmailAddressForm(contactIdList, destinationEmail, otherEmailPhoneNumTypeId);
+            var frm = new MYOB.AF.UI.Client.InvalidEmailAddressForm(contactIdList, destinationEmail, otherEmailPhoneNumTypeId);
 
             var validContactIds = frm.Model.ValidContactIds;
 
@@ -1918,19 +1918,19 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return new List<int>();
         }
 
-        public override List<int> ShowInvalidEmailAddressFrom(List<int> contactIdList, VALNEVIK.AF.Core.DataObjects.EmailTypes destinationEmail)
+        public override List<int> ShowInvalidEmailAddressFrom(List<int> contactIdList, MYOB.AF.Core.DataObjects.EmailTypes destinationEmail)
         {
             return ShowInvalidEmailAddressFrom(contactIdList, destinationEmail, null);
         }
 
         public override List<int> ShowInvalidEmailAddressFrom(List<int> contactIdList)
         {
-            return ShowInvalidEmailAddressFrom(contactIdList, VALNEVIK.AF.Core.DataObjects.EmailTypes.UserDefined);
+            return ShowInvalidEmailAddressFrom(contactIdList, MYOB.AF.Core.DataObjects.EmailTypes.UserDefined);
         }
 
         public override List<AF.Core.DataObjects.OutlookEmailSystem.EmailContactCompanyInfo> GetContactCompanyInfo(List<int> contactIdList)
         {
-            var bulkEmailService = new VALNEVIK.AF.BusinessLogic.BulkEmail.BulkEmailService();
+            var bulkEmailService = new MYOB.AF.BusinessLogic.BulkEmail.BulkEmailService();
             var result = bulkEmailService.GetContactCompanyInfo(contactIdList);
             return result;
         }

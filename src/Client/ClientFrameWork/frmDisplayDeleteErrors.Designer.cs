@@ -33,7 +33,7 @@ public partial class frmDisplayDeleteErrors : System.Windows.Forms.Form
 		this.grdErrors = new Janus.Windows.GridEX.GridEX();
 		this.cmdExportToExcel = new System.Windows.Forms.Button();
 		this.grdMin = new Janus.Windows.GridEX.GridEX();
-		this.cmdClose = new VALNEVIK.AF.Core.CommonControls.VALNEVIKButton();
+		this.cmdClose = new MYOB.AF.Core.CommonControls.MYOBButton();
 		this.S6LargeLabel1 = new System.Windows.Forms.Label();
 		((System.ComponentModel.ISupportInitialize)grdErrors).BeginInit();
 		((System.ComponentModel.ISupportInitialize)grdMin).BeginInit();
@@ -110,12 +110,12 @@ public partial class frmDisplayDeleteErrors : System.Windows.Forms.Form
 		set { this._grdErrors = value; }
 	}
 	private Janus.Windows.GridEX.GridEX _grdErrors;
-	internal virtual VALNEVIK.AF.Core.CommonControls.VALNEVIKButton cmdClose
+	internal virtual MYOB.AF.Core.CommonControls.MYOBButton cmdClose
 	{
 		get { return this._cmdClose; }
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		set {
-			VALNEVIK.AF.Core.CommonControls.VALNEVIKButton.ClickEventHandler closeClickHandler = new VALNEVIK.AF.Core.CommonControls.VALNEVIKButton.ClickEventHandler(this.cmdClose_Click);
+			MYOB.AF.Core.CommonControls.MYOBButton.ClickEventHandler closeClickHandler = new MYOB.AF.Core.CommonControls.MYOBButton.ClickEventHandler(this.cmdClose_Click);
 			if (this._cmdClose != null) {
 				this._cmdClose.Click -= closeClickHandler;
 			}
@@ -125,7 +125,7 @@ public partial class frmDisplayDeleteErrors : System.Windows.Forms.Form
 			}
 		}
 	}
-	private VALNEVIK.AF.Core.CommonControls.VALNEVIKButton _cmdClose;
+	private MYOB.AF.Core.CommonControls.MYOBButton _cmdClose;
 	internal virtual System.Windows.Forms.Button cmdExportToExcel
 	{
 		get { return this._cmdExportToExcel; }

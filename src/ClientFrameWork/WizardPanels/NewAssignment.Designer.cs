@@ -358,14 +358,14 @@ namespace Renladex.VPM.Client.ClientFrameWork {
             this.txtAssignedTo.ButtonStyle = Janus.Windows.GridEX.EditControls.EditButtonStyle.Ellipsis;
             this.txtAssignedTo.Cursor = System.Windows.Forms.Cursors.Arrow;
             this.txtAssignedTo.EnableControl = true;
-            this.txtAssignedTo.FindType = VALNEVIK.Central.Common.Enums.eFindType.Jobs;
+            this.txtAssignedTo.FindType = MYOB.Central.Common.Enums.eFindType.Jobs;
             this.txtAssignedTo.ForeColor = System.Drawing.SystemColors.ControlText;
             this.txtAssignedTo.Location = new System.Drawing.Point(106, 26);
             this.txtAssignedTo.Name = "txtAssignedTo";
             this.txtAssignedTo.Size = new System.Drawing.Size(196, 20);
             this.txtAssignedTo.TabIndex = 42;
             this.txtAssignedTo.TextAlignment = Janus.Windows.GridEX.TextAlignment.Near;
-            this.txtAssignedTo.TypeReturned = ((VALNEVIK.CSSInterface.PropertyBag)(resources.GetObject("txtAssignedTo.TypeReturned")));
+            this.txtAssignedTo.TypeReturned = ((MYOB.CSSInterface.PropertyBag)(resources.GetObject("txtAssignedTo.TypeReturned")));
             // 
             // txtNotes
             // 

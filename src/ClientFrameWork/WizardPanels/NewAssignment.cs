@@ -8,8 +8,8 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Reflection;
 using Renladex.VPM.Client.UIHelperClasses;
-using VALNEVIK.Central.WS;
-using VALNEVIK.Central.Common;
+using MYOB.Central.WS;
+using MYOB.Central.Common;
 using System.IO;
 using Microsoft.VisualBasic.CompilerServices;
 using System.Runtime.CompilerServices;
@@ -53,7 +53,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				if (dsAssignmentCodes.Tables.Count > 0 && dsAssignmentCodes.Tables[0].Select(string.Format("CodeRight='{0}'", txtAssignmentCode.Text.Trim().Replace("'", "''"))).Length > 0)
 				{
 					{
-						var withBlock = VALNEVIK.Central.Common.AppServices.MessageService;
+						var withBlock = MYOB.Central.Common.AppServices.MessageService;
 						withBlock.ShowError(this, LocalSettings.VPMRSErrors.GetString("NewAssignment.CodeAlreadyExist"), LocalSettings.VPMRSErrors.GetString("NewAssignment.MessageTitle"));
 					}
 					return false;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using VALNEVIK.CSSInterface;
+using MYOB.CSSInterface;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using VALNEVIK.CSSInterface;
+using MYOB.CSSInterface;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {

@@ -4,7 +4,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Serialization.Formatters;
-using VALNEVIK.CSS;
+using MYOB.CSS;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

@@ -1,5 +1,5 @@
 using System;
-using VALNEVIK.CSSInterface;
+using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

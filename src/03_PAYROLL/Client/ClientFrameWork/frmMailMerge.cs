@@ -7,8 +7,8 @@ using Crownwood.DotNetMagic.Controls;
 
 using Janus.Windows.GridEX;
 
-using VALNEVIK.AF.Core.CommonControls;
-using VALNEVIK.CSSInterface;
+using MYOB.AF.Core.CommonControls;
+using MYOB.CSSInterface;
 
 #endregion
 
@@ -147,7 +147,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
     /// <summary>
     /// Button to launch new history template assistant
     /// </summary>
-    internal virtual VALNEVIKButton btnNewTemplate
+    internal virtual MYOBButton btnNewTemplate
     {
       get
       {
@@ -155,7 +155,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
       }
       set
       {
-        VALNEVIKButton.ClickEventHandler eventValue = this.btnNewTemplate_Click;
+        MYOBButton.ClickEventHandler eventValue = this.btnNewTemplate_Click;
         if (this._btnNewTemplate != null)
         {
           this._btnNewTemplate.Click -= eventValue;
@@ -291,7 +291,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
     /// <summary>
     /// Button to launch new email template assistant
     /// </summary>
-    internal virtual VALNEVIKButton btnNewEmailTemplate
+    internal virtual MYOBButton btnNewEmailTemplate
     {
       get
       {
@@ -299,7 +299,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
       }
       set
       {
-        VALNEVIKButton.ClickEventHandler eventValue = this.btnNewEmailTemplate_Click;
+        MYOBButton.ClickEventHandler eventValue = this.btnNewEmailTemplate_Click;
         if (this._btnNewEmailTemplate != null)
         {
           this._btnNewEmailTemplate.Click -= eventValue;

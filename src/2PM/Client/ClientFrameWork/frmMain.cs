@@ -3,9 +3,9 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 using Janus.Windows.UI.CommandBars;
-using VALNEVIK.AF.BusinessLogic.PracticeOnline;
-using VALNEVIK.Central.Common.AppServices;
-using VALNEVIK.CSS;
+using MYOB.AF.BusinessLogic.PracticeOnline;
+using MYOB.Central.Common.AppServices;
+using MYOB.CSS;
 using Renladex.VPM.Client.HomePage;
 using Renladex.VPM.Client.UIHelperClasses;
 
@@ -72,45 +72,45 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.FindContacts"))
 			{
-				var findContacts = new FormFactory.ClientFrameWork.Find(VALNEVIK.Central.Common.Enums.eFindType.FindStandardContact);
+				var findContacts = new FormFactory.ClientFrameWork.Find(MYOB.Central.Common.Enums.eFindType.FindStandardContact);
 				findContacts.Register(0, false);
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.FindClients"))
 			{
-				var findClients = new FormFactory.ClientFrameWork.Find(VALNEVIK.Central.Common.Enums.eFindType.FindClient);
+				var findClients = new FormFactory.ClientFrameWork.Find(MYOB.Central.Common.Enums.eFindType.FindClient);
 				findClients.Register(0, false);
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.FindAssignments"))
 			{
-				var findAssignments = new FormFactory.ClientFrameWork.Find(VALNEVIK.Central.Common.Enums.eFindType.FindClientAssignment);
+				var findAssignments = new FormFactory.ClientFrameWork.Find(MYOB.Central.Common.Enums.eFindType.FindClientAssignment);
 				findAssignments.Register(0, false);
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.FindEmployees"))
 			{
-				var findEmployees = new FormFactory.ClientFrameWork.Find(VALNEVIK.Central.Common.Enums.eFindType.FindEmployee);
+				var findEmployees = new FormFactory.ClientFrameWork.Find(MYOB.Central.Common.Enums.eFindType.FindEmployee);
 				findEmployees.Register(0, false);
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.FindSuppliers"))
 			{
-				var findSuppliers = new FormFactory.ClientFrameWork.Find(VALNEVIK.Central.Common.Enums.eFindType.FindSupplier);
+				var findSuppliers = new FormFactory.ClientFrameWork.Find(MYOB.Central.Common.Enums.eFindType.FindSupplier);
 				findSuppliers.Register(0, false);
 			}
             else if (itemTagString == LocalSettings.VPMRSForms.GetString("Global.ToDo"))
             {
                 if (LocalSettings.IsVPMPresent)
                 {
-                    OpenAeHomepage(VALNEVIK.Central.Common.Enums.eAEHomeType.EmployeeHomepage, HomePageEnums.AEHomeViews.Employee_Todo);
+                    OpenAeHomepage(MYOB.Central.Common.Enums.eAEHomeType.EmployeeHomepage, HomePageEnums.AEHomeViews.Employee_Todo);
                 }
                 else
                 {
-                    OpenAeHomepage(VALNEVIK.Central.Common.Enums.eAEHomeType.EmployeeHomepage, HomePageEnums.AEHomeViews.Employee_Todo_NoVPM);
+                    OpenAeHomepage(MYOB.Central.Common.Enums.eAEHomeType.EmployeeHomepage, HomePageEnums.AEHomeViews.Employee_Todo_NoVPM);
                 }
             }
             else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.JobManager"))
 			{
 				if (Security.SecForm("#Homepage #Job Management #Standard #MyJobs"))
 				{
-					OpenAeHomepage(VALNEVIK.Central.Common.Enums.eAEHomeType.JobManagerHomepage, HomePageEnums.AEHomeViews.JobManager_MyJobs);
+					OpenAeHomepage(MYOB.Central.Common.Enums.eAEHomeType.JobManagerHomepage, HomePageEnums.AEHomeViews.JobManager_MyJobs);
 				}
 				else if (Security.SecForm("#Homepage #Job Management #Standard #AllJobs"))
 				{
@@ -125,7 +125,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("ToobarButton.PracticeManager.KPI"))
 			{
-				OpenAeHomepage(VALNEVIK.Central.Common.Enums.eAEHomeType.PracticeManagerHomepage, HomePageEnums.AEHomeViews.PracticeManager_KPI);
+				OpenAeHomepage(MYOB.Central.Common.Enums.eAEHomeType.PracticeManagerHomepage, HomePageEnums.AEHomeViews.PracticeManager_KPI);
 			}
 			else if (itemTagString == LocalSettings.VPMRSForms.GetString("DefaultView.SmartReports"))
 			{
@@ -198,9 +198,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 
 			//log into the online account
-			if (!CssContext.Instance.Host.LogIntoMyValnevik()) return;
+			if (!CssContext.Instance.Host.LogIntoMyMyob()) return;
 
-			var poProvisionService = new VALNEVIK.AF.BusinessLogic.Maintenance.PracticeOnlineProvisionService();
+			var poProvisionService = new MYOB.AF.BusinessLogic.Maintenance.PracticeOnlineProvisionService();
 			if (poProvisionService.IsPracticeOnLineProvisioned())
 			{
 				poProvisionService.ProvisionTaxOnlineSilentlyIfApplicable();
@@ -224,14 +224,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				return;
 			}
 
-			result = VALNEVIK.AF.UI.Maintenance.PracticeOnlineTermsConditionsForm.AskQuestion(this);
+			result = MYOB.AF.UI.Maintenance.PracticeOnlineTermsConditionsForm.AskQuestion(this);
 			ps.PostTermsOfUseEvent(result);
 			if (result == false)
 			{
 				return;
 			}
 
-			var progressForm = new VALNEVIK.AF.Core.CommonControls.VALNEVIKProgressForm();
+			var progressForm = new MYOB.AF.Core.CommonControls.MYOBProgressForm();
 
 			try
 			{
@@ -263,7 +263,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				string stateJson;
 
 				var dataSetId = poProvisionService.GetPracticeOnlineDataSetId();
-				var practiceName = VALNEVIK.AF.BusinessLogic.Core.CoreBlo.GetPracticeName();
+				var practiceName = MYOB.AF.BusinessLogic.Core.CoreBlo.GetPracticeName();
 
 				stateJson = string.Format("{{\"type\": \"FirstLaunch\", \"tenantid\": \"{0}\", \"practicename\": \"{1}\"}}", dataSetId, practiceName);
 
@@ -275,7 +275,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 		{
 			try
 			{
-				var subscription = new VALNEVIK.AF.BusinessLogic.Security.EmployeeSecurityService();
+				var subscription = new MYOB.AF.BusinessLogic.Security.EmployeeSecurityService();
 				subscription.EmployeeId = LocalSettings.EmployeeID;
 				var url = subscription.GetSingleSignOnUrlForPracticeOnline(stateJson);
 				if (!string.IsNullOrEmpty(url))
@@ -322,7 +322,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 		{
 			// Format the form
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Icon = VALNEVIK.Central.Common.AppServices.ResourceService.GetCustomIcon("VALNEVIK.Branding", "MainIcon");
+            this.Icon = MYOB.Central.Common.AppServices.ResourceService.GetCustomIcon("MYOB.Branding", "MainIcon");
 
 			this.Text = LocalSettings.ProductName;
             UXHelperClass.Init();

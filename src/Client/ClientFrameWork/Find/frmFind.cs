@@ -6,20 +6,20 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Janus.Windows.GridEX;
-using VALNEVIK.Central.Common.AppServices;
+using MYOB.Central.Common.AppServices;
 
-using VALNEVIK.Central.Common.Enums;
-using VALNEVIK.CSS.Debug;
-using VALNEVIK.CSSInterface;
+using MYOB.Central.Common.Enums;
+using MYOB.CSS.Debug;
+using MYOB.CSSInterface;
 using BusinessLogic = Renladex.VPM.BusinessLogic;
-using VALNEVIK.AF.Core.UI.DialogBoxes;
-using VALNEVIK.AF.Core.UI.WorkFlow;
-using VALNEVIK.AF.DataObjects;
-using VALNEVIK.AF.Core.CommonControls;
-using VALNEVIK.AF.Core.UXControls;
-using VALNEVIK.AF.Core.UI.Controls.Extensions.CommonControls;
-using VALNEVIK.Central.Common.EventTracking;
-using VALNEVIK.Central.Common.AppServices.EventBusService;
+using MYOB.AF.Core.UI.DialogBoxes;
+using MYOB.AF.Core.UI.WorkFlow;
+using MYOB.AF.DataObjects;
+using MYOB.AF.Core.CommonControls;
+using MYOB.AF.Core.UXControls;
+using MYOB.AF.Core.UI.Controls.Extensions.CommonControls;
+using MYOB.Central.Common.EventTracking;
+using MYOB.Central.Common.AppServices.EventBusService;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

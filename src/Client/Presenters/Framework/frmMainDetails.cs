@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using System.Text;
 using Microsoft.VisualBasic;
 using Renladex.VPM.Client.UIHelperClasses;
-using VALNEVIK.CSSInterface;
-using VALNEVIK.AF.BusinessLogic;
-using VALNEVIK_Central_Common;
-using VALNEVIK_Central_Document;
-using VALNEVIK.Central.WS;
+using MYOB.CSSInterface;
+using MYOB.AF.BusinessLogic;
+using MYOB_Central_Common;
+using MYOB_Central_Document;
+using MYOB.Central.WS;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
@@ -460,7 +460,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			txtABN.Visible = (ComplianceRegions.ComplianceRegion != ComplianceRegion.NZ);
 			cmbBalanceMonth.Visible = (ComplianceRegions.ComplianceRegion == ComplianceRegion.NZ);
 
-			if (_wizType == modEnums.eDetailsFormType.detContact && LocalSettings.Host.LoginWithMyValnevik)
+			if (_wizType == modEnums.eDetailsFormType.detContact && LocalSettings.Host.LoginWithMyMyob)
 			{
 				lblUserName.Visible = false;
 				txtUserName.Visible = false;

@@ -6,9 +6,9 @@ using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.CSS;
-using VALNEVIK.CSSInterface;
-using VALNEVIK.Common;
+using MYOB.CSS;
+using MYOB.CSSInterface;
+using MYOB.Common;
 using Renladex.VPM.Client.ClientFrameWork;
 using Renladex.VPM.Client.HomePage;
 using Renladex.VPM.Client.UIHelperClasses;
@@ -16,7 +16,7 @@ using Renladex.VPM.Client.UIHelperClasses.FormFactory.HomePage;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.Reports;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory;
 using MsgBoxStyle = Microsoft.VisualBasic.MsgBoxStyle;
-using FrameworkForm = VALNEVIK.CSSInterface.FrameworkForm;
+using FrameworkForm = MYOB.CSSInterface.FrameworkForm;
 
 using Janus.Windows.UI;
 using Janus.Windows.UI.CommandBars;
@@ -25,12 +25,12 @@ using LogicNP.FolderViewControl;
 using Janus.Windows.UI.Dock;
 using Janus.Windows.UI.Tab;
 using Janus.Windows.CalendarCombo;
-using VALNEVIK.Central.Common;
-using VALNEVIK.Central.Common.AppServices;
-using VALNEVIK.Central.Common.Enums;
+using MYOB.Central.Common;
+using MYOB.Central.Common.AppServices;
+using MYOB.Central.Common.Enums;
 using Renladex.VPM.Client.UIHelperClasses.Config;
 using Renladex.VPM.Client.UIHelperClasses.Plugins;
-using VALNEVIK.AF.Core.DataObjects.Util;
+using MYOB.AF.Core.DataObjects.Util;
 using Application=System.Windows.Forms.Application;
 
 namespace Renladex.VPM.Client.ClientFrameWork
@@ -110,9 +110,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
 									CssContext.Instance.Host.OpenAssignment(objActivityItem.ID);
 									break;
 							case MRUItemType.Plugin:
-									if (LocalSettings.HomePageApplets["VALNEVIK.CSSInterface.CSSMRUType"] != null)
+									if (LocalSettings.HomePageApplets["MYOB.CSSInterface.CSSMRUType"] != null)
 									{
-											foreach (System.Collections.DictionaryEntry objDictEntry in LocalSettings.HomePageApplets["VALNEVIK.CSSInterface.CSSMRUType"])
+											foreach (System.Collections.DictionaryEntry objDictEntry in LocalSettings.HomePageApplets["MYOB.CSSInterface.CSSMRUType"])
 											{
 													var OplugIn = (PlugIn)objDictEntry.Value;
 

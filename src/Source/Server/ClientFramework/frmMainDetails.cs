@@ -4,18 +4,18 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CSSTaskManagement = VALNEVIK.CSS.TaskManagement;
-using CSSInterface = VALNEVIK.CSSInterface;
+using CSSTaskManagement = MYOB.CSS.TaskManagement;
+using CSSInterface = MYOB.CSSInterface;
 
 
 using BusinessLogic;
-using VALNEVIK.UIComponents;
-using VALNEVIK.UIComponents.StandardUI;
-using VALNEVIK.GalbevoClassLibrary;
+using MYOB.UIComponents;
+using MYOB.UIComponents.StandardUI;
+using MYOB.GalbevoClassLibrary;
 using Renladex.VPM.Client.UIHelperClasses;
 
 using Renladex.VPM.BusinessLogic;
-using VALNEVIK.AF.BusinessLogic;
+using MYOB.AF.BusinessLogic;
 using Janus.Windows.GridEX;
 using HomePage;
 

@@ -2,12 +2,12 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.CSS;
-using VALNEVIK.AF.Core.Telemetry;
-using VALNEVIK.AF.UI.Employee;
-using VALNEVIK.Central.WS;
-using VALNEVIK.Central.Common.AppServices;
-using VALNEVIK.DAL.DALHelper;
+using MYOB.CSS;
+using MYOB.AF.Core.Telemetry;
+using MYOB.AF.UI.Employee;
+using MYOB.Central.WS;
+using MYOB.Central.Common.AppServices;
+using MYOB.DAL.DALHelper;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork
@@ -108,15 +108,15 @@ namespace Renladex.VPM.Client.ClientFrameWork
             // Track the login
             var token = "unknown";
             var region = "unknown";
-            var loggedInWithMyValnevik = false;
+            var loggedInWithMyMyob = false;
             var userRegion = "unknown";
             try
             {
                 token = LocalSettings.UserDisplayName;
                 region = CssContext.Instance.Host.AdminToken.Code;
-                loggedInWithMyValnevik = CssContext.Instance.Host.LoginWithMyValnevik;
+                loggedInWithMyMyob = CssContext.Instance.Host.LoginWithMyMyob;
 
-                var userRegionBl = new VALNEVIK.AF.Core.BusinessLogic.Configuration.ConfigurationBusinessLogic(LoginDAL.ConnectionString);
+                var userRegionBl = new MYOB.AF.Core.BusinessLogic.Configuration.ConfigurationBusinessLogic(LoginDAL.ConnectionString);
                 var userRegionSetting = userRegionBl.GetConfigurationValue("UserRegion");
                 if (userRegionSetting != null)
                     userRegion = userRegionSetting.KeyValue;
@@ -124,7 +124,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             catch { }
             finally
             {
-                TelemetryService.Track(TrackableFeatures.AFUserLogin(token, loggedInWithMyValnevik, region, userRegion));
+                TelemetryService.Track(TrackableFeatures.AFUserLogin(token, loggedInWithMyMyob, region, userRegion));
             }
 
             Trace.WriteLine("AF::LoginService::PostSuccessfulLogin:: sending LogIn events");
@@ -140,7 +140,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             var ls = Loc.RetrieveIsolatedStorage(ref ConnectionStringID);
             EmployeeID = 0;
             // no domain credentials are used when logging in with the online account
-            if (LocalSettings.Host.LoginWithMyValnevik)
+            if (LocalSettings.Host.LoginWithMyMyob)
             {
                 return EmployeeID;
             }

@@ -3,8 +3,8 @@ using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Tab;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.CSS;
-using VALNEVIK.CSSInterface;
+using MYOB.CSS;
+using MYOB.CSSInterface;
 using Renladex.VPM.Client.ClientFrameWork;
 using Renladex.VPM.Client.Client.Client.Login;
 using Renladex.VPM.Client.Client.Helper;
@@ -37,12 +37,12 @@ using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using System.Drawing.Imaging;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.Common;
-using VALNEVIK.AF.BusinessLogic.FeatureFlags;
-using VALNEVIK.AF.Contracts.Services;
-using VALNEVIK.AF.UI.PMAnalytics;
-using VALNEVIK.AF.Messages;
-using VALNEVIK.AF.XPlat;
-using VALNEVIK.AF.Core.UI.TD.UTTManager;
+using MYOB.AF.BusinessLogic.FeatureFlags;
+using MYOB.AF.Contracts.Services;
+using MYOB.AF.UI.PMAnalytics;
+using MYOB.AF.Messages;
+using MYOB.AF.XPlat;
+using MYOB.AF.Core.UI.TD.UTTManager;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
@@ -146,7 +146,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             reportsButton.ButtonClicked += OnToolBarButtonClicked;
             #endregion
             #region "Practice Online"
-            if (LocalSettings.Host.LoginWithMyValnevik && FeatureFlagService.PracticeOnlineEnabled)
+            if (LocalSettings.Host.LoginWithMyMyob && FeatureFlagService.PracticeOnlineEnabled)
             {
                 DropdownButton practiceOnlineButton = new DropdownButton();
                 practiceOnlineButton.Name = "itmPracticeOnline";
@@ -239,7 +239,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             var itemToOpen = (MyHomepageViewInfo)item.Tag;
 
             //check if home form is already open
-            myHomepage = (frmMyHome)this.FindHomepage(VALNEVIK.Central.Common.Enums.eHomeType.MyHome);
+            myHomepage = (frmMyHome)this.FindHomepage(MYOB.Central.Common.Enums.eHomeType.MyHome);
 
             if (myHomepage == null)
             {

@@ -4,14 +4,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
     using System.Collections.ObjectModel;
     using System.Diagnostics;
     using System.Windows.Forms;
-    using VALNEVIK.CSS;
-    using VALNEVIK.CSSInterface;
+    using MYOB.CSS;
+    using MYOB.CSSInterface;
 
     using Renladex.VPM.Client.UIHelperClasses;
     using Renladex.VPM.Client.UIHelperClasses.Plugins;
     using Renladex.VPM.Client.ClientFrameWork.My;
 
-    using VALNEVIK.Central.Common.AppServices;
+    using MYOB.Central.Common.AppServices;
 
     /// <summary>
     /// The main application.
@@ -75,7 +75,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         /// </summary>
         public static void LogIn()
         {
-            VALNEVIK.Central.Common.AppServices.Logger.Instance.Debug("Plug-ins handling LogIn events");
+            MYOB.Central.Common.AppServices.Logger.Instance.Debug("Plug-ins handling LogIn events");
 
             var PlugIns = GetApplicationList();
 
@@ -87,7 +87,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     {
                         item.FireLogIn();
                         Trace.WriteLine("AF::LogIn:: handled - " + item.GetType().Name);
-                        VALNEVIK.Central.Common.AppServices.Logger.Instance.Debug("LogIn event handled - " + item.GetType().Name);
+                        MYOB.Central.Common.AppServices.Logger.Instance.Debug("LogIn event handled - " + item.GetType().Name);
                     }
                     catch (System.Exception ex)
                     {
@@ -125,7 +125,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         /// </summary>
         public static void StartUp()
         {
-            VALNEVIK.Central.Common.AppServices.Logger.Instance.Debug("Plug-ins handling StartUp events");
+            MYOB.Central.Common.AppServices.Logger.Instance.Debug("Plug-ins handling StartUp events");
 
             var PlugIns = GetApplicationList();
 
@@ -137,7 +137,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     {
                         item.FireStartup();
                         Trace.WriteLine("AF::StartUp:: handled - " + item.GetType().Name);
-                        VALNEVIK.Central.Common.AppServices.Logger.Instance.Debug("StartUp event handled - " + item.GetType().Name);
+                        MYOB.Central.Common.AppServices.Logger.Instance.Debug("StartUp event handled - " + item.GetType().Name);
                     }
                     catch (System.Exception ex)
                     {
@@ -178,9 +178,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             var PlugIns = new List<CSSApplication>();
 
-            if (LocalSettings.HomePageApplets["VALNEVIK.CSS.CSSApplication"] != null)
+            if (LocalSettings.HomePageApplets["MYOB.CSS.CSSApplication"] != null)
             {
-                foreach (System.Collections.DictionaryEntry dicItem in LocalSettings.HomePageApplets["VALNEVIK.CSS.CSSApplication"])
+                foreach (System.Collections.DictionaryEntry dicItem in LocalSettings.HomePageApplets["MYOB.CSS.CSSApplication"])
                 {
                     var item = (PlugIn)dicItem.Value;
 

@@ -1,11 +1,11 @@
 namespace Renladex.VPM.Client.ClientFrameWork
 {
     using Janus.Windows.GridEX;
-    using VALNEVIK.CSSInterface;
+    using MYOB.CSSInterface;
     using Renladex.VPM.Client.UIHelperClasses;
     using Janus3Helper;
 
-    using VALNEVIK.Central.WS.WebServices;
+    using MYOB.Central.WS.WebServices;
 
     public class Personalisation : ICSSPersonalisation
     {

@@ -1,6 +1,6 @@
 namespace Renladex.VPM.Client.ClientFrameWork
 {
-    using VALNEVIK.CSSInterface;
+    using MYOB.CSSInterface;
     using Janus.Windows.UI.CommandBars;
 
     /// <summary>

@@ -6,11 +6,11 @@ using System.Text;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.Central.WS.WebServices;
-using VALNEVIK.Central.Common;
-using VALNEVIK.Central.Common.AppServices;
-using VALNEVIK.Central.Common.Enums;
-using VALNEVIK.CSSInterface;
+using MYOB.Central.WS.WebServices;
+using MYOB.Central.Common;
+using MYOB.Central.Common.AppServices;
+using MYOB.Central.Common.Enums;
+using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

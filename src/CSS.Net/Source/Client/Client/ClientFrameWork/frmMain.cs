@@ -12,13 +12,13 @@ namespace Renladex.VPM.Client.ClientFrameWork
 	using System.Reflection;
 	using System.Runtime.CompilerServices;
 
-	using VALNEVIK.AF.BusinessLogic;
-	using VALNEVIK.AF.Core.DataObjects;
-	using VALNEVIK.AF.Core.BusinessLogic;
+	using MYOB.AF.BusinessLogic;
+	using MYOB.AF.Core.DataObjects;
+	using MYOB.AF.Core.BusinessLogic;
 
-	using VALNEVIK.AF.Core.UI;
-	using VALNEVIK.AF.UI.CommonControls.FolderView;
-	using VALNEVIK.AF.UI.CommonControls;
+	using MYOB.AF.Core.UI;
+	using MYOB.AF.UI.CommonControls.FolderView;
+	using MYOB.AF.UI.CommonControls;
 	using LogicNP.FileView;
 
 	using Janus.Windows.CalendarCombo;
@@ -35,24 +35,24 @@ namespace Renladex.VPM.Client.ClientFrameWork
 	using Renladex.VPM.Client.UIHelperClasses;
 	using Renladex.VPM.Client.UIHelperClasses.Classes;
 	using Renladex.VPM.Client.UIHelperClasses.Plugins;
-	using VALNEVIK.AF.UI.Library.Debug;
+	using MYOB.AF.UI.Library.Debug;
 	using Reports;
 	using Reports.Classes;
 	using ComponentFactory.Krypton;
 	using ComponentFactory.Krypton.Toolkit;
 	using Maintenance;
 	using Maintenance.Preferences;
-	using VALNEVIK.AF.Core.LayerSupport;
+	using MYOB.AF.Core.LayerSupport;
 	using System.Threading;
-    using VALNEVIK.Central.Common;
-    using VALNEVIK.Central.Common.Constants;
-    using VALNEVIK.AF.UI;
-    using VALNEVIK.Central.Common.Enums;
-    using VALNEVIK.AF.Presenters;
-    using VALNEVIK.CSS.Client;
-    using VALNEVIK.CSS;
-    using VALNEVIK.AF.Licensing;
-    using VALNEVIK.CSSInterface;
+    using MYOB.Central.Common;
+    using MYOB.Central.Common.Constants;
+    using MYOB.AF.UI;
+    using MYOB.Central.Common.Enums;
+    using MYOB.AF.Presenters;
+    using MYOB.CSS.Client;
+    using MYOB.CSS;
+    using MYOB.AF.Licensing;
+    using MYOB.CSSInterface;
     using Renladex.VPM.Client.ClientFrameWork.Mapper;
 
 	using Microsoft.VisualBasic;
@@ -103,9 +103,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
 		private System.Windows.Forms.ImageList _ImageList1;
 		private Janus.Windows.UI.Dock.UIPanel _pnlExplorerBar;
 		private Janus.Windows.UI.Dock.UIPanelInnerContainer _pnlExplorerBarContainer;
-		private VALNEVIK.CSS.MainToolBar _toolBar;
-		private VALNEVIK.CSS.SideBar _mainSideBar;
-		private VALNEVIK.CSS.DropdownButton _homeButton;
+		private MYOB.CSS.MainToolBar _toolBar;
+		private MYOB.CSS.SideBar _mainSideBar;
+		private MYOB.CSS.DropdownButton _homeButton;
 		private System.Windows.Forms.ImageList _IconList;
 		private Janus.Windows.UI.CommandBars.UICommandManager _cmgMain;
 		private Janus.Windows.UI.CommandBars.UICommandBar _mnuMain;
@@ -211,7 +211,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				_pnlExplorerBarContainer = value;
 			}
 		}
-		internal virtual VALNEVIK.CSS.MainToolBar toolBar {
+		internal virtual MYOB.CSS.MainToolBar toolBar {
 			get {
 				return _toolBar;
 			}
@@ -219,15 +219,15 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				_toolBar = value;
 			}
 		}
-		internal virtual VALNEVIK.CSS.SideBar mainSideBar {
+		internal virtual MYOB.CSS.SideBar mainSideBar {
 			get { return _mainSideBar; }
 			[MethodImpl(MethodImplOptions.Synchronized)] set
 			{
 
-                VALNEVIK.CSS.SideBar.OnButtonBarItemClickedEventHandler eventHandler = new VALNEVIK.CSS.SideBar.OnButtonBarItemClickedEventHandler(this.TopTaskBar_ItemClick);
-                VALNEVIK.CSS.SideBar.OnTaskBarGroupCollapsedEventHandler eventHandler1 = new VALNEVIK.CSS.SideBar.OnTaskBarGroupCollapsedEventHandler(this.expMain_GroupCollapsed);
-                VALNEVIK.CSS.SideBar.OnTaskBarGroupExpandedEventHandler eventHandler2 = new VALNEVIK.CSS.SideBar.OnTaskBarGroupExpandedEventHandler(this.expMain_GroupExpanded);
-                VALNEVIK.CSS.SideBar.OnTaskBarItemClickedEventHandler eventHandler3 = new VALNEVIK.CSS.SideBar.OnTaskBarItemClickedEventHandler(this.expMain_ItemClick);
+                MYOB.CSS.SideBar.OnButtonBarItemClickedEventHandler eventHandler = new MYOB.CSS.SideBar.OnButtonBarItemClickedEventHandler(this.TopTaskBar_ItemClick);
+                MYOB.CSS.SideBar.OnTaskBarGroupCollapsedEventHandler eventHandler1 = new MYOB.CSS.SideBar.OnTaskBarGroupCollapsedEventHandler(this.expMain_GroupCollapsed);
+                MYOB.CSS.SideBar.OnTaskBarGroupExpandedEventHandler eventHandler2 = new MYOB.CSS.SideBar.OnTaskBarGroupExpandedEventHandler(this.expMain_GroupExpanded);
+                MYOB.CSS.SideBar.OnTaskBarItemClickedEventHandler eventHandler3 = new MYOB.CSS.SideBar.OnTaskBarItemClickedEventHandler(this.expMain_ItemClick);
                 if ((_mainSideBar != null))
                 {
                     _mainSideBar.OnButtonBarItemClicked -= eventHandler;
@@ -253,7 +253,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 		}
 		
 		// Public Property SideBar
-		public VALNEVIK.CSS.SideBar SideBar
+		public MYOB.CSS.SideBar SideBar
 		{ 
 			get { return mainSideBar; }
 		}
@@ -275,9 +275,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 if (mMenuPlugins == null) 
 				{
 					mMenuPlugins = new Microsoft.VisualBasic.Collection();
-					if (LocalSettings.HomePageApplets["VALNEVIK.CSSInterface.CSSMenus"] != null) 
+					if (LocalSettings.HomePageApplets["MYOB.CSSInterface.CSSMenus"] != null) 
 					{
-                        foreach (DictionaryEntry item in (DictionaryBase)LocalSettings.HomePageApplets["VALNEVIK.CSSInterface.CSSMenus"])
+                        foreach (DictionaryEntry item in (DictionaryBase)LocalSettings.HomePageApplets["MYOB.CSSInterface.CSSMenus"])
                         {
 				    		de = item ;
                             plugin = (PlugIn)de.Value;
@@ -291,12 +291,12 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				    		}
                             catch(TargetInvocationException tie)
                             {
-				    			VALNEVIK.Central.Common.AppServices.MessageService.ShowError(tie);
+				    			MYOB.Central.Common.AppServices.MessageService.ShowError(tie);
 				    			break;
 				    		}
                             catch(Exception ex) 
                             {
-                                VALNEVIK.Central.Common.AppServices.MessageService.ShowError(ex);
+                                MYOB.Central.Common.AppServices.MessageService.ShowError(ex);
                                 break;
 				    		}
 				    	}

@@ -11,7 +11,7 @@ using Janus.Windows.UI.CommandBars;
 using Janus.Windows.UI.Tab;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.CSSInterface;
+using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 using Renladex.VPM.Client.UIHelperClasses.Exceptions;
 using CommandType = Janus.Windows.UI.CommandBars.CommandType;

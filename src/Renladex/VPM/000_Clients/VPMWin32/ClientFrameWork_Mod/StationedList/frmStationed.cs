@@ -10,7 +10,7 @@ using System.Xml;
 using Janus.Windows.GridEX;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using VALNEVIK.CSSInterface;
+using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork;
 using static Microsoft.VisualBasic.CompilerServices.Conversions;
@@ -572,7 +572,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             string gridColumn = grdStationed.RootTable.Columns[grdStationed.Col].Key;
             if (string.Compare(gridColumn, "CompanyName", false) == 0)
             {
-                var findCompany = new Find(VALNEVIK.Central.Common.Enums.eFindType.Company);
+                var findCompany = new Find(MYOB.Central.Common.Enums.eFindType.Company);
                 PropBag = LocalSettings.Host.RegisterModalForm(findCompany);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {
@@ -582,7 +582,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else if (string.Compare(gridColumn, "OfficeName", false) == 0)
             {
-                var findOffice = new Find(VALNEVIK.Central.Common.Enums.eFindType.Office);
+                var findOffice = new Find(MYOB.Central.Common.Enums.eFindType.Office);
                 PropBag = LocalSettings.Host.RegisterModalForm(findOffice);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {
@@ -592,7 +592,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else if (string.Compare(gridColumn, "DepartmentName", false) == 0)
             {
-                var findDepartment = new Find(VALNEVIK.Central.Common.Enums.eFindType.Department);
+                var findDepartment = new Find(MYOB.Central.Common.Enums.eFindType.Department);
                 PropBag = LocalSettings.Host.RegisterModalForm(findDepartment);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {
@@ -602,7 +602,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else if (string.Compare(gridColumn, "CentreName", false) == 0)
             {
-                var findCentre = new Find(VALNEVIK.Central.Common.Enums.eFindType.Department);
+                var findCentre = new Find(MYOB.Central.Common.Enums.eFindType.Department);
                 PropBag = LocalSettings.Host.RegisterModalForm(findCentre);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {
@@ -612,7 +612,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else if (string.Compare(gridColumn, "CategoryName", false) == 0)
             {
-                var findCategory = new Find(VALNEVIK.Central.Common.Enums.eFindType.StationCategory);
+                var findCategory = new Find(MYOB.Central.Common.Enums.eFindType.StationCategory);
                 PropBag = LocalSettings.Host.RegisterModalForm(findCategory);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {

@@ -1,0 +1,3 @@
+// The converted VB files lean on project-level imports: these stand in for them.
+global using WebServices = MYOB.Central.WS.WebServices;
+global using AppServices = MYOB.Central.Common.AppServices;
