@@ -6,7 +6,7 @@ using System.IO;
 
 namespace MYOB.Central.WS
 {
-    public static class DataStore
+    public static partial class DataStore
     {
         private static DataSet _data;
         private static readonly object _lock = new object();
@@ -28,12 +28,44 @@ namespace MYOB.Central.WS
                     if (_data == null)
                     {
                         var ds = new DataSet("CentralData");
-                        ds.ReadXml(File.Exists(WorkingFile) ? WorkingFile : SourceFile, XmlReadMode.ReadSchema);
+                        DefineCoreTables(ds);
+                        DefineJobTables(ds);
+                        ds.ReadXml(File.Exists(WorkingFile) ? WorkingFile : SourceFile, XmlReadMode.IgnoreSchema);
+                        ds.AcceptChanges();
                         _data = ds;
                     }
                     return _data;
                 }
             }
+        }
+
+        static partial void DefineCoreTables(DataSet ds);
+        static partial void DefineJobTables(DataSet ds);
+
+        /// <summary>Adds a table: each column is "Name" (string) or "Name:type" with type int, long, bool, date, decimal,
+        /// double or guid; a leading '+' makes the column the table's auto-numbered key.</summary>
+        internal static DataTable AddTable(DataSet ds, string name, params string[] columns)
+        {
+            var table = ds.Tables.Add(name);
+            foreach (var spec in columns)
+            {
+                var key = spec.StartsWith("+");
+                var parts = spec.TrimStart('+').Split(':');
+                var type = parts.Length < 2 ? typeof(string) : parts[1] switch
+                {
+                    "int" => typeof(int), "long" => typeof(long), "bool" => typeof(bool), "date" => typeof(DateTime),
+                    "decimal" => typeof(decimal), "double" => typeof(double), "guid" => typeof(Guid),
+                    _ => throw new ArgumentException("Unknown column type " + parts[1]),
+                };
+                var column = table.Columns.Add(parts[0], type);
+                if (key)
+                {
+                    column.AutoIncrement = true;
+                    column.AutoIncrementSeed = 1;
+                    table.PrimaryKey = new[] { column };
+                }
+            }
+            return table;
         }
 
         public static DataTable Table(string name) => Data.Tables[name] ?? throw new InvalidOperationException("No table " + name + " in the Central data.");
@@ -43,7 +75,7 @@ namespace MYOB.Central.WS
             lock (_lock)
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(WorkingFile)));
-                Data.WriteXml(WorkingFile, XmlWriteMode.WriteSchema);
+                Data.WriteXml(WorkingFile, XmlWriteMode.IgnoreSchema);
             }
         }
 
