@@ -518,7 +518,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
 		#region event
 
-		public delegate void MandatoryFieldChangedEventHandler(object sender, EventArgs e);
 
 		private MandatoryFieldChangedEventHandler MandatoryFieldChangedEvent;
 

@@ -28,66 +28,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
         #region Designer generated code
 
         //Required by the Windows Form Designer
-        private System.ComponentModel.IContainer components;
-        public System.Windows.Forms.Panel panOne;
-        public System.Windows.Forms.Panel panFour;
-        public System.Windows.Forms.Button btnAddressDown;
-        public System.Windows.Forms.ImageList imgArrows;
-        public System.Windows.Forms.Button btnAddressUp;
-        public System.Windows.Forms.Button btnAddressLeft;
-        public System.Windows.Forms.Button btnAddressRight;
-        public ListBoxDragNDrop lstAddress2;
-        public ListBoxDragNDrop lstAddress;
-        public System.Windows.Forms.Button Button1;
-        public System.Windows.Forms.Button Button2;
-        public System.Windows.Forms.Panel panFive;
-        public System.Windows.Forms.Button btnRelDown;
-        public System.Windows.Forms.Button btnRelUp;
-        public System.Windows.Forms.Button btnRelLeft;
-        public System.Windows.Forms.Button btnRelRight;
-        public ListBoxDragNDrop lstRel2;
-        public ListBoxDragNDrop lstRel;
-        public System.Windows.Forms.Panel panSix;
-        public MYOB.AF.Core.CommonControls.MYOBButton btnNewTemplate;
-        public Janus.Windows.GridEX.GridEX grdTemplate;
-        public System.Windows.Forms.GroupBox GroupBox1;
-        public System.Windows.Forms.RadioButton rdoMultiDoc;
-        public System.Windows.Forms.RadioButton rdoSingleDoc;
-        public System.Windows.Forms.GroupBox GroupBox2;
-        public System.Windows.Forms.TextBox txtHistoryDesc;
-        public System.Windows.Forms.CheckBox chkHistory;
-        public System.Windows.Forms.Label lblHistoryDesc;
-        public System.Windows.Forms.Label Label2;
-        public System.Windows.Forms.Label Label1;
-        public System.Windows.Forms.Label Label4;
-        public System.Windows.Forms.Label Label3;
-        public Crownwood.DotNetMagic.Controls.WizardControl ctrlWizard;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage0;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage1;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage4;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage5;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage6;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage2;
-        public Crownwood.DotNetMagic.Controls.WizardPage WizardPage3;
-        private System.Windows.Forms.ToolTip ttMerge;
-        public System.Windows.Forms.Panel pnlZero;
-        public System.Windows.Forms.RadioButton optEmail;
-        public System.Windows.Forms.RadioButton optWord;
-        public System.Windows.Forms.Label lblEmailOptionsMessage;
-        public System.Windows.Forms.Panel pnlThree;
-        public System.Windows.Forms.TextBox txtEmailSubject;
-        public System.Windows.Forms.Label lblEmailSubject;
-        public System.Windows.Forms.Panel pnlTwo;
-        public MYOB.AF.Core.CommonControls.MYOBButton btnNewEmailTemplate;
-        public Janus.Windows.GridEX.GridEX grdEmailTemplate;
-        private OpenFileDialog openFileDialog;
-        private MYOBEditBox txtFilePath;
-        public System.Windows.Forms.CheckBox chkAttachFile;
-        public System.Windows.Forms.CheckBox chkAttachWordDocument;
-        public SelectEmailAccountControl selectEmailAccountControl;
-        public GroupBox GroupBoxEmail;
-        public MYOBComboBox uxSendEmailsToCombo;
-        public System.Windows.Forms.Label lblSendEmailsTo;
 
         // NOTE: The following procedure is required by the Windows Form Designer
         // It can be modified using the Windows Form Designer.  

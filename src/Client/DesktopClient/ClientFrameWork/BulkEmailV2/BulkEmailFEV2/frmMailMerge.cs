@@ -25,7 +25,6 @@ using MYOB.Central.Common.AppServices;
 using MYOB.Central.Common.Enums;
 using MYOB.Common.ExtensionMethods;
 using Renladex.VPM.Client.UIHelperClasses;
-using WebServices = MYOB.Central.WS.WebServices;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
