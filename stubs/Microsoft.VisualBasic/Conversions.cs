@@ -5,7 +5,7 @@ using System.Globalization;
 namespace Microsoft.VisualBasic.CompilerServices
 {
     /// <summary>VB conversions: numbers round half to even, True is -1, strings parse in the current culture, enums become their number.</summary>
-    public sealed class Conversions
+    public sealed partial class Conversions
     {
         private Conversions()
         {
@@ -34,6 +34,7 @@ namespace Microsoft.VisualBasic.CompilerServices
         }
 
         public static string ToString(bool value) => value ? "True" : "False";
+        public static string ToString(char value) => value.ToString();
         public static string ToString(int value) => value.ToString(CultureInfo.CurrentCulture);
         public static string ToString(long value) => value.ToString(CultureInfo.CurrentCulture);
         public static string ToString(short value) => value.ToString(CultureInfo.CurrentCulture);

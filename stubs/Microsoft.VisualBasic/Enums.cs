@@ -42,7 +42,7 @@ namespace Microsoft.VisualBasic
     }
 
     /// <summary>The VB constants the code reads.</summary>
-    public sealed class Constants
+    public sealed partial class Constants
     {
         private Constants()
         {

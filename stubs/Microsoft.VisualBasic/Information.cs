@@ -3,7 +3,7 @@ using System;
 
 namespace Microsoft.VisualBasic
 {
-    public sealed class Information
+    public sealed partial class Information
     {
         private Information()
         {
@@ -24,7 +24,7 @@ namespace Microsoft.VisualBasic
         }
     }
 
-    public sealed class DateAndTime
+    public sealed partial class DateAndTime
     {
         private DateAndTime()
         {

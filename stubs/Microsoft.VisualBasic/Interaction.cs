@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace Microsoft.VisualBasic
 {
-    public sealed class Interaction
+    public sealed partial class Interaction
     {
         private const string SettingsRoot = @"Software\VB and VBA Program Settings\";
 

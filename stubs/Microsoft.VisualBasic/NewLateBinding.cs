@@ -13,7 +13,7 @@ namespace Microsoft.VisualBasic.CompilerServices
     /// (DefaultMemberAttribute or indexer), arguments to a parameterless property index its value, optional parameters may
     /// be left out. COM objects go through IDispatch (Type.InvokeMember).
     /// </summary>
-    public sealed class NewLateBinding
+    public sealed partial class NewLateBinding
     {
         private const BindingFlags Instance = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static | BindingFlags.IgnoreCase | BindingFlags.FlattenHierarchy;
 

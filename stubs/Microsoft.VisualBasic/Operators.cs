@@ -5,7 +5,7 @@ using System.Globalization;
 namespace Microsoft.VisualBasic.CompilerServices
 {
     /// <summary>VB operators: Nothing stands for the other operand's empty value, strings meet numbers as numbers.</summary>
-    public sealed class Operators
+    public sealed partial class Operators
     {
         private Operators()
         {

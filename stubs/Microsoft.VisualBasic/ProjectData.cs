@@ -5,7 +5,7 @@ using System.Collections.Generic;
 namespace Microsoft.VisualBasic.CompilerServices
 {
     /// <summary>Keeps the exception of the Catch block being run, per thread (what VB's Err object reads).</summary>
-    public sealed class ProjectData
+    public sealed partial class ProjectData
     {
         [ThreadStatic]
         private static Exception projectError;
@@ -26,7 +26,7 @@ namespace Microsoft.VisualBasic.CompilerServices
     }
 
     /// <summary>ReDim Preserve and the runtime's message texts.</summary>
-    public sealed class Utils
+    public sealed partial class Utils
     {
         private static readonly Dictionary<string, string> Messages = new Dictionary<string, string>
         {

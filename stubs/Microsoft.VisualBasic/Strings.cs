@@ -5,13 +5,41 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace Microsoft.VisualBasic
 {
-    public sealed class Strings
+    public sealed partial class Strings
     {
         private Strings()
         {
         }
 
         public static int Len(string Expression) => Expression?.Length ?? 0;
+
+        /// <summary>A string's length; for other values, as VB, the bytes their type stores (Nothing is 0).</summary>
+        public static int Len(object Expression)
+        {
+            switch (Type.GetTypeCode(Expression?.GetType()))
+            {
+                case TypeCode.Empty:
+                case TypeCode.DBNull: return 0;
+                case TypeCode.String: return ((string)Expression).Length;
+                case TypeCode.Boolean:
+                case TypeCode.Char:
+                case TypeCode.Int16:
+                case TypeCode.UInt16: return 2;
+                case TypeCode.Byte:
+                case TypeCode.SByte: return 1;
+                case TypeCode.Int32:
+                case TypeCode.UInt32:
+                case TypeCode.Single: return 4;
+                case TypeCode.Int64:
+                case TypeCode.UInt64:
+                case TypeCode.Double:
+                case TypeCode.DateTime: return 8;
+                case TypeCode.Decimal: return 16;
+            }
+            if (Expression is char[] chars)
+                return chars.Length;
+            throw new ArgumentException("Argument 'Expression' is not a valid value.");
+        }
 
         public static string Trim(string str) => str == null ? "" : str.Trim(' ', '\u3000');
 
