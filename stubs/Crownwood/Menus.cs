@@ -39,13 +39,15 @@ namespace Crownwood.DotNetMagic.Menus
     /// <summary>A context menu shown at a screen point; TrackPopup waits until it closes.</summary>
     public class PopupMenu
     {
+        private ContextMenuStrip strip;
+
         public MenuCommandCollection MenuCommands { get; } = new MenuCommandCollection();
 
         /// <summary>Shows the visible commands at <paramref name="screenPos"/> and returns the one clicked, or null.</summary>
         public MenuCommand TrackPopup(Point screenPos)
         {
             MenuCommand chosen = null;
-            using (var strip = new ContextMenuStrip())
+            using (strip = new ContextMenuStrip())
             {
                 foreach (MenuCommand command in MenuCommands.Items.Where(c => c.Visible))
                 {
@@ -68,6 +70,7 @@ namespace Crownwood.DotNetMagic.Menus
                 // The click handler runs after Closed on some platforms: let it arrive.
                 Application.DoEvents();
             }
+            strip = null;
             return chosen;
         }
     }
