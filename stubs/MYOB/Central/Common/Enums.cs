@@ -1,0 +1,78 @@
+// Stand-in for MYOB.Central.Common.Enums: the shared enums the program uses. Where callers spell one meaning several
+// ways (see the gaps docs), the spellings are aliases with the same value.
+namespace MYOB.Central.Common.Enums
+{
+    /// <summary>What a find screen looks for. Clients=1, Contacts=3, Suppliers=4, Employees=6 are fixed (F4 passes the number on).</summary>
+    public enum eFindType
+    {
+        Clients = 1, Client = Clients, FindClient = Clients,
+        Contacts = 3, Contact = Contacts, FindContact = Contacts, FindStandardContact = Contacts,
+        Suppliers = 4, Supplier = Suppliers, FindSupplier = Suppliers,
+        Employees = 6, Employee = Employees, FindEmployee = Employees,
+        Assignments = 7, Assignment = Assignments, FindAssignment = Assignments, FindClientAssignment = Assignments,
+        Reports = 8,
+        Task = 9,
+        Touch = 10,
+        AttachToTask = 11,
+        DepWithLoan = 12,
+        Ministers = 13,
+        Investors = 14,
+        Jobs = 15,
+        EmployeeFilteredOnPreferences = 16,
+        Prospects = 20, Lead, ClientSupplierNames, ClientSupplierCodes, ClientPersonalNames, ClientPersonalCodes, ContactCodes,
+        Contractor, EmployeeCodes, ExternalConsultants, InternalConsultants, Partners, TimesheetEmployee, PayrollEmployee,
+        PlacementEmployee, FindPartnerEmployee, FindEmployeeNoAdmin, FindClientOrEmployee, FindAssignmentByEmployee,
+        AssignmentTypes, FindAcType, Offices, Office, FindOffice, Departments, Department, FindDepartment, Companies, Company,
+        FindCompany, Centres, FindCentre, EmployeeCategories, FindEmployeeCategory, StationCategory, TaskCode, FindTaskCode,
+        SecurityGroups, FindGroup, FamilyGroups, FindFamilyGroup, FindViewCriteria, NominalCodes, Bookmarked, Caselist,
+        Positions, PositionsWithNotification, Activity, ActivityAttachment, Event, Preferences, StateList, Countries, PayRuns,
+        PayRun, Page_Categories, Roles, Project, Direct, Salary, Timesheet, UserDefinedOptions, StatutoryReport, Superannuation,
+        Tax, Leave, OutstandingCheque, ProductInventory, ServiceItem
+    }
+
+    /// <summary>Home-page kinds. MyHome, MyHomes and Generic are one page; PraticeManager is the callers' spelling.</summary>
+    public enum eHomeType
+    {
+        MyHome = 0, MyHomes = MyHome, Generic = MyHome,
+        JobManager = 1,
+        PraticeManager = 2,
+        ToDo = 3
+    }
+
+    /// <summary>Add-on home pages. The *Homepage names are the same pages as ToDo/Job/Practice.</summary>
+    public enum eAEHomeType
+    {
+        ToDo = 0, EmployeeHomepage = ToDo,
+        Job = 1, JobManagerHomepage = Job,
+        Practice = 2, PracticeManagerHomepage = Practice
+    }
+
+    public enum eDefaultView
+    {
+        NoDefaultV3_ClassicView = 0
+    }
+
+    /// <summary>A saved list is a static list of ids or a report-based list (the ListType column holds the number).</summary>
+    public enum EnumListType
+    {
+        Static = 0,
+        Report = 1
+    }
+
+    /// <summary>Extra-field groups. None, NotSet and ExtraFieldGroupNone are "no group"; Contact and Contacts are one group.</summary>
+    public enum ExtraFieldGroupEnum
+    {
+        None = 0, NotSet = None, ExtraFieldGroupNone = None,
+        PracticeClients = 1,
+        Contacts = 2, Contact = Contacts,
+        Organisations = 3,
+        ViewAll = 4
+    }
+
+    public enum PinTypeEnum
+    {
+        VPMRSPro = 1,
+        LabourBooking = 2,
+        AdvBilling = 3
+    }
+}
