@@ -8,7 +8,7 @@ using MYOB.CSSInterface;
 
 namespace MYOB.CSS
 {
-    public class CssContext
+    public partial class CssContext
     {
         /// <summary>How many numbered channels one server/database pair may have (Remote.RegisterNamedChannel tries 0..9).</summary>
         public const int MaxChannelCounter = 10;

@@ -69,6 +69,17 @@ namespace MYOB.Central.Common.Enums
         ViewAll = 4
     }
 
+    /// <summary>Options of a find-service search.</summary>
+    [System.Flags]
+    public enum SearchOptions
+    {
+        None = 0,
+        GetInactive = 1,
+        GetProjects = 2,
+        GetClosedAssignments = 4,
+        ExcludeInsertedAssignments = 8
+    }
+
     public enum PinTypeEnum
     {
         VPMRSPro = 1,
