@@ -77,13 +77,17 @@ namespace MYOB.CSSInterface
         public FrameworkEventArgs() { PropertyBag = new PropertyBag(); }
         public FrameworkEventArgs(PropertyBag propertyBag) { PropertyBag = propertyBag ?? new PropertyBag(); }
         public PropertyBag PropertyBag { get; private set; }
+
+        /// <summary>The descriptor of the form the event is about (e.g. a closed tab's form).</summary>
+        public FrameworkForm FrameworkForm { get; set; }
     }
 
-    public enum FormCloseType { CloseAll, MSIClose, CloseTab }
-
+    /// <summary>Asks a form whether it may close; Cancel refuses.</summary>
     public class CSSCancelEventArgs : System.ComponentModel.CancelEventArgs
     {
-        public CSSCancelEventArgs() { }
+        public enum FormCloseType { CloseAll, MSIClose, CloseTab }
+
+        public CSSCancelEventArgs() : this(FormCloseType.CloseTab) { }
         public CSSCancelEventArgs(FormCloseType closeType) { CloseType = closeType; }
         public FormCloseType CloseType { get; private set; }
     }
@@ -159,9 +163,11 @@ namespace MYOB.CSSInterface
     [Flags]
     public enum WizardArea { ClientTab = 1, ContactTab = 2, SupplierTab = 4, EmployeeTab = 8, AssignTemplateWizard = 16 }
 
-    /// <summary>Same values as WizardArea (the callers name the assign-template area through both).</summary>
-    [Flags]
-    public enum CSSArea { ClientTab = 1, ContactTab = 2, SupplierTab = 4, EmployeeTab = 8, AssignTemplateWizard = 16 }
+    /// <summary>The wizard areas under their other name (callers test a step's WizardArea against these).</summary>
+    public static class CSSArea
+    {
+        public const WizardArea AssignTemplateWizard = WizardArea.AssignTemplateWizard;
+    }
 
     [Flags]
     public enum WizardButtons { None = 0, Back = 1, Next = 2, Finish = 4, Cancel = 8 }
