@@ -282,18 +282,20 @@ namespace MYOB.CSSInterface
             handler?.Invoke(this, e ?? EventArgs.Empty);
         }
     }
+}
 
-    /// <summary>MYOB.CSSInterface.Host.Token: a sign-on token. A new token has no code and counts as expired.</summary>
-    public static class Host
+// MYOB.CSSInterface.Host.Token lives in a namespace (not a class named Host), so "using MYOB.CSSInterface;" brings no
+// type named Host into files that also see the product's Host class.
+namespace MYOB.CSSInterface.Host
+{
+    /// <summary>A sign-on token. A new token has no code and counts as expired.</summary>
+    [Serializable]
+    public class Token
     {
-        [Serializable]
-        public class Token
-        {
-            public string Code { get; set; }
-            public string Login { get; set; }
-            public bool HasRefreshToken { get; set; }
-            public DateTime ExpiresAt { get; set; }
-            public bool HasTokenExpired { get { return string.IsNullOrEmpty(Code) || DateTime.Now >= ExpiresAt; } }
-        }
+        public string Code { get; set; }
+        public string Login { get; set; }
+        public bool HasRefreshToken { get; set; }
+        public DateTime ExpiresAt { get; set; }
+        public bool HasTokenExpired { get { return string.IsNullOrEmpty(Code) || DateTime.Now >= ExpiresAt; } }
     }
 }
