@@ -87,7 +87,8 @@ namespace MYOB.CSS
                     // a server IpcChannel registered by this process can also send
                     if (channel is IpcChannel || channel is IpcClientChannel) return;
                 }
-                _clientChannel = new IpcClientChannel("MYOB.CSS.Client." + Guid.NewGuid().ToString("N"), null);
+                // the parameterless constructor: Mono's (name, provider) one throws
+                _clientChannel = new IpcClientChannel();
                 ChannelServices.RegisterChannel(_clientChannel, false);
             }
         }
