@@ -1,5 +1,5 @@
 // Stand-in for MYOB.DAL: turns a connection-string key into a connection string. Keys are looked up in app.config's
-// <connectionStrings> (by name, then as an index); a key with no entry gives a string naming the key as the catalogue.
+// <connectionStrings> by name; a key with no entry gives a string naming the key as the catalogue.
 using System.Configuration;
 using System.Data.SqlClient;
 
@@ -25,8 +25,6 @@ namespace MYOB.DAL
             {
                 ConnectionStringSettings byName = settings[key];
                 if (byName != null) return byName.ConnectionString;
-                int index;
-                if (int.TryParse(key, out index) && index >= 0 && index < settings.Count) return settings[index].ConnectionString;
             }
             var builder = new SqlConnectionStringBuilder
             {
