@@ -7,15 +7,15 @@ using System.Windows.Forms;
 
 namespace MYOB.CSSInterface
 {
-    /// <summary>Describes a form the host should open: which class, in which assembly, and whether a plug-in supplies it.</summary>
+    /// <summary>
+    /// Describes a form the host should open, by the form class's full name (the key of the plug-in that supplies it).
+    /// Two descriptors are equal when they are of the same type and name the same form.
+    /// </summary>
     [Serializable]
     public class FrameworkForm
     {
         public string FullyQualifiedName { get; set; }
-        public string LocalAssemblyName { get; set; }
-        public bool UsePlugIn { get; set; } = true;
         public bool DisableAutoScroll { get; set; }
-        public PropertyBag Parameters { get; set; } = new PropertyBag();
 
         public override bool Equals(object obj)
         {
@@ -23,8 +23,7 @@ namespace MYOB.CSSInterface
             if (other == null) return false;
             if (ReferenceEquals(this, other)) return true;
             return GetType() == other.GetType()
-                && string.Equals(FullyQualifiedName, other.FullyQualifiedName, StringComparison.Ordinal)
-                && string.Equals(LocalAssemblyName, other.LocalAssemblyName, StringComparison.Ordinal);
+                && string.Equals(FullyQualifiedName, other.FullyQualifiedName, StringComparison.Ordinal);
         }
 
         public override int GetHashCode()
@@ -35,7 +34,7 @@ namespace MYOB.CSSInterface
 
     /// <summary>Named values passed between forms and plug-ins. A missing name reads as null.</summary>
     [Serializable]
-    public class PropertyBag : IEnumerable
+    public class PropertyBag
     {
         private readonly Dictionary<string, object> _values = new Dictionary<string, object>();
 
@@ -45,15 +44,10 @@ namespace MYOB.CSSInterface
             set { _values[name] = value; }
         }
 
-        public int Count { get { return _values.Count; } }
-
         public void Add(string name, object value) { _values[name] = value; }
         public void Write(string name, object value) { _values[name] = value; }
-        public object Read(string name) { return this[name]; }
         public bool Contains(string name) { return name != null && _values.ContainsKey(name); }
-        public bool ContainsKey(string name) { return Contains(name); }
         public void Remove(string name) { _values.Remove(name); }
-        public void Clear() { _values.Clear(); }
 
         public int Id { get { return ToInt("Id"); } set { this["Id"] = value; } }
         public int ClientId { get { return ToInt("ClientId"); } set { this["ClientId"] = value; } }
@@ -68,8 +62,6 @@ namespace MYOB.CSSInterface
             int result;
             return value is int i ? i : int.TryParse(Convert.ToString(value), out result) ? result : 0;
         }
-
-        public IEnumerator GetEnumerator() { return _values.GetEnumerator(); }
     }
 
     public class FrameworkEventArgs : EventArgs
@@ -127,7 +119,7 @@ namespace MYOB.CSSInterface
 
     public interface ICSSClientFormPlugIn
     {
-        public enum CoreTabs { TabEventManager, TabDetails, TabContacts, TabAssignments, TabDocuments, TabNotes }
+        public enum CoreTabs { TabEventManager }
     }
 
     public interface ICSSPersonalisation

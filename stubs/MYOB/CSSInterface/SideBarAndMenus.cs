@@ -84,7 +84,7 @@ namespace MYOB.CSSInterface
             return item;
         }
 
-        public SideBarItem Add(SideBarItem item)
+        private SideBarItem Add(SideBarItem item)
         {
             _items.Add(item);
             item.Changed += (s, e) => Changed?.Invoke(this, e);
@@ -166,9 +166,6 @@ namespace MYOB.CSSInterface
         private bool _enabled = true;
         private Image _image;
 
-        public CSSLocalMenu() { }
-        public CSSLocalMenu(string key, string text) { Key = key; _text = text; }
-
         public string Key { get; set; }
         public int ImageIndex { get; set; } = -1;
         public Shortcut Shortcut { get; set; }
@@ -186,14 +183,6 @@ namespace MYOB.CSSInterface
         public CSSLocalMenu this[int index] { get { return _children[index]; } }
 
         public CSSLocalMenu Add(CSSLocalMenu menu) { _children.Add(menu); return menu; }
-        public CSSLocalMenu Add(string key, string text, MenuDelegate callBack)
-        {
-            var menu = new CSSLocalMenu(key, text) { CallBack = callBack };
-            _children.Add(menu);
-            return menu;
-        }
-
-        public void Clear() { _children.Clear(); }
         public IEnumerator GetEnumerator() { return _children.GetEnumerator(); }
 
         private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
@@ -205,9 +194,6 @@ namespace MYOB.CSSInterface
         public enum MenuItemType { miSeparator, miMenuItem, miPopUp, Separator = miSeparator }
 
         private readonly List<CSSMenuItem> _children = new List<CSSMenuItem>();
-
-        public CSSMenuItem() { }
-        public CSSMenuItem(string key, string caption, MenuItemType type) { Key = key; Caption = caption; Type = type; }
 
         public string Key { get; set; }
         public string Caption { get; set; }
@@ -263,12 +249,6 @@ namespace MYOB.CSSInterface
     {
         private readonly List<CSSMenuItem> _menus = new List<CSSMenuItem>();
 
-        public MainToolBarItem() { }
-        public MainToolBarItem(string name, Image image, double position, FrameworkForm frameWorkForm)
-        {
-            Name = name; Image = image; Position = position; FrameWorkForm = frameWorkForm;
-        }
-
         public string Name { get; set; }
         public object Tag { get; set; }
         public Image Image { get; set; }
@@ -276,6 +256,7 @@ namespace MYOB.CSSInterface
         public double Position { get; set; }
         public FrameworkForm FrameWorkForm { get; set; }
         public IList<CSSMenuItem> ToolBarItemMenus { get { return _menus; } }
+        /// <summary>Called with the menu key when one of the button's drop-down entries is clicked.</summary>
         public MenuDelegate MenuClicked { get; set; }
     }
 

@@ -12,17 +12,14 @@ namespace MYOB.CSSTaskManagement
         CSSTaskAction[] GetTaskActions();
     }
 
-    /// <summary>Plug-in interface: a product that must clean up when a task is deleted.</summary>
+    /// <summary>Plug-in interface: marks a product that takes part in deleting tasks (the host collects them).</summary>
     public interface ICSSDeleteTask
     {
-        void DeleteTask(int taskId);
     }
 
     /// <summary>Plug-in base: an action a task can carry out. ToString() gives the action's full type name (its key).</summary>
     public abstract class CSSTaskAction
     {
-        public abstract string Description { get; }
-        public abstract void Execute(CSSTask task);
         public override string ToString() { return GetType().FullName; }
     }
 
@@ -31,8 +28,6 @@ namespace MYOB.CSSTaskManagement
     public class CSSTask
     {
         public int TaskId { get; set; }
-        public string Subject { get; set; }
-        public string ActionName { get; set; }
 
         public static CSSTask Open(int taskId)
         {
@@ -43,20 +38,21 @@ namespace MYOB.CSSTaskManagement
 
 namespace MYOB.CSSTaskManagement.Classes.FormFactory
 {
-    /// <summary>Descriptor of the task editor form; the modal form returns a PropertyBag holding "Task" (a CSSTask).</summary>
+    /// <summary>
+    /// Descriptor of the task editor, a form supplied by a task-management plug-in under this name; the modal form returns
+    /// a PropertyBag holding "Task" (a CSSTask).
+    /// </summary>
     [Serializable]
     public class TaskForm : FrameworkForm
     {
         public TaskForm()
         {
             FullyQualifiedName = "MYOB.CSSTaskManagement.frmTask";
-            LocalAssemblyName = "MYOB.CSSTaskManagement";
         }
 
         public TaskForm(CSSTask task) : this()
         {
             Task = task;
-            Parameters.Add("Task", task);
         }
 
         public CSSTask Task { get; private set; }
