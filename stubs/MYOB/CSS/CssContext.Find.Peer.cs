@@ -30,7 +30,7 @@ namespace MYOB.CSS
                 if (allowed != null && !allowed.Contains(Convert.ToString(row[idColumn]))) continue;
                 string name = table.Columns.Contains("Name") ? Convert.ToString(row["Name"]) : string.Empty;
                 string code = table.Columns.Contains("Code") ? Convert.ToString(row["Code"]) : string.Empty;
-                var result = new CSSFindResult { Id = Convert.ToInt32(row[idColumn]), Name = name };
+                var result = new CSSFindResult { Id = Convert.ToInt32(row[idColumn]) };
                 bool exact = string.Equals(name, text, StringComparison.OrdinalIgnoreCase) || string.Equals(code, text, StringComparison.OrdinalIgnoreCase);
                 if (exactMatchFirst && exact) results.Insert(0, result); else results.Add(result);
             }

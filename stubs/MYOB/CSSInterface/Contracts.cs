@@ -171,22 +171,19 @@ namespace MYOB.CSSInterface
     public enum MRUItemType { CSSForm, Client, Contact, Employee, Job, Plugin, cliItemTypeContact = Contact }
     public enum ExtrasType { CustomFields, CustomCategories }
     public enum SegmentationMode { Time, Timeless }
-    public enum FilePublishedStatus { NotPublished, Published, Unknown }
+    public enum FilePublishedStatus { NotPublished, Published }
     public enum DeleteType { cliDeleteWorkspace }
 
+    /// <summary>How a file is published to a client portal (passed through to the portal service).</summary>
     [Serializable]
     public class ClientPortalPublishFileSetting
     {
-        public int ClientId { get; set; }
-        public string FileName { get; set; }
-        public string Description { get; set; }
     }
 
     [Serializable]
     public class CSSFindResult
     {
         public int Id { get; set; }
-        public string Name { get; set; }
     }
 
     // ---- most-recently-used items ----
