@@ -54,6 +54,15 @@ namespace MYOB.CSSInterface
         public int ContactId { get { return ToInt("ContactId"); } set { this["ContactId"] = value; } }
         public int EmployeeID { get { return ToInt("EmployeeID"); } set { this["EmployeeID"] = value; } }
         public int AssignmentId { get { return ToInt("AssignmentId"); } set { this["AssignmentId"] = value; } }
+        public string ClientCode { get { return Convert.ToString(this["ClientCode"]); } set { this["ClientCode"] = value; } }
+        public string Code { get { return Convert.ToString(this["Code"]); } set { this["Code"] = value; } }
+
+        /// <summary>The area the bag's selection comes from (kept under "AvailableArea").</summary>
+        public AvailableArea AvailableArea
+        {
+            get { object value = this["AvailableArea"]; return value is AvailableArea area ? area : default(AvailableArea); }
+            set { this["AvailableArea"] = value; }
+        }
 
         private int ToInt(string name)
         {
@@ -165,6 +174,12 @@ namespace MYOB.CSSInterface
     public enum WizardButtons { None = 0, Back = 1, Next = 2, Finish = 4, Cancel = 8 }
 
     // ---- enums of the host contract ----
+
+    /// <summary>The areas plug-ins can add side-bar items to (and that a find screen's selection belongs to).</summary>
+    public enum AvailableArea { Client, Contacts, Supplier, Assignment, InternalConsultant, Jobs, User }
+
+    /// <summary>Where a plug-in was opened from (written to the bag as "OpenedFrom").</summary>
+    public enum OpenFrom { Url, FindClients, AssignmentSearch, FindEmployee }
 
     public enum EntityType { Admin, Client, Employee, Reports, Job, cliEntityContact }
     public enum MergeType { Admin, Clients, Employees, Reports }
