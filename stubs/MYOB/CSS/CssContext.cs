@@ -11,7 +11,7 @@ namespace MYOB.CSS
     public partial class CssContext
     {
         /// <summary>How many numbered channels one server/database pair may have (Remote.RegisterNamedChannel tries 0..9).</summary>
-        public const int MaxChannelCounter = 10;
+        private const int MaxChannelCounter = 10;
 
         private static readonly CssContext _instance = new CssContext();
         private static readonly object _clientChannelLock = new object();

@@ -86,8 +86,6 @@ namespace MYOB.Central.Common.AppServices
         private static readonly Dictionary<string, Bitmap> _bitmaps = new Dictionary<string, Bitmap>(StringComparer.OrdinalIgnoreCase);
         private static string _folder;
 
-        public static string ResourceFolder { get { return _folder; } }
-
         /// <summary>Remembers the folder of local resource files; a missing folder just means there are none.</summary>
         public static void InitializeService(string resourceFolder)
         {
@@ -107,12 +105,6 @@ namespace MYOB.Central.Common.AppServices
             }
         }
 
-        /// <summary>Registers a single picture under a set and name (takes precedence over files and resource sets).</summary>
-        public static void RegisterBitmap(string setName, string name, Bitmap bitmap)
-        {
-            lock (_sets) _bitmaps[setName + "/" + name] = bitmap;
-        }
-
         public static string GetString(string setName, string name)
         {
             ResourceManager resources;
@@ -126,16 +118,19 @@ namespace MYOB.Central.Common.AppServices
             return text ?? name;
         }
 
+        /// <summary>A copy of the picture (callers change and dispose what they get; the loaded original stays cached).</summary>
         public static Bitmap GetCustomBitmap(string setName, string name)
         {
             string key = setName + "/" + name;
             lock (_sets)
             {
                 Bitmap bitmap;
-                if (_bitmaps.TryGetValue(key, out bitmap)) return bitmap;
-                bitmap = FromResourceSet(setName, name) ?? FromFolder(setName, name) ?? Placeholder(name);
-                _bitmaps[key] = bitmap;
-                return bitmap;
+                if (!_bitmaps.TryGetValue(key, out bitmap))
+                {
+                    bitmap = FromResourceSet(setName, name) ?? FromFolder(setName, name) ?? Placeholder(name);
+                    _bitmaps[key] = bitmap;
+                }
+                return new Bitmap(bitmap);
             }
         }
 

@@ -8,16 +8,16 @@ namespace MYOB.AF.Core.LayerSupport
 {
     public class IniReader
     {
-        public const string FileName = "AccountantsFramework.ini";
+        private const string FileName = "AccountantsFramework.ini";
         private const string HotfixSection = "Hotfixes";
 
         private static readonly IniReader _instance = new IniReader(Path.Combine(EnvironmentHelper.DeployFolder, FileName));
 
-        public IniReader(string path) { FilePath = path; }
+        private IniReader(string path) { FilePath = path; }
 
         public static IniReader Instance { get { return _instance; } }
 
-        public string FilePath { get; private set; }
+        private string FilePath { get; set; }
 
         /// <summary>The installed hot fixes (the keys of the [Hotfixes] section), comma-separated; empty when none.</summary>
         public string GetHotfixList()
@@ -26,7 +26,7 @@ namespace MYOB.AF.Core.LayerSupport
         }
 
         /// <summary>The keys of one section; an absent file or section gives none.</summary>
-        public List<string> ReadSection(string section)
+        private List<string> ReadSection(string section)
         {
             var keys = new List<string>();
             if (!File.Exists(FilePath)) return keys;

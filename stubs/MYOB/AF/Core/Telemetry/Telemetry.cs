@@ -48,8 +48,6 @@ namespace MYOB.AF.Core.Telemetry
     {
         private static string _session;
 
-        public static bool IsInitialised { get { return _session != null; } }
-
         public static void Init(string serialNumber, string productVersion, string productName)
         {
             _session = productName + " " + productVersion;
