@@ -37,7 +37,7 @@ namespace MYOB.AF.BusinessLogic.OutlookEmailSystem
             text.AppendLine();
             text.AppendLine(body ?? string.Empty);
             string path = Path.Combine(Folder, DateTime.Now.ToString("yyyyMMdd-HHmmss-fff") + "-" + Guid.NewGuid().ToString("N").Substring(0, 8) + ".txt");
-            File.WriteAllText(path, text.ToString(), Encoding.UTF8);
+            File.WriteAllText(path, text.ToString(), new UTF8Encoding(false));
             return path;
         }
     }

@@ -105,7 +105,6 @@ namespace MYOB.AF.DataObjects.Employee
 {
     public class EmployeeDetail
     {
-        public int EmployeeId { get; set; }
         public string FirstName { get; set; }
         public string LastName { get; set; }
     }
