@@ -96,7 +96,7 @@ namespace MYOB.AF.BusinessLogic.PracticeOnline
 {
     public class PracticeOnlineService
     {
-        /// <summary>Checks that a web browser can be started for practice online.</summary>
+        /// <summary>Checks the default browser; links are opened through the shell, so there is nothing to refuse.</summary>
         public void ValidDefaultBrowser()
         {
         }
