@@ -48,7 +48,7 @@ namespace MYOB.Central.WS
             AddTable(ds, "Addresses", "+AddressId:int", "ContactId:int", "AddressTypeId:int", "Line1", "Line2", "Line3",
                 "Town", "County", "PostCode", "Country");
             AddTable(ds, "PhoneNumTypes", "+PhoneNumTypeId:int", "PhoneNumDesc", "PrimaryTel:int", "PrimaryFax:int",
-                "PrimaryMobile:int", "PrimaryEmail:int");
+                "PrimaryMobile:int", "PrimaryEmail:int", "IsEmail:bool");
             AddTable(ds, "PhoneNumbers", "+PhoneId:int", "ContactId:int", "PhoneNumTypeId:int", "PhoneNumber");
 
             // Relationships between contacts.
@@ -71,6 +71,7 @@ namespace MYOB.Central.WS
             // Per-employee state.
             AddTable(ds, "EmployeeCache", "+CacheId:int", "EmployeeId:int", "CacheKey", "CacheXml");
             AddTable(ds, "ReportFavourites", "+FavouriteId:int", "EmployeeId:int", "ReportTemplateID:int", "Title", "SortOrder:int");
+            AddTable(ds, "EmailTemplates", "+Id:int", "Name", "Subject", "SubjectRtf", "Body");
             AddTable(ds, "AssignmentFavourites", "+FavouriteId:int", "EmployeeId:int", "AssignmentID:int", "SortOrder:int");
         }
     }

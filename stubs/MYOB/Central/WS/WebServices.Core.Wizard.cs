@@ -85,7 +85,15 @@ namespace MYOB.Central.WS.WebServices
 
         private static DataSet CreateClientOrSupplier(string xml, int clientSupplierType)
         {
-            var entity = Xml(xml).DocumentElement;
+            var (clientId, contactId) = CreateClient(Xml(xml).DocumentElement, clientSupplierType);
+            var table = NewTable("Table", "MyClientID:int", "MyContactID:int");
+            table.Rows.Add(clientId, contactId);
+            return Set(table);
+        }
+
+        /// <summary>Stores a client (1) or supplier (2) and its contact from a &lt;NewEntity&gt;; the code must be new.</summary>
+        internal static (int ClientId, int ContactId) CreateClient(XmlElement entity, int clientSupplierType)
+        {
             var main = MainDetails(entity);
             var code = Value(main, "Code");
             if (string.IsNullOrEmpty(code) || Where("Clients", c => string.Equals(Str(c["Code"]), code, StringComparison.OrdinalIgnoreCase)).Any())
@@ -97,9 +105,7 @@ namespace MYOB.Central.WS.WebServices
             var clientId = Int(client["ClientId"]);
             StoreExtraFields(entity, clientSupplierType == 1 ? 1 : 4, clientId);
             DataStore.Save();
-            var table = NewTable("Table", "MyClientID:int", "MyContactID:int");
-            table.Rows.Add(clientId, contactId);
-            return Set(table);
+            return (clientId, contactId);
         }
 
         /// <summary>Stores the contact of a &lt;NewEntity&gt; with its addresses, phone numbers, notes, associations and
