@@ -96,10 +96,7 @@ namespace MYOB.Central.WS.WebServices
         public static int CloseClient(string connKey, int clientId, int kind)
         {
             var client = Get("Clients", clientId) ?? throw new ArgumentException("Client " + clientId + " does not exist.");
-            var assignments = DataStore.Data.Tables["Assignments"];
-            if (assignments != null && assignments.Columns.Contains("Closed") &&
-                assignments.Rows.Cast<DataRow>().Any(a => Int(a["ClientId"]) == clientId && a["Closed"] == DBNull.Value))
-                return -100;
+            if (AssignmentRows().Any(a => Int(a["ClientId"]) == clientId && Col(a, "Closed") == DBNull.Value)) return -100;
             client["Closed"] = DateTime.Today;
             DataStore.Save();
             return 0;
@@ -135,25 +132,21 @@ namespace MYOB.Central.WS.WebServices
             return table;
         }
 
-        // ---- Assignments of a client (rows of the job data's Assignments table: AssignmentId, ClientId, CodeRight, NameRight) ----
+        // ---- Assignments of a client (rows of the job data's Assignments table: AssignmentId, ClientId, CodeRight, NameRight, Closed) ----
 
-        private static DataRow[] AssignmentsOf(int clientId)
-        {
-            var assignments = DataStore.Data.Tables["Assignments"];
-            return assignments == null ? new DataRow[0] : assignments.Rows.Cast<DataRow>().Where(a => Int(a["ClientId"]) == clientId).ToArray();
-        }
+        private static DataRow[] AssignmentsOf(int clientId) => AssignmentRows().Where(a => Int(a["ClientId"]) == clientId).ToArray();
 
         public static DataSet RetrieveAssignmentCodes(string connKey, int clientId)
         {
             var table = NewTable("Table", "AssignmentId:int", "CodeRight");
-            foreach (var a in AssignmentsOf(clientId)) table.Rows.Add(a["AssignmentId"], a["CodeRight"]);
+            foreach (var a in AssignmentsOf(clientId)) table.Rows.Add(AId(a), ACode(a));
             return Set(table);
         }
 
         public static DataSet RetrieveAssignmentsForClient(string connKey, int clientId)
         {
             var table = NewTable("Table", "ID:int", "Code", "Name");
-            foreach (var a in AssignmentsOf(clientId)) table.Rows.Add(a["AssignmentId"], a["CodeRight"], a["NameRight"]);
+            foreach (var a in AssignmentsOf(clientId)) table.Rows.Add(AId(a), ACode(a), AName(a));
             return Set(table);
         }
 
@@ -162,7 +155,7 @@ namespace MYOB.Central.WS.WebServices
         public static DataSet RetrieveClientAssignmentDetails(string connKey, int clientId)
         {
             var codes = NewTable("Table", "AssignmentId:int", "CodeRight", "NameRight");
-            foreach (var a in AssignmentsOf(clientId)) codes.Rows.Add(a["AssignmentId"], a["CodeRight"], a["NameRight"]);
+            foreach (var a in AssignmentsOf(clientId)) codes.Rows.Add(AId(a), ACode(a), AName(a));
             var assignments = codes.Copy();
             assignments.TableName = "Table1";
             var employees = NewTable("Table6", "EmployeeID:int", "EmployeeName");

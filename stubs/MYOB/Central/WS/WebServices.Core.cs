@@ -111,9 +111,10 @@ namespace MYOB.Central.WS.WebServices
             DataStore.Save();
         }
 
+        /// <summary>The cached XML, or null when nothing is stored under that key.</summary>
         public static string EmployeeCacheRead(string connKey, int employeeId, string cacheKey) =>
             Where("EmployeeCache", r => Int(r["EmployeeId"]) == employeeId && Str(r["CacheKey"]) == cacheKey)
-                .Select(r => Str(r["CacheXml"])).FirstOrDefault() ?? "";
+                .Select(r => Str(r["CacheXml"])).FirstOrDefault();
 
         // ---- Favourites ----
 
@@ -131,11 +132,10 @@ namespace MYOB.Central.WS.WebServices
         {
             var who = employeeId > 0 ? employeeId : loggedOnEmployeeId;
             var table = NewTable("Table", "Name", "Code", "AssignmentID:int", "ClientId:int");
-            var assignments = DataStore.Data.Tables["Assignments"];
             foreach (var r in Where("AssignmentFavourites", r => Int(r["EmployeeId"]) == who).OrderBy(r => Int(r["SortOrder"])))
             {
-                var a = assignments?.Rows.Find(r["AssignmentID"]);
-                if (a != null) table.Rows.Add(a["NameRight"], a["CodeRight"], r["AssignmentID"], a["ClientId"]);
+                var a = Assignment(r["AssignmentID"]);
+                if (a != null) table.Rows.Add(AName(a), ACode(a), r["AssignmentID"], a["ClientId"]);
             }
             return Set(table);
         }
@@ -191,10 +191,10 @@ namespace MYOB.Central.WS.WebServices
         /// <summary>A summary of an assignment from the job data (table Assignments: AssignmentId, ClientId, CodeRight, NameRight).</summary>
         public static string PreviewAssignment(string connKey, int assignmentId)
         {
-            var a = DataStore.Data.Tables["Assignments"]?.Rows.Find(assignmentId);
+            var a = Assignment(assignmentId);
             if (a == null) return "";
             var client = Get("Clients", a["ClientId"]);
-            return Str(a["CodeRight"]) + " " + Str(a["NameRight"]) + Environment.NewLine +
+            return Str(ACode(a)) + " " + Str(AName(a)) + Environment.NewLine +
                    "Client: " + (client == null ? "" : ContactName(Int(client["ContactId"])) + " (" + Str(client["Code"]) + ")");
         }
 
@@ -287,12 +287,12 @@ namespace MYOB.Central.WS.WebServices
             if (contact != null)
             {
                 var client = ClientOfContact(contactId);
-                var a = referenceId > 0 ? DataStore.Data.Tables["Assignments"]?.Rows.Find(referenceId) : null;
+                var a = referenceId > 0 ? Assignment(referenceId) : null;
                 table.Rows.Add(client?["Code"], client == null ? null : Name("Offices", client["OfficeId"], "OfficeName"),
                     client == null ? null : Name("Departments", client["DepartmentId"], "DepartmentName"),
                     contact["LastName"], contact["FirstName"], contact["MiddleName"], ContactName(contact),
                     string.Join(" ", new[] { "Title", "FirstName", "MiddleName", "LastName", "Suffix" }.Select(c => Str(contact[c])).Where(s => s != "")),
-                    a?["CodeRight"], a?["NameRight"], null, null, null, client == null ? "" : EmployeeName(client["PartnerId"]));
+                    a == null ? null : ACode(a), a == null ? null : AName(a), null, null, null, client == null ? "" : EmployeeName(client["PartnerId"]));
             }
             return Set(table);
         }

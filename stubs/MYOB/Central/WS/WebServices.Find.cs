@@ -204,20 +204,17 @@ namespace MYOB.Central.WS.WebServices
         {
             var table = NewTable("Table", "ID:int", "Code", "Name", "CompanyName", "OfficeName", "DepartmentName", "CentreName", "ClientId:int",
                 "ClientName", "TemplateName", "AssignmentStatusId:int", "Closed:date");
-            var assignments = DataStore.Data.Tables["Assignments"];
-            if (assignments == null) return table;
-            object Col(DataRow r, string c) => r.Table.Columns.Contains(c) ? r[c] : DBNull.Value;
-            foreach (DataRow a in assignments.Rows)
+            foreach (var a in AssignmentRows())
             {
                 if ((options & SearchOptions.GetClosedAssignments) == 0 && Col(a, "Closed") != DBNull.Value) continue;
                 if ((options & SearchOptions.ExcludeInsertedAssignments) != 0 && Col(a, "Inserted") is bool ins && ins) continue;
                 if (byEmployee && Int(Col(a, "ManagerId")) != employeeId && Int(Col(a, "PartnerId")) != employeeId) continue;
                 var client = Get("Clients", a["ClientId"]);
                 var clientName = client == null ? "" : ContactName(Int(client["ContactId"]));
-                if (!Searches.Matches(text, a["CodeRight"], a["NameRight"], clientName)) continue;
+                if (!Searches.Matches(text, ACode(a), AName(a), clientName)) continue;
                 var template = DataStore.Data.Tables["ASSIGNMENT_TEMPLATES"]?.Rows.Cast<DataRow>()
                     .FirstOrDefault(t => Int(t["AssignTemplateId"]) == Int(Col(a, "AssignTemplateId")));
-                table.Rows.Add(a["AssignmentId"], a["CodeRight"], a["NameRight"], Name("Companies", Col(a, "CompanyId"), "CompanyName"),
+                table.Rows.Add(AId(a), ACode(a), AName(a), Name("Companies", Col(a, "CompanyId"), "CompanyName"),
                     Name("Offices", Col(a, "OfficeId"), "OfficeName"), Name("Departments", Col(a, "DepartmentId"), "DepartmentName"),
                     Name("Centres", Col(a, "CentreId"), "CentreName"), a["ClientId"], clientName,
                     template == null ? DBNull.Value : template["NameAs"], Col(a, "AssignmentStatusId"), Col(a, "Closed"));

@@ -120,6 +120,22 @@ namespace MYOB.Central.WS
             return copy;
         }
 
+        // The job data's assignments (table "Assignments", defined with the job tables), read by column name with fallbacks.
+        public static IEnumerable<DataRow> AssignmentRows() =>
+            DataStore.Data.Tables["Assignments"]?.Rows.Cast<DataRow>().Where(r => r.RowState != DataRowState.Deleted) ?? Enumerable.Empty<DataRow>();
+
+        public static DataRow Assignment(object id) => AssignmentRows().FirstOrDefault(a => Int(AId(a)) == Int(id));
+
+        public static object Col(DataRow r, params string[] names)
+        {
+            foreach (var n in names) if (r.Table.Columns.Contains(n)) return r[n];
+            return DBNull.Value;
+        }
+
+        public static object AId(DataRow a) => Col(a, "AssignmentId", "ID");
+        public static object ACode(DataRow a) => Col(a, "CodeRight", "Code", "AssignmentCode");
+        public static object AName(DataRow a) => Col(a, "NameRight", "Name", "AssignmentName");
+
         public static XmlDocument Xml(string xml)
         {
             var doc = new XmlDocument();
