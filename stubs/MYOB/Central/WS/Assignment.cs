@@ -91,6 +91,8 @@ namespace MYOB.Central.WS.WebServices
         {
             var a = Row("Assignments", "AssignmentId", assignmentId) ?? throw Fault("Assignment " + assignmentId + " does not exist.");
             var job = assignmentScheduleId > 0 ? Row("AssignmentSchedules", "AssignmentScheduleId", assignmentScheduleId) : null;
+            if (assignmentScheduleId > 0 && (job == null || Int(job["AssignmentId"]) != assignmentId))
+                throw Fault("Job " + assignmentScheduleId + " is not a job of assignment " + assignmentId + ".");
             var ds = new DataSet("JobDetails");
             var details = ds.Tables.Add("AssignmentDetails");
             foreach (var c in new[] { "NameRight", "CodeRight", "ClientName" }) details.Columns.Add(c);
@@ -195,7 +197,6 @@ namespace MYOB.Central.WS.WebServices
         public static DataSet RollForwardJobs(string connectionKey, string xml, int action)
         {
             var doc = Load(xml, "RollForwardJobs");
-            var result = new DataSet("RollForwardJobs");
             var duplicates = new DataTable("Duplicates");
             foreach (var c in new[] { "AssignmentScheduleId", "ScheduleName", "ClientCode", "ClientAssignmentName" })
                 duplicates.Columns.Add(c, c == "AssignmentScheduleId" ? typeof(int) : typeof(string));
@@ -232,8 +233,9 @@ namespace MYOB.Central.WS.WebServices
                 }
                 if (action != CheckNameAction) Save();
             }
-            if (action == CheckNameAction) { if (duplicates.Rows.Count > 0) result.Tables.Add(duplicates); }
-            else result.Tables.Add(created);
+            if (action != CheckNameAction) return created.DataSet;
+            var result = new DataSet("RollForwardJobs");
+            if (duplicates.Rows.Count > 0) result.Tables.Add(duplicates);
             return result;
         }
 
