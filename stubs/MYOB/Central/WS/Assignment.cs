@@ -129,6 +129,11 @@ namespace MYOB.Central.WS.WebServices
             var doc = Load(xml, "NewJobs");
             var clientId = Int(doc.SelectSingleNode("/NewJobs/ClientDetails/Client/@ClientId")?.Value);
             var client = Row("Clients", "ClientId", clientId) ?? throw Fault("Client " + clientId + " does not exist.");
+            var templates = doc.SelectNodes("/NewJobs/ClientDetails/Assign/Table").Cast<XmlElement>()
+                .Select(e => Int(e.GetAttribute("AssignTemplateId"), -1)).ToList();
+            foreach (XmlElement jd in doc.SelectNodes("/NewJobs/JobDetails"))
+                if (!templates.Contains(JobTemplate(jd)))
+                    throw Fault("The job details name template " + JobTemplate(jd) + ", which no new assignment uses.");
             var created = CreatedTable();
             lock (Data)
             {
@@ -153,9 +158,8 @@ namespace MYOB.Central.WS.WebServices
                 }
                 foreach (XmlElement jd in doc.SelectNodes("/NewJobs/JobDetails"))
                 {
-                    var templateId = Int((jd.SelectSingleNode("Stationed") as XmlElement)?.GetAttribute("JobAssignTemplate"), -1);
-                    if (!byTemplate.TryGetValue(templateId, out var a))
-                        throw Fault("The job details name template " + templateId + ", which no new assignment uses.");
+                    var templateId = JobTemplate(jd);
+                    var a = byTemplate[templateId];
                     var job = AddJob(a, jd, templateId);
                     if (job != null) created.Rows.Add(job["AssignmentScheduleId"], a["AssignmentId"], clientId, job["Description"]);
                 }
@@ -273,6 +277,9 @@ namespace MYOB.Central.WS.WebServices
         }
 
         // ---- helpers
+
+        /// <summary>The template of the new assignment a JobDetails element belongs to (Stationed/@JobAssignTemplate).</summary>
+        private static int JobTemplate(XmlElement jobDetails) => Int(jobDetails["Stationed"]?.GetAttribute("JobAssignTemplate"), -1);
 
         private static DataRow AddJob(DataRow assignment, XmlElement details, int templateId)
         {
