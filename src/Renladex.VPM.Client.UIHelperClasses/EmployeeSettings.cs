@@ -103,6 +103,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
     public static class SpellCheckDict
     {
         private const string CacheKey = "UserDictionary";
+        private static int _loadedFor;
 
         public static string UserDictionaryFile =>
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "VPM", "UserDictionary.dict");
@@ -113,12 +114,13 @@ namespace Renladex.VPM.Client.UIHelperClasses
             var words = EmployeeCache.EmployeeCacheRead(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID, CacheKey) ?? string.Empty;
             Directory.CreateDirectory(Path.GetDirectoryName(UserDictionaryFile));
             File.WriteAllText(UserDictionaryFile, words);
+            _loadedFor = LocalSettings.EmployeeID;
         }
 
-        /// <summary>Copies <see cref="UserDictionaryFile"/> back to the server (nothing when no one is signed in).</summary>
+        /// <summary>Copies <see cref="UserDictionaryFile"/> back to the server (nothing unless it was loaded for the signed-in employee).</summary>
         public static void SaveUserDict()
         {
-            if (LocalSettings.EmployeeID <= 0 || !File.Exists(UserDictionaryFile))
+            if (LocalSettings.EmployeeID <= 0 || _loadedFor != LocalSettings.EmployeeID || !File.Exists(UserDictionaryFile))
                 return;
             try
             {

@@ -66,16 +66,17 @@ namespace Renladex.VPM.Client.UIHelperClasses
             return HomePageApplets["MYOB.CSSInterface.CSSDocuments"].Count > 0;
         }
 
-        /// <summary>True when the document manager is installed and the practice holds its licence (configuration "DMLicensed").</summary>
+        /// <summary>True when the document manager is installed and the licence service grants its licence (code "AFDM").</summary>
         public static bool IsDmLicensed()
         {
-            return IsDmAvailable() && IsYes(RetrieveConfigurationEntry("DMLicensed", "NO", false));
+            return IsDmAvailable()
+                && new MYOB.AF.Licensing.MYOBLicence().GetLicense("AFDM") == MYOB.AF.Licensing.MYOBLicence.LicenseStatus.Acquired;
         }
 
         // ---- configuration, lists, screen text ----
 
-        /// <summary>The database's configuration: key name → value (a Hashtable, as the callers cast it).</summary>
-        public static object ConfigurationTable { get; set; } = new Hashtable(StringComparer.OrdinalIgnoreCase);
+        /// <summary>The database's configuration: key name (any case) → value.</summary>
+        public static Hashtable ConfigurationTable { get; set; } = new Hashtable(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>The maintenance menu: MaintenanceId, ParentId, Description, Key, IsCore, SecurityTask.</summary>
         public static DataTable MaintenanceList { get; set; }
@@ -88,7 +89,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
         {
             if (reload)
                 LoadConfiguration();
-            var table = (Hashtable)ConfigurationTable;
+            var table = ConfigurationTable;
             return table != null && table.ContainsKey(key) && table[key] != null ? Convert.ToString(table[key]) : defaultValue;
         }
 
@@ -176,8 +177,19 @@ namespace Renladex.VPM.Client.UIHelperClasses
         /// <summary>Number of images in <see cref="ImageList"/> (the screens index up to 138).</summary>
         private const int ImageCount = 139;
 
-        /// <summary>The shared 16×16 icons, by index (33 = export to Excel, 36 = has output).</summary>
-        public static ImageList ImageList { get; private set; }
+        private static ImageList _imageList;
+
+        /// <summary>The shared 16×16 icons, by index (33 = export to Excel, 36 = has output); built on first use if
+        /// <see cref="CreateImageList"/> has not run.</summary>
+        public static ImageList ImageList
+        {
+            get
+            {
+                if (_imageList == null)
+                    CreateImageList();
+                return _imageList;
+            }
+        }
 
         /// <summary>Builds <see cref="ImageList"/>. No artwork ships with the program, so each slot is a blank placeholder,
         /// except the icons drawn here.</summary>
@@ -206,7 +218,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
                 }
                 list.Images.Add(image);
             }
-            ImageList = list;
+            _imageList = list;
         }
 
         /// <summary>An image embedded in the program under <paramref name="resourceName"/>, or a blank placeholder when it does not ship.</summary>
