@@ -20,7 +20,6 @@ using System.Threading;
 using MYOB.AF.Core.BusinessLogic;
 using MYOB.AF.UI.Client;
 using System.Linq;
-using MYOB.Central.Common.Enums;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {

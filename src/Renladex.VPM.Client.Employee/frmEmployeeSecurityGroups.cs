@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Janus.Windows.GridEX;
-using MYOB.Central.Common;
 using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 
@@ -64,7 +63,7 @@ namespace Renladex.VPM.Client.Employee
 
         private void OnAddClicked(object sender, EventArgs e)
         {
-            PropertyBag picked = UIHelperClass.GetResultFromFindDialog(Enums.eFindType.SecurityGroups, "", false, false);
+            PropertyBag picked = UIHelperClass.GetResultFromFindDialog(MYOB.Central.Common.Enums.eFindType.SecurityGroups, "", false, false);
             if (picked == null || picked.Id <= 0 || Groups == null) return;
             foreach (DataRow row in Groups.Rows)
                 if (row.RowState != DataRowState.Deleted && Convert.ToInt32(row["ID"]) == picked.Id) return;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
-using MYOB.Central.Common;
 using Renladex.VPM.Client.UIHelperClasses;
 
 // Descriptors of the forms of this program (namespace Renladex.VPM.Client.ClientFrameWork): the host creates each
@@ -12,13 +11,13 @@ namespace Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork
     /// <summary>The find screen: a main-area tab, or a modal picker through Host.RegisterModalForm.</summary>
     public class Find : FrameworkForm
     {
-        public Find(Enums.eFindType findType)
+        public Find(MYOB.Central.Common.Enums.eFindType findType)
             : base("Renladex.VPM.Client.ClientFrameWork.frmFind", findType)
         {
             FindType = findType;
         }
 
-        public Enums.eFindType FindType { get; }
+        public MYOB.Central.Common.Enums.eFindType FindType { get; }
         public string SearchString { get; set; } = "";
         public int? FamilyGroup { get; set; }
         /// <summary>Extra columns (more than 0 when opened from a timesheet).</summary>
@@ -130,7 +129,7 @@ namespace Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork
     /// <summary>The mail-merge wizard over the given contacts (and, for a report, its rows).</summary>
     public class MailMerge : FrameworkForm
     {
-        public MailMerge(ArrayList mergeArray, Enums.eFindType findType)
+        public MailMerge(ArrayList mergeArray, MYOB.Central.Common.Enums.eFindType findType)
             : base("Renladex.VPM.Client.ClientFrameWork.frmMailMerge", findType)
         {
             MergeArray = mergeArray ?? new ArrayList();
@@ -138,7 +137,7 @@ namespace Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork
         }
 
         public ArrayList MergeArray { get; }
-        public Enums.eFindType FindType { get; }
+        public MYOB.Central.Common.Enums.eFindType FindType { get; }
         public DataTable ReportData { get; set; }
         public int ReportId { get; set; }
         public string ReportTitle { get; set; } = "";

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Janus.Windows.GridEX;
-using MYOB.Central.Common;
 using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork;
 
@@ -110,7 +109,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
         #region Pickers
 
         /// <summary>Opens the find screen as a modal picker and returns its result (Id -1 when cancelled).</summary>
-        public static PropertyBag GetResultFromFindDialog(Enums.eFindType findType, string searchString,
+        public static PropertyBag GetResultFromFindDialog(MYOB.Central.Common.Enums.eFindType findType, string searchString,
                                                           bool showClosedCheckbox, bool showCheckedColumn)
         {
             var find = new Find(findType)
@@ -125,13 +124,13 @@ namespace Renladex.VPM.Client.UIHelperClasses
         /// <summary>Lets the user pick entities of a core type (clients, contacts, employees, jobs); null for types with no picker.</summary>
         public static PropertyBag GetResultFromCoreDialog(EntityType entityType, object searchString)
         {
-            Enums.eFindType findType;
+            MYOB.Central.Common.Enums.eFindType findType;
             switch (entityType)
             {
-                case EntityType.Client: findType = Enums.eFindType.Clients; break;
-                case EntityType.Contact: findType = Enums.eFindType.Contact; break;
-                case EntityType.Employee: findType = Enums.eFindType.Employees; break;
-                case EntityType.Job: findType = Enums.eFindType.Assignment; break;
+                case EntityType.Client: findType = MYOB.Central.Common.Enums.eFindType.Clients; break;
+                case EntityType.Contact: findType = MYOB.Central.Common.Enums.eFindType.Contact; break;
+                case EntityType.Employee: findType = MYOB.Central.Common.Enums.eFindType.Employees; break;
+                case EntityType.Job: findType = MYOB.Central.Common.Enums.eFindType.Assignment; break;
                 default: return null;
             }
             return GetResultFromFindDialog(findType, NZ(searchString, "").ToString(), true, true);
