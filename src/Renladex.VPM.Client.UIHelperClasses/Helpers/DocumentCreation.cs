@@ -24,7 +24,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
     /// Document creation for one contact (and optionally one assignment): derived names (salutation, mailing name,
     /// initials), the documents folder, and grid export.
     /// </summary>
-    public class DocumentCreation
+    public partial class DocumentCreation
     {
         /// <summary>What GenerateMailingResult derives. parseOptionFormal and eSalutation both give the salutation.</summary>
         public enum eParseOptions
