@@ -71,7 +71,7 @@ namespace Renladex.VPM.Client.HomePage
                 case MRUItemType.Client: host.OpenClient(entry.Item.ID); break;
                 case MRUItemType.Contact: host.OpenContact(entry.Item.ID); break;
                 case MRUItemType.Employee: host.OpenEmployee(entry.Item.ID); break;
-                case MRUItemType.Assignment: host.OpenAssignment(entry.Item.ID); break;
+                case MRUItemType.Job: host.OpenAssignment(entry.Item.ID); break;
             }
         }
 

@@ -25,7 +25,7 @@ namespace Renladex.VPM.Client.Reports
 
         public void Display()
         {
-            DataSet reports = MYOB.Central.WS.WebServices.List.ReturnAllReports(0);
+            DataSet reports = MYOB.Central.WS.WebServices.List.ReturnAllReports(LocalSettings.ConnectionStringKey, 0);
             DataRow report = reports.Tables.Count == 0 ? null : reports.Tables[0].Rows.Cast<DataRow>()
                 .FirstOrDefault(r => string.Equals(UIHelperClass.NZ(r["Title"], "").ToString(), ReportName, StringComparison.OrdinalIgnoreCase));
             if (report == null)

@@ -64,7 +64,7 @@ namespace Renladex.VPM.Client.Reports
         {
             DataSet areas = MYOB.Central.WS.WebServices.Report.GetReportingAreas(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID);
             _areas = areas.Tables.Count > 0 ? areas.Tables[0] : new DataTable();
-            DataSet reports = MYOB.Central.WS.WebServices.List.ReturnAllReports(0);
+            DataSet reports = MYOB.Central.WS.WebServices.List.ReturnAllReports(LocalSettings.ConnectionStringKey, 0);
             _reports = reports.Tables.Count > 0 ? reports.Tables[0] : new DataTable();
 
             var nodes = _areas.Rows.Cast<DataRow>()

@@ -128,7 +128,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
             switch (entityType)
             {
                 case EntityType.Client: findType = MYOB.Central.Common.Enums.eFindType.Clients; break;
-                case EntityType.Contact: findType = MYOB.Central.Common.Enums.eFindType.Contact; break;
+                case EntityType.cliEntityContact: findType = MYOB.Central.Common.Enums.eFindType.Contact; break;
                 case EntityType.Employee: findType = MYOB.Central.Common.Enums.eFindType.Employees; break;
                 case EntityType.Job: findType = MYOB.Central.Common.Enums.eFindType.Assignment; break;
                 default: return null;

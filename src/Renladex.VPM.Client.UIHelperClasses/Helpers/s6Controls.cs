@@ -33,17 +33,27 @@ namespace Renladex.VPM.Client.UIHelperClasses
             set { _picture.Image = value; _picture.Visible = value != null; }
         }
 
+        /// <summary>Right puts the image at the right end of the box; any other alignment at the left.</summary>
         public Janus.Windows.GridEX.ImageHorizontalAlignment ImageHorizontalAlignment
         {
-            get => _picture.Dock == DockStyle.Left ? Janus.Windows.GridEX.ImageHorizontalAlignment.Left : Janus.Windows.GridEX.ImageHorizontalAlignment.Right;
-            set => _picture.Dock = value == Janus.Windows.GridEX.ImageHorizontalAlignment.Left ? DockStyle.Left : DockStyle.Right;
+            get => _imageAlignment;
+            set { _imageAlignment = value; _picture.Dock = value == Janus.Windows.GridEX.ImageHorizontalAlignment.Right ? DockStyle.Right : DockStyle.Left; }
         }
 
+        private Janus.Windows.GridEX.ImageHorizontalAlignment _imageAlignment = Janus.Windows.GridEX.ImageHorizontalAlignment.Right;
+
+        /// <summary>Near = left, Far = right; other alignments centre the text.</summary>
         public GridTextAlignment TextAlignment
         {
-            get => TextAlign == HorizontalAlignment.Right ? GridTextAlignment.Far : TextAlign == HorizontalAlignment.Center ? GridTextAlignment.Center : GridTextAlignment.Near;
-            set => TextAlign = value == GridTextAlignment.Far ? HorizontalAlignment.Right : value == GridTextAlignment.Center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
+            get => _textAlignment;
+            set
+            {
+                _textAlignment = value;
+                TextAlign = value == GridTextAlignment.Near ? HorizontalAlignment.Left : value == GridTextAlignment.Far ? HorizontalAlignment.Right : HorizontalAlignment.Center;
+            }
         }
+
+        private GridTextAlignment _textAlignment = GridTextAlignment.Near;
 
         // Layout properties the designer sets on these controls; a text box has no scrolling area of its own.
         public Size AutoScrollMargin { get; set; }
@@ -53,13 +63,18 @@ namespace Renladex.VPM.Client.UIHelperClasses
     /// <summary>A short text box; its border takes the grid border styles.</summary>
     public class s6SmallTextBox : s6MediumTextBox
     {
+        /// <summary>Sunken draws a 3-D border; the other grid border styles a single line.</summary>
         public new Janus.Windows.GridEX.BorderStyle BorderStyle
         {
-            get => base.BorderStyle == System.Windows.Forms.BorderStyle.None ? Janus.Windows.GridEX.BorderStyle.None : Janus.Windows.GridEX.BorderStyle.FixedSingle;
-            set => base.BorderStyle = value == Janus.Windows.GridEX.BorderStyle.None ? System.Windows.Forms.BorderStyle.None
-                                    : value == Janus.Windows.GridEX.BorderStyle.Sunken ? System.Windows.Forms.BorderStyle.Fixed3D
-                                    : System.Windows.Forms.BorderStyle.FixedSingle;
+            get => _borderStyle;
+            set
+            {
+                _borderStyle = value;
+                base.BorderStyle = value == Janus.Windows.GridEX.BorderStyle.Sunken ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
         }
+
+        private Janus.Windows.GridEX.BorderStyle _borderStyle = Janus.Windows.GridEX.BorderStyle.FixedSingle;
     }
 
     /// <summary>A money box: Value is the amount, shown with DecimalDigits places once the box is left.</summary>
@@ -214,11 +229,14 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         protected Button Button => _button;
 
+        /// <summary>Ellipsis shows the button; other styles hide it.</summary>
         public Janus.Windows.GridEX.EditControls.EditButtonStyle ButtonStyle
         {
-            get => _button.Visible ? Janus.Windows.GridEX.EditControls.EditButtonStyle.Ellipsis : Janus.Windows.GridEX.EditControls.EditButtonStyle.NoButton;
-            set => _button.Visible = value != Janus.Windows.GridEX.EditControls.EditButtonStyle.NoButton;
+            get => _buttonStyle;
+            set { _buttonStyle = value; _button.Visible = value == Janus.Windows.GridEX.EditControls.EditButtonStyle.Ellipsis; }
         }
+
+        private Janus.Windows.GridEX.EditControls.EditButtonStyle _buttonStyle = Janus.Windows.GridEX.EditControls.EditButtonStyle.Ellipsis;
     }
 
     /// <summary>
