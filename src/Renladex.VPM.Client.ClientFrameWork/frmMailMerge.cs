@@ -20,6 +20,7 @@ using System.Threading;
 using MYOB.AF.Core.BusinessLogic;
 using MYOB.AF.UI.Client;
 using System.Linq;
+using MYOB.Central.Common.Enums;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {
