@@ -1,0 +1,919 @@
+// Stand-in for the Janus GridEX grid: a UserControl around a DataGridView filled row by row from the bound list.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Janus.Windows.GridEX
+{
+    public class GridEXEditorsStyle { public ButtonAppearance ButtonAppearance { get; set; } }
+
+    public class GridEXBuiltInTexts
+    {
+        readonly Dictionary<GridEXBuiltInText, string> texts = new Dictionary<GridEXBuiltInText, string>();
+        public string this[GridEXBuiltInText key] { get => texts.TryGetValue(key, out var s) ? s : ""; set => texts[key] = value; }
+    }
+
+    public class GridEX : UserControl, ISupportInitialize
+    {
+        // The value of Row (and FilterRow.Position) that stands for the filter row.
+        public const int filterRowPosition = -2;
+
+        readonly DataGridView view = new DataGridView();
+        GridEXTable rootTable;
+        object dataSource;
+        string dataMember = "";
+        IBindingList watched;
+        readonly List<RowEntry> records = new List<RowEntry>();   // root records in data order
+        readonly List<RowEntry> shown = new List<RowEntry>();     // rows on screen (the filter row excluded)
+        RowEntry filterEntry;
+        readonly HashSet<object> checkedItems = new HashSet<object>();
+        bool initializing, filling, writing, refetchPending, showPending, columnsDirty = true;
+        int lastRowCount = -1;
+
+        public GridEX()
+        {
+            Tables = new GridEXTableCollection(this);
+            view.Dock = DockStyle.Fill;
+            view.AllowUserToAddRows = false;
+            view.AllowUserToDeleteRows = false;
+            view.AutoGenerateColumns = false;
+            view.RowHeadersVisible = false;
+            view.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            view.MultiSelect = false;
+            view.BackgroundColor = SystemColors.Window;
+            view.ShowCellToolTips = true;
+            view.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2;
+            Controls.Add(view);
+
+            view.KeyDown += (s, e) => OnKeyDown(e);
+            view.KeyUp += (s, e) => OnKeyUp(e);
+            view.KeyPress += (s, e) => OnKeyPress(e);
+            view.MouseUp += (s, e) => OnMouseUp(e);
+            view.MouseDown += (s, e) => OnMouseDown(e);
+            view.MouseMove += (s, e) => OnMouseMove(e);
+            view.Click += (s, e) => OnClick(e);
+            view.DoubleClick += (s, e) => OnDoubleClick(e);
+            view.LostFocus += (s, e) => OnLostFocus(e);
+            view.GotFocus += (s, e) => OnGotFocus(e);
+            view.SelectionChanged += (s, e) => { if (!filling) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            view.CurrentCellChanged += (s, e) => { if (!filling) CurrentCellChanged?.Invoke(this, EventArgs.Empty); };
+            view.CellDoubleClick += (s, e) => { var r = RowAt(e.RowIndex); if (r != null && r.RowType != RowType.FilterRow) RowDoubleClick?.Invoke(this, new RowActionEventArgs(r)); };
+            view.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
+            view.CellContentClick += View_CellContentClick;
+            view.CellBeginEdit += View_CellBeginEdit;
+            view.CellValidating += View_CellValidating;
+            view.CellValueChanged += View_CellValueChanged;
+            view.CurrentCellDirtyStateChanged += (s, e) => { if (view.CurrentCell is DataGridViewCheckBoxCell) view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            view.CellFormatting += View_CellFormatting;
+            view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
+            view.ColumnWidthChanged += (s, e) => { var c = ColumnOf(e.Column); if (c != null && !filling) c.Width = e.Column.Width; };
+            view.DataError += (s, e) => e.ThrowException = false;
+            ContextMenuStripChanged += (s, e) => view.ContextMenuStrip = ContextMenuStrip;
+        }
+
+        // ---- settings (most are looks; the ones that change behaviour are applied to the DataGridView) ----
+        public InheritableBoolean AllowEdit { get => allowEdit; set { allowEdit = value; TableChanged(false); } }
+        InheritableBoolean allowEdit = InheritableBoolean.True;
+        public InheritableBoolean AllowAddNew { get; set; } = InheritableBoolean.False;
+        public InheritableBoolean AllowDelete { get; set; } = InheritableBoolean.False;
+        public bool AllowCardSizing { get; set; }
+        public InheritableBoolean AllowColumnDrag { get => view.AllowUserToOrderColumns ? InheritableBoolean.True : InheritableBoolean.False; set => view.AllowUserToOrderColumns = value != InheritableBoolean.False; }
+        public bool AllowRemoveColumns { get; set; }
+        public bool AlternatingColors { get => alternating; set { alternating = value; ApplyLooks(); } }
+        bool alternating;
+        public GridEXFormatStyle AlternatingRowFormatStyle { get; } = new GridEXFormatStyle { BackColor = Color.WhiteSmoke };
+        public bool AutomaticSort { get; set; } = true;
+        public new BorderStyle BorderStyle { get => borderStyle; set { borderStyle = value; view.BorderStyle = value == BorderStyle.None ? System.Windows.Forms.BorderStyle.None : value == BorderStyle.Sunken ? System.Windows.Forms.BorderStyle.Fixed3D : System.Windows.Forms.BorderStyle.FixedSingle; } }
+        BorderStyle borderStyle = BorderStyle.Flat;
+        public GridEXBuiltInTexts BuiltInTexts { get; } = new GridEXBuiltInTexts();
+        public CellSelectionMode CellSelectionMode { get; set; } = CellSelectionMode.EntireRow;
+        public bool ColumnAutoResize { get => view.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill; set => view.AutoSizeColumnsMode = value ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None; }
+        public InheritableBoolean ColumnHeaders { get => view.ColumnHeadersVisible ? InheritableBoolean.True : InheritableBoolean.False; set => view.ColumnHeadersVisible = value != InheritableBoolean.False; }
+        public bool DataChanged { get; private set; }
+        public GridEXDropDownCollection DropDowns { get; } = new GridEXDropDownCollection();
+        public GridEXEditorsStyle EditorsControlStyle { get; } = new GridEXEditorsStyle();
+        public EnterKeyBehavior EnterKeyBehavior { get; set; }
+        public ImageList ExternalImageList { get; set; }
+        public ImageList ImageList { get => ExternalImageList; set => ExternalImageList = value; }
+        public ImageSource ImageSource { get; set; }
+        public FilterMode FilterMode { get => filterMode; set { if (filterMode != value) { filterMode = value; ShowRows(); } } }
+        FilterMode filterMode;
+        public GridEXFormatStyle FilterRowFormatStyle { get; } = new GridEXFormatStyle { BackColor = Color.LightYellow };
+        public GridEXFormatStyle FocusCellFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle GroupRowFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle HeaderFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle RowFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle SelectedFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle SelectedInactiveFormatStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyleCollection FormatStyles { get; } = new GridEXFormatStyleCollection();
+        public GridLines GridLines { get; set; }
+        public GridLineStyle GridLineStyle { get; set; }
+        public bool GroupByBoxVisible { get; set; } = true;
+        public bool Hierarchical { get => hierarchical; set { hierarchical = value; ShowRows(); } }
+        bool hierarchical;
+        public HideSelection HideSelection { get; set; }
+        public IncrementalSearchMode IncrementalSearchMode { get; set; }
+        public bool RepeatHeaders { get; set; }
+        public InheritableBoolean RowHeaders { get => view.RowHeadersVisible ? InheritableBoolean.True : InheritableBoolean.False; set => view.RowHeadersVisible = value == InheritableBoolean.True; }
+        public new ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; view.ScrollBars = value == ScrollBars.None ? System.Windows.Forms.ScrollBars.None : value == ScrollBars.Vertical ? System.Windows.Forms.ScrollBars.Vertical : value == ScrollBars.Horizontal ? System.Windows.Forms.ScrollBars.Horizontal : System.Windows.Forms.ScrollBars.Both; } }
+        ScrollBars scrollBars = ScrollBars.Automatic;
+        public SelectionMode SelectionMode { get => view.MultiSelect ? SelectionMode.MultipleSelection : SelectionMode.SingleSelection; set => view.MultiSelect = value == SelectionMode.MultipleSelection; }
+        public TabKeyBehavior TabKeyBehavior { get => tabKey; set { tabKey = value; view.StandardTab = value == TabKeyBehavior.ControlNavigation || value == TabKeyBehavior.ControlToControl; } }
+        TabKeyBehavior tabKey;
+        public UpdateMode UpdateMode { get; set; }
+        public bool UpdateOnLeave { get; set; } = true;
+        public View View { get; set; }
+        public VisualStyle VisualStyle { get; set; }
+        public override ContextMenu ContextMenu { get => base.ContextMenu; set { base.ContextMenu = value; view.ContextMenu = value; } }
+
+        // ---- tables and binding ----
+        public GridEXTable RootTable
+        {
+            get => rootTable;
+            set { if (rootTable != null) rootTable.grid = null; rootTable = value; if (value != null) value.grid = this; columnsDirty = true; Refetch(); }
+        }
+        public GridEXTableCollection Tables { get; }
+        public object DataSource { get => dataSource; set => SetDataBinding(value, dataMember); }
+        public string DataMember { get => dataMember; set => SetDataBinding(dataSource, value); }
+
+        // Binds a DataSet (with a table name), DataTable, DataView or any list; builds the columns if the root table has none.
+        public void SetDataBinding(object dataSource, string dataMember)
+        {
+            this.dataSource = dataSource;
+            this.dataMember = dataMember ?? "";
+            if (watched != null) watched.ListChanged -= Watched_ListChanged;
+            watched = List() as IBindingList;
+            if (watched != null) watched.ListChanged += Watched_ListChanged;
+            checkedItems.Clear();
+            if (dataSource != null && (rootTable == null || rootTable.Columns.Count == 0)) RetrieveStructure();
+            columnsDirty = true;
+            Refetch();
+        }
+
+        public void RetrieveStructure() => RetrieveStructure(false);
+        public void RetrieveStructure(bool allTables)
+        {
+            var table = rootTable ?? new GridEXTable();
+            table.Columns.Clear();
+            IList list = List();
+            if (list != null)
+            {
+                foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
+                {
+                    if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
+                    var c = table.Columns.Add(p.Name);
+                    if (p.PropertyType == typeof(bool)) { c.ColumnType = ColumnType.CheckBox; c.EditType = EditType.CheckBox; }
+                }
+            }
+            if (rootTable == null) { rootTable = table; table.grid = this; }
+            columnsDirty = true;
+        }
+
+        public void ClearStructure() { rootTable = null; columnsDirty = true; Refetch(); }
+
+        IList List()
+        {
+            if (dataSource == null) return null;
+            if (dataSource is DataSet ds && string.IsNullOrEmpty(dataMember)) return ds.Tables.Count > 0 ? ds.Tables[0].DefaultView : null;
+            try { return ListBindingHelper.GetList(dataSource, dataMember) as IList; }
+            catch (ArgumentException) { return null; }
+        }
+
+        void Watched_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (writing || e.ListChangedType == ListChangedType.ItemChanged && e.PropertyDescriptor != null) { if (!writing) RefreshValues(); return; }
+            refetchPending = true;
+            if (IsHandleCreated && !initializing) BeginInvoke((Action)Flush);
+        }
+
+        // Reads the rows again from the data source.
+        public void Refetch()
+        {
+            refetchPending = true;
+            Flush();
+        }
+
+        public override void Refresh() { RefreshValues(); base.Refresh(); }
+
+        // Structure or data changed; applied at once unless BeginInit is open.
+        internal void TableChanged(bool refill)
+        {
+            columnsDirty = true;
+            if (refill) refetchPending = true; else showPending = true;
+            if (!initializing && !filling) Flush();
+        }
+
+        internal void ShowRows()
+        {
+            showPending = true;
+            if (!initializing && !filling) Flush();
+        }
+
+        void Flush()
+        {
+            if (initializing || filling) return;
+            if (refetchPending) { refetchPending = false; showPending = true; BuildRecords(); }
+            if (showPending) { showPending = false; Fill(); }
+        }
+
+        public void BeginInit() { initializing = true; }
+        public void EndInit() { initializing = false; Flush(); }
+
+        void BuildRecords()
+        {
+            records.Clear();
+            IList list = List();
+            if (list == null || rootTable == null) return;
+            foreach (object item in list) records.Add(new RowEntry { Item = item, Table = rootTable });
+        }
+
+        internal List<RowEntry> ChildEntries(RowEntry e)
+        {
+            if (e.Children != null) return e.Children;
+            e.Children = new List<RowEntry>();
+            var child = e.Table?.ChildTables.Count > 0 ? e.Table.ChildTables[0] : null;
+            if (child != null && e.Item is DataRowView drv && !string.IsNullOrEmpty(child.DataMember))
+            {
+                try { foreach (DataRowView c in drv.CreateChildView(child.DataMember)) e.Children.Add(new RowEntry { Item = c, Table = child, Parent = e, Level = e.Level + 1 }); }
+                catch (ArgumentException) { }
+            }
+            return e.Children;
+        }
+
+        // ---- filling the DataGridView ----
+        void SyncColumns()
+        {
+            columnsDirty = false;
+            view.Columns.Clear();
+            if (rootTable == null) return;
+            bool editable = allowEdit != InheritableBoolean.False && rootTable.AllowEdit;
+            foreach (var c in rootTable.Columns.OrderBy(c => c.Position))
+            {
+                DataGridViewColumn col;
+                if (c.ActAsSelector || c.ColumnType == ColumnType.CheckBox || c.EditType == EditType.CheckBox) col = new DataGridViewCheckBoxColumn();
+                else if (c.ColumnType == ColumnType.Link) col = new DataGridViewLinkColumn { TrackVisitedState = false };
+                else if (c.ColumnType == ColumnType.Image) col = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Normal, DefaultCellStyle = { NullValue = null } };
+                else if (c.ButtonStyle == ButtonStyle.ButtonBox || c.ButtonStyle == ButtonStyle.Ellipsis) col = new DataGridViewButtonColumn();
+                else col = new DataGridViewTextBoxColumn();
+                col.Name = c.Key;
+                col.Tag = c;
+                col.HeaderText = c.ActAsSelector && c.Caption == c.Key ? "" : c.Caption;
+                col.Width = Math.Max(c.ActAsSelector ? 24 : 5, c.Width);
+                col.Visible = c.Visible;
+                col.SortMode = DataGridViewColumnSortMode.Programmatic;
+                col.ReadOnly = !c.ActAsSelector && (!editable || c.EditType == EditType.NoEdit);
+                col.DefaultCellStyle.Format = c.FormatString;
+                c.CellStyle.ApplyTo(col.DefaultCellStyle, null);
+                if (c.TextAlignment != TextAlignment.Empty) new GridEXFormatStyle { TextAlignment = c.TextAlignment }.ApplyTo(col.DefaultCellStyle, null);
+                view.Columns.Add(col);
+            }
+            ApplyLooks();
+        }
+
+        void ApplyLooks()
+        {
+            view.AlternatingRowsDefaultCellStyle = new DataGridViewCellStyle();
+            if (alternating) AlternatingRowFormatStyle.ApplyTo(view.AlternatingRowsDefaultCellStyle, Font);
+            var rows = new DataGridViewCellStyle();
+            rootTable?.RowFormatStyle.ApplyTo(rows, Font);
+            RowFormatStyle.ApplyTo(rows, Font);
+            view.RowsDefaultCellStyle = rows;
+        }
+
+        void Fill()
+        {
+            if (columnsDirty) SyncColumns();
+            int oldPos = Row;
+            filling = true;
+            try
+            {
+                view.Rows.Clear();
+                shown.Clear();
+                filterEntry = null;
+                if (rootTable == null) return;
+                if (filterMode == FilterMode.Automatic)
+                {
+                    filterEntry = filterEntry ?? new RowEntry { Type = RowType.FilterRow, Table = rootTable };
+                    int i = view.Rows.Add();
+                    var fr = view.Rows[i];
+                    filterEntry.View = fr;
+                    fr.Frozen = true;
+                    FilterRowFormatStyle.ApplyTo(fr.DefaultCellStyle, Font);
+                    foreach (DataGridViewCell cell in fr.Cells)
+                    {
+                        cell.ReadOnly = (cell.OwningColumn.Tag as GridEXColumn)?.FilterEditType == FilterEditType.NoEdit;
+                        cell.Value = savedFilter.TryGetValue(cell.OwningColumn.Name, out var v) ? v : null;
+                    }
+                }
+                var list = records.Where(Visible).ToList();
+                list = Sort(list);
+                foreach (var e in list) AddShown(e);
+                var newRows = new List<DataGridViewRow>();
+                foreach (var e in shown) newRows.Add(MakeRow(e));
+                view.Rows.AddRange(newRows.ToArray());
+            }
+            finally { filling = false; }
+            int pos = Math.Min(oldPos < 0 ? 0 : oldPos, shown.Count - 1);
+            if (pos >= 0) Row = pos;
+            if (shown.Count != lastRowCount) { lastRowCount = shown.Count; RowCountChanged?.Invoke(this, EventArgs.Empty); }
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        readonly Dictionary<string, object> savedFilter = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+
+        void AddShown(RowEntry e)
+        {
+            shown.Add(e);
+            if (hierarchical && e.Expanded) foreach (var c in ChildEntries(e)) AddShown(c);
+        }
+
+        bool Visible(RowEntry e)
+        {
+            var row = new GridEXRow(this, e);
+            if (rootTable.FilterCondition != null && !rootTable.FilterCondition.Matches(row)) return false;
+            foreach (var f in savedFilter)
+            {
+                string want = Convert.ToString(f.Value);
+                if (string.IsNullOrEmpty(want)) continue;
+                var col = rootTable.Columns[f.Key];
+                if (col == null) continue;
+                string have = GetCellText(e, col) ?? "";
+                bool exact = col.FilterEditType == FilterEditType.Combo || col.FilterEditType == FilterEditType.CheckBox || col.FilterEditType == FilterEditType.CalendarCombo;
+                if (exact ? !string.Equals(have, want, StringComparison.OrdinalIgnoreCase) : have.IndexOf(want, StringComparison.OrdinalIgnoreCase) < 0) return false;
+            }
+            return true;
+        }
+
+        List<RowEntry> Sort(List<RowEntry> list)
+        {
+            var keys = rootTable.Groups.Select(g => new GridEXSortKey(g.Column, g.SortOrder)).Concat(rootTable.SortKeys).Where(k => k.Column != null).ToList();
+            if (keys.Count == 0) return list;
+            var indexed = list.Select((e, i) => new { e, i }).ToList();
+            indexed.Sort((a, b) =>
+            {
+                foreach (var k in keys)
+                {
+                    int r = k.Column.SortComparer != null ? k.Column.SortComparer.Compare(GetCellValue(a.e, k.Column), GetCellValue(b.e, k.Column))
+                        : k.Column.CompareTarget == ColumnCompareTarget.Text ? string.Compare(GetCellText(a.e, k.Column), GetCellText(b.e, k.Column), StringComparison.CurrentCultureIgnoreCase)
+                        : CompareValues(GetCellValue(a.e, k.Column), GetCellValue(b.e, k.Column));
+                    if (r != 0) return k.SortOrder == SortOrder.Descending ? -r : r;
+                }
+                return a.i.CompareTo(b.i);
+            });
+            return indexed.Select(x => x.e).ToList();
+        }
+
+        internal static int CompareValues(object a, object b)
+        {
+            if (a is DBNull) a = null;
+            if (b is DBNull) b = null;
+            if (a == null) return b == null ? 0 : -1;
+            if (b == null) return 1;
+            if (a.GetType() == b.GetType() && a is IComparable ca) return ca.CompareTo(b);
+            if (IsNumber(a) && IsNumber(b)) return Convert.ToDecimal(a).CompareTo(Convert.ToDecimal(b));
+            return string.Compare(a.ToString(), b.ToString(), StringComparison.CurrentCultureIgnoreCase);
+        }
+        static bool IsNumber(object o) => o is int || o is long || o is short || o is decimal || o is double || o is float || o is byte;
+
+        DataGridViewRow MakeRow(RowEntry e)
+        {
+            var r = new DataGridViewRow();
+            r.CreateCells(view);
+            r.Tag = e;
+            e.View = r;
+            var row = new GridEXRow(this, e);
+            if (e.Type == RowType.Record)
+            {
+                LoadingRow?.Invoke(this, new RowLoadEventArgs(row));
+                FormattingRow?.Invoke(this, new RowLoadEventArgs(row));
+            }
+            PaintRow(e);
+            return r;
+        }
+
+        // Puts the entry's values, images, tool tips and styles into its DataGridView row.
+        internal void PaintRow(RowEntry e)
+        {
+            var r = e.View;
+            if (r == null || e.Type == RowType.FilterRow) return;
+            var table = e.Table ?? rootTable;
+            var style = new DataGridViewCellStyle();
+            e.RowStyle?.ApplyTo(style, Font);
+            if (e.Level > 0) table.RowFormatStyle.ApplyTo(style, Font);
+            r.DefaultCellStyle = style;
+            bool wasFilling = filling;
+            filling = true;
+            try
+            {
+                for (int i = 0; i < r.Cells.Count; i++)
+                {
+                    var dgc = view.Columns[i];
+                    var col = dgc.Tag as GridEXColumn;
+                    if (col == null) continue;
+                    if (e.Level > 0)
+                    {
+                        // child rows show their own columns in the slots of the root columns, indented
+                        int idx = col.Index;
+                        var cc = idx >= 0 && idx < table.Columns.Count ? table.Columns[idx] : null;
+                        r.Cells[i].Value = cc == null || dgc is DataGridViewCheckBoxColumn || dgc is DataGridViewImageColumn ? null : (idx == 0 ? new string(' ', 4 * e.Level) : "") + GetCellText(e, cc);
+                        continue;
+                    }
+                    var cell = r.Cells[i];
+                    e.Cells.TryGetValue(col.Key, out var data);
+                    if (dgc is DataGridViewCheckBoxColumn)
+                        cell.Value = col.ActAsSelector ? IsChecked(e) : ToBool(GetCellValue(e, col));
+                    else if (dgc is DataGridViewImageColumn)
+                        cell.Value = data?.Image ?? ImageAt(data?.ImageIndex ?? -1) ?? (GetCellValue(e, col) as Image);
+                    else
+                        cell.Value = ShownValue(e, col);
+                    cell.ToolTipText = data?.ToolTipText ?? "";
+                    var cs = new DataGridViewCellStyle();
+                    data?.FormatStyle?.ApplyTo(cs, Font);
+                    cell.Style = cs;
+                }
+            }
+            finally { filling = wasFilling; }
+        }
+
+        Image ImageAt(int index) => index >= 0 && ExternalImageList != null && index < ExternalImageList.Images.Count ? ExternalImageList.Images[index] : null;
+        static bool ToBool(object v) { try { return v != null && !(v is DBNull) && Convert.ToBoolean(v); } catch (FormatException) { return false; } catch (InvalidCastException) { return false; } }
+
+        object ShownValue(RowEntry e, GridEXColumn col)
+        {
+            object v = GetCellValue(e, col);
+            if (v is DBNull) v = null;
+            if (col.HasValueList || col.ValueList.Count > 0) return col.ValueList.TextOf(v) ?? v;
+            if (col.DropDown != null && !string.IsNullOrEmpty(col.DropDown.DisplayMember))
+                foreach (object o in col.DropDown.Rows())
+                {
+                    var props = TypeDescriptor.GetProperties(o);
+                    if (Equals(Convert.ToString(props.Find(col.DropDown.ValueMember, true)?.GetValue(o)), Convert.ToString(v)))
+                        return props.Find(col.DropDown.DisplayMember, true)?.GetValue(o);
+                }
+            return v;
+        }
+
+        void RefreshValues()
+        {
+            if (filling) return;
+            foreach (var e in shown) PaintRow(e);
+        }
+
+        // ---- values ----
+        static PropertyDescriptor Property(object item, string name)
+        {
+            if (item == null || string.IsNullOrEmpty(name)) return null;
+            return TypeDescriptor.GetProperties(item).Find(name, true);
+        }
+
+        internal object GetCellValue(RowEntry e, GridEXColumn col)
+        {
+            if (col == null) return null;
+            if (e.Type == RowType.FilterRow) return savedFilter.TryGetValue(col.Key, out var f) ? f : null;
+            if (col.ActAsSelector && !col.Bound) return IsChecked(e);
+            if (e.Cells.TryGetValue(col.Key, out var data) && data.HasValue) return data.Value;
+            if (!col.Bound) return null;
+            var p = Property(e.Item, string.IsNullOrEmpty(col.DataMember) ? col.Key : col.DataMember);
+            return p?.GetValue(e.Item);
+        }
+
+        internal string GetCellText(RowEntry e, GridEXColumn col)
+        {
+            object v = ShownValue(e, col);
+            if (v == null || v is DBNull) return "";
+            if (!string.IsNullOrEmpty(col.FormatString) && v is IFormattable f) return f.ToString(col.FormatString, null);
+            return v.ToString();
+        }
+
+        internal void SetCellValue(RowEntry e, GridEXColumn col, object value)
+        {
+            if (col == null) return;
+            if (e.Type == RowType.FilterRow)
+            {
+                savedFilter[col.Key] = value;
+                if (e.View != null) { int i = IndexOfColumn(col); if (i >= 0) { filling = true; e.View.Cells[i].Value = value; filling = false; } }
+                return;
+            }
+            if (col.ActAsSelector && !col.Bound) { SetChecked(e, ToBool(value)); return; }
+            var p = col.Bound ? Property(e.Item, string.IsNullOrEmpty(col.DataMember) ? col.Key : col.DataMember) : null;
+            if (p != null && !p.IsReadOnly)
+            {
+                writing = true;
+                try
+                {
+                    object v = value ?? (e.Item is DataRowView ? (object)DBNull.Value : null);
+                    if (v != null && !(v is DBNull) && !p.PropertyType.IsInstanceOfType(v))
+                    {
+                        var t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
+                        try { v = Convert.ChangeType(v, t); } catch (Exception) when (v is string s && s.Length == 0) { v = e.Item is DataRowView ? (object)DBNull.Value : null; }
+                    }
+                    p.SetValue(e.Item, v);
+                    if (e.Item is DataRowView drv && drv.IsEdit) drv.EndEdit();
+                }
+                finally { writing = false; }
+                e.Cells.Remove(col.Key);
+            }
+            else
+            {
+                var d = e.Cell(col.Key);
+                d.HasValue = true;
+                d.Value = value;
+            }
+            DataChanged = true;
+            PaintRow(e);
+        }
+
+        int IndexOfColumn(GridEXColumn col)
+        {
+            foreach (DataGridViewColumn c in view.Columns) if (c.Tag == col) return c.Index;
+            return -1;
+        }
+
+        GridEXColumn ColumnOf(DataGridViewColumn c) => c?.Tag as GridEXColumn;
+
+        GridEXColumn FindColumn(string key)
+        {
+            return rootTable?.Columns[key];
+        }
+
+        // ---- check boxes ----
+        static object CheckKey(RowEntry e) => e.Item is DataRowView drv ? drv.Row : e.Item;
+
+        internal bool IsChecked(RowEntry e) => e.Item != null && checkedItems.Contains(CheckKey(e));
+
+        internal void SetChecked(RowEntry e, bool value)
+        {
+            if (e.Item == null || IsChecked(e) == value) return;
+            if (value) checkedItems.Add(CheckKey(e)); else checkedItems.Remove(CheckKey(e));
+            PaintRow(e);
+            RowCheckStateChanged?.Invoke(this, new RowCheckStateChangeEventArgs(new GridEXRow(this, e), value ? RowCheckState.Checked : RowCheckState.Unchecked));
+        }
+
+        public GridEXRow[] GetCheckedRows() => records.Where(IsChecked).Select(e => new GridEXRow(this, e)).ToArray();
+        public void CheckAllRecords() { foreach (var e in shown.Where(x => x.Level == 0)) SetChecked(e, true); }
+        public void UnCheckAllRecords() { foreach (var e in records) SetChecked(e, false); }
+
+        // ---- rows and positions ----
+        int Offset => filterEntry != null ? 1 : 0;
+
+        internal int PositionOf(RowEntry e)
+        {
+            if (e.Type == RowType.FilterRow) return filterRowPosition;
+            return shown.IndexOf(e);
+        }
+
+        GridEXRow RowAt(int viewIndex)
+        {
+            if (viewIndex < 0 || viewIndex >= view.Rows.Count) return null;
+            return view.Rows[viewIndex].Tag is RowEntry e ? new GridEXRow(this, e) : null;
+        }
+
+        public int RowCount { get { Flush(); return shown.Count; } }
+        public int RecordCount { get { Flush(); return records.Count(Visible); } }
+
+        // Position of the current row; filterRowPosition for the filter row; -1 if none.
+        public int Row
+        {
+            get
+            {
+                Flush();
+                var cur = view.CurrentCell?.OwningRow ?? (view.SelectedRows.Count > 0 ? view.SelectedRows[0] : null);
+                return cur?.Tag is RowEntry e ? PositionOf(e) : -1;
+            }
+            set
+            {
+                Flush();
+                int vi = value == filterRowPosition ? (filterEntry != null ? 0 : -1) : value + Offset;
+                if (value < 0 && value != filterRowPosition || vi < 0 || vi >= view.Rows.Count) return;
+                int col = view.CurrentCell?.ColumnIndex ?? FirstVisibleColumn();
+                if (col < 0) return;
+                try { view.CurrentCell = view.Rows[vi].Cells[col]; view.Rows[vi].Selected = true; } catch (InvalidOperationException) { }
+            }
+        }
+
+        int FirstVisibleColumn() { foreach (DataGridViewColumn c in view.Columns) if (c.Visible) return c.Index; return -1; }
+
+        public GridEXRow CurrentRow => GetRow();
+        public GridEXRow GetRow() { int r = Row; return r == filterRowPosition ? FilterRow : r >= 0 ? new GridEXRow(this, shown[r]) : null; }
+        public GridEXRow GetRow(int position) { Flush(); return position == filterRowPosition ? FilterRow : position >= 0 && position < shown.Count ? new GridEXRow(this, shown[position]) : null; }
+        public GridEXRow[] GetRows() { Flush(); return shown.Where(e => e.Level == 0).Select(e => new GridEXRow(this, e)).ToArray(); }
+        public GridEXRow FilterRow { get { Flush(); return filterEntry == null ? null : new GridEXRow(this, filterEntry); } }
+        public GridEXRow GetRowWithDataItem(object item) { Flush(); var e = shown.FirstOrDefault(x => Equals(x.Item, item)); return e == null ? null : new GridEXRow(this, e); }
+
+        public GridEXSelectedItemCollection SelectedItems
+        {
+            get
+            {
+                Flush();
+                var list = new List<GridEXSelectedItem>();
+                var rows = view.SelectedRows.Cast<DataGridViewRow>().OrderBy(r => r.Index).ToList();
+                if (rows.Count == 0 && view.CurrentCell != null) rows.Add(view.CurrentCell.OwningRow);
+                foreach (var r in rows) if (r.Tag is RowEntry e) list.Add(new GridEXSelectedItem(new GridEXRow(this, e)));
+                return new GridEXSelectedItemCollection(list);
+            }
+        }
+
+        public bool MoveTo(GridEXRow row)
+        {
+            if (row == null) return false;
+            if (row.entry.Parent != null && !row.entry.Parent.Expanded) { row.entry.Parent.Expanded = true; ShowRows(); }
+            int p = PositionOf(row.entry);
+            if (p == -1) return false;
+            Row = p;
+            return true;
+        }
+        public bool MoveTo(int position) { Row = position; return Row == position; }
+        public void MoveFirst() { if (RowCount > 0) Row = 0; }
+        public void MoveLast() { if (RowCount > 0) Row = RowCount - 1; }
+        public void MoveNext() { if (Row + 1 < RowCount) Row = Row + 1; }
+        public void MovePrevious() { if (Row > 0) Row = Row - 1; }
+        public void MoveToNewRecord() { }
+        public void ExpandRecords() { foreach (var e in records) e.Expanded = true; ShowRows(); }
+        public void CollapseRecords() { foreach (var e in records) e.Expanded = false; ShowRows(); }
+        public void EnsureVisible() { if (view.CurrentCell != null) try { view.FirstDisplayedScrollingRowIndex = view.CurrentCell.RowIndex; } catch (InvalidOperationException) { } }
+
+        public int RowPositionFromPoint(int x, int y)
+        {
+            var hit = view.HitTest(x, y);
+            return hit.RowIndex >= 0 && view.Rows[hit.RowIndex].Tag is RowEntry e ? PositionOf(e) : -1;
+        }
+        public int RowPositionFromPoint() { var p = view.PointToClient(Cursor.Position); return RowPositionFromPoint(p.X, p.Y); }
+        public GridEXColumn ColumnFromPoint(int x, int y)
+        {
+            var hit = view.HitTest(x, y);
+            return hit.ColumnIndex >= 0 ? ColumnOf(view.Columns[hit.ColumnIndex]) : null;
+        }
+        public GridEXColumn ColumnFromPoint() { var p = view.PointToClient(Cursor.Position); return ColumnFromPoint(p.X, p.Y); }
+
+        // ---- current row values ----
+        public GridEXColumn CurrentColumn
+        {
+            get => ColumnOf(view.CurrentCell?.OwningColumn);
+            set { int i = IndexOfColumn(value); if (i >= 0 && view.CurrentCell != null && view.Columns[i].Visible) view.CurrentCell = view.CurrentCell.OwningRow.Cells[i]; }
+        }
+        public int Col
+        {
+            get { var c = CurrentColumn; return c == null ? -1 : c.Index; }
+            set { if (rootTable != null && value >= 0 && value < rootTable.Columns.Count) CurrentColumn = rootTable.Columns[value]; }
+        }
+
+        RowEntry Current() { int r = Row; return r == filterRowPosition ? filterEntry : r >= 0 ? shown[r] : null; }
+
+        // Value of the current row by column key (case ignored); a key that is no column reads the bound item's field.
+        public object GetValue(string key)
+        {
+            var e = Current();
+            if (e == null) return null;
+            var col = (e.Table ?? rootTable)?.Columns[key];
+            if (col != null) return GetCellValue(e, col);
+            return Property(e.Item, key)?.GetValue(e.Item);
+        }
+        public object GetValue(int column) { var e = Current(); var t = e?.Table ?? rootTable; return e == null || t == null || column < 0 || column >= t.Columns.Count ? null : GetCellValue(e, t.Columns[column]); }
+        public object GetValue(GridEXColumn column) { var e = Current(); return e == null ? null : GetCellValue(e, column); }
+
+        public void SetValue(string key, object value)
+        {
+            var e = Current();
+            if (e == null) return;
+            var col = (e.Table ?? rootTable)?.Columns[key];
+            if (col != null) { SetCellValue(e, col, value); return; }
+            var p = Property(e.Item, key);
+            if (p != null) { writing = true; try { p.SetValue(e.Item, value ?? DBNull.Value); } finally { writing = false; } PaintRow(e); }
+        }
+        public void SetValue(int column, object value) { if (rootTable != null && column >= 0 && column < rootTable.Columns.Count) SetValue(rootTable.Columns[column], value); }
+        public void SetValue(GridEXColumn column, object value) { var e = Current(); if (e != null) SetCellValue(e, column, value); }
+
+        // Ends the edit in progress and, for the filter row, applies the filter.
+        public bool UpdateData()
+        {
+            if (view.IsCurrentCellInEditMode) view.EndEdit();
+            if (filterEntry != null) ShowRows();
+            return true;
+        }
+        public void CancelCurrentEdit() { if (view.IsCurrentCellInEditMode) view.CancelEdit(); view.EndEdit(); }
+        public void RemoveFilters() { savedFilter.Clear(); if (rootTable != null) rootTable.FilterCondition = null; ShowRows(); }
+
+        // Deletes the selected records from the bound list.
+        public void Delete()
+        {
+            var rows = SelectedItems.Cast<GridEXSelectedItem>().Select(s => s.GetRow()).Where(r => r.RowType == RowType.Record).ToList();
+            if (rows.Count == 0) return;
+            var args = new CancelEventArgs();
+            DeletingRecords?.Invoke(this, args);
+            if (args.Cancel) return;
+            foreach (var r in rows) DeleteEntry(r.entry, false);
+            Refetch();
+            RecordsDeleted?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void DeleteEntry(RowEntry e) { DeleteEntry(e, true); }
+        void DeleteEntry(RowEntry e, bool refetch)
+        {
+            writing = true;
+            try
+            {
+                if (e.Item is DataRowView drv) drv.Delete();
+                else if (List() is IList l && !l.IsReadOnly && !l.IsFixedSize) l.Remove(e.Item);
+            }
+            finally { writing = false; }
+            if (refetch) Refetch();
+        }
+
+        public void AutoSizeColumns() { foreach (DataGridViewColumn c in view.Columns) if (c.Visible) AutoSizeColumn(c.Tag as GridEXColumn); }
+        internal void AutoSizeColumn(GridEXColumn col)
+        {
+            int i = IndexOfColumn(col);
+            if (i < 0 || view.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill) return;
+            view.AutoResizeColumn(i, DataGridViewAutoSizeColumnMode.AllCells);
+        }
+
+        public void ShowFieldChooser(Form owner) => ShowFieldChooser(owner, "Field Chooser");
+        // Lets the user tick which columns are shown.
+        public void ShowFieldChooser(Form owner, string caption)
+        {
+            if (rootTable == null) return;
+            using (var f = new Form { Text = caption, FormBorderStyle = FormBorderStyle.SizableToolWindow, StartPosition = FormStartPosition.CenterParent, Size = new Size(220, 300) })
+            {
+                var list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+                var cols = rootTable.Columns.Where(c => c.ShowInFieldChooser).ToList();
+                foreach (var c in cols) list.Items.Add(string.IsNullOrEmpty(c.Caption) ? c.Key : c.Caption, c.Visible);
+                list.ItemCheck += (s, e) => cols[e.Index].Visible = e.NewValue == System.Windows.Forms.CheckState.Checked;
+                f.Controls.Add(list);
+                f.ShowDialog(owner);
+            }
+        }
+
+        // ---- layouts: one line per column, "key<TAB>visible<TAB>width<TAB>position" ----
+        public void SaveLayout(Stream stream)
+        {
+            var w = new StreamWriter(stream);
+            if (rootTable != null)
+                foreach (var c in rootTable.Columns)
+                {
+                    int i = IndexOfColumn(c);
+                    int pos = i >= 0 ? view.Columns[i].DisplayIndex : c.Position;
+                    w.WriteLine(string.Join("\t", c.Key, c.Visible ? "1" : "0", c.Width.ToString(), pos.ToString()));
+                }
+            w.Flush();
+        }
+
+        public void LoadLayout(Stream stream)
+        {
+            if (rootTable == null) return;
+            var r = new StreamReader(stream);
+            var order = new List<KeyValuePair<GridEXColumn, int>>();
+            string line;
+            bool was = initializing;
+            initializing = true;
+            try
+            {
+                while ((line = r.ReadLine()) != null)
+                {
+                    var parts = line.Split('\t');
+                    if (parts.Length < 4) continue;
+                    var c = rootTable.Columns[parts[0]];
+                    if (c == null) continue;
+                    c.Visible = parts[1] == "1";
+                    if (int.TryParse(parts[2], out int width)) c.Width = width;
+                    if (int.TryParse(parts[3], out int pos)) order.Add(new KeyValuePair<GridEXColumn, int>(c, pos));
+                }
+                foreach (var kv in order) kv.Key.Position = kv.Value;
+            }
+            finally { initializing = was; }
+            columnsDirty = true;
+            ShowRows();
+        }
+
+        // ---- DataGridView events ----
+        void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            var col = ColumnOf(view.Columns[e.ColumnIndex]);
+            if (col == null) return;
+            ColumnHeaderClick?.Invoke(this, new ColumnActionEventArgs(col));
+            if (col.ActAsSelector && col.UseHeaderSelector)
+            {
+                bool all = shown.Where(x => x.Level == 0).All(IsChecked);
+                foreach (var x in shown.Where(x => x.Level == 0)) SetChecked(x, !all);
+                return;
+            }
+            if (!AutomaticSort || !col.AllowSort || rootTable == null) return;
+            var current = rootTable.SortKeys.FirstOrDefault(k => k.Column == col);
+            var order = current != null && current.SortOrder == SortOrder.Ascending ? SortOrder.Descending : SortOrder.Ascending;
+            initializing = true;
+            rootTable.SortKeys.Clear();
+            rootTable.SortKeys.Add(new GridEXSortKey(col, order));
+            initializing = false;
+            foreach (DataGridViewColumn c in view.Columns) c.HeaderCell.SortGlyphDirection = System.Windows.Forms.SortOrder.None;
+            ShowRows();
+            int i = IndexOfColumn(col);
+            if (i >= 0) view.Columns[i].HeaderCell.SortGlyphDirection = order == SortOrder.Ascending ? System.Windows.Forms.SortOrder.Ascending : System.Windows.Forms.SortOrder.Descending;
+        }
+
+        void View_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var dgc = view.Columns[e.ColumnIndex];
+            var col = ColumnOf(dgc);
+            if (col == null || RowAt(e.RowIndex)?.RowType == RowType.FilterRow) return;
+            if (dgc is DataGridViewLinkColumn) LinkClicked?.Invoke(this, new ColumnActionEventArgs(col));
+            else if (dgc is DataGridViewButtonColumn) ColumnButtonClick?.Invoke(this, new ColumnActionEventArgs(col));
+        }
+
+        void View_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            var col = ColumnOf(view.Columns[e.ColumnIndex]);
+            var entry = view.Rows[e.RowIndex].Tag as RowEntry;
+            if (col == null || entry == null || entry.Type == RowType.FilterRow) return;
+            var args = new EditingCellEventArgs(col, GetCellValue(entry, col));
+            EditingCell?.Invoke(this, args);
+            e.Cancel = args.Cancel;
+        }
+
+        void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            if (filling || !view.IsCurrentCellInEditMode || view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
+            var col = ColumnOf(view.Columns[e.ColumnIndex]);
+            var entry = view.Rows[e.RowIndex].Tag as RowEntry;
+            if (col == null || entry == null || entry.Type == RowType.FilterRow) return;
+            var args = new UpdatingCellEventArgs(col, GetCellValue(entry, col), e.FormattedValue);
+            UpdatingCell?.Invoke(this, args);
+            if (args.Cancel) { view.CancelEdit(); return; }
+            pendingValue = args.Value;
+            hasPending = true;
+        }
+        object pendingValue;
+        bool hasPending;
+
+        void View_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (filling || e.RowIndex < 0) return;
+            var col = ColumnOf(view.Columns[e.ColumnIndex]);
+            var entry = view.Rows[e.RowIndex].Tag as RowEntry;
+            if (col == null || entry == null) return;
+            object value = view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            if (entry.Type == RowType.FilterRow)
+            {
+                savedFilter[col.Key] = value;
+                if (IsHandleCreated) BeginInvoke((Action)ShowRows); else ShowRows();
+                return;
+            }
+            if (col.ActAsSelector) { SetChecked(entry, ToBool(value)); return; }
+            if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+            {
+                var args = new UpdatingCellEventArgs(col, GetCellValue(entry, col), value);
+                UpdatingCell?.Invoke(this, args);
+                if (args.Cancel) { PaintRow(entry); return; }
+                value = args.Value;
+            }
+            else if (hasPending) value = pendingValue;
+            hasPending = false;
+            SetCellValue(entry, col, value);
+            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
+            CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+        }
+
+        void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            if (e.RowIndex < 0 || !(view.Rows[e.RowIndex].Tag is RowEntry entry) || entry.Type == RowType.FilterRow) return;
+            if (e.Value is DBNull) { e.Value = ""; e.FormattingApplied = true; }
+        }
+
+        void View_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || !string.IsNullOrEmpty(e.ToolTipText)) return;
+            var col = ColumnOf(view.Columns[e.ColumnIndex]);
+            if (col?.CellToolTip == CellToolTip.Automatic || col?.CellToolTip == CellToolTip.TruncatedText)
+                e.ToolTipText = Convert.ToString(view.Rows[e.RowIndex].Cells[e.ColumnIndex].FormattedValue);
+        }
+
+        protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Flush(); }
+
+        // ---- events ----
+        public event RowLoadEventHandler LoadingRow;
+        public event RowLoadEventHandler FormattingRow;
+        public event RowActionEventHandler RowDoubleClick;
+        public event EventHandler SelectionChanged;
+        public event EventHandler CurrentCellChanged;
+        public event EventHandler RowCountChanged;
+        public event ColumnActionEventHandler ColumnHeaderClick;
+        public event ColumnActionEventHandler LinkClicked;
+        public event ColumnActionEventHandler ColumnButtonClick;
+        public event ColumnActionEventHandler CellUpdated;
+        public event ColumnActionEventHandler CellValueChanged;
+        public event UpdatingCellEventHandler UpdatingCell;
+        public event EditingCellEventHandler EditingCell;
+        public event RowCheckStateChangeEventHandler RowCheckStateChanged;
+        public event CancelEventHandler AddingRecord;
+        public event CancelEventHandler UpdatingRecord;
+        public event CancelEventHandler DeletingRecords;
+        public event EventHandler RecordAdded;
+        public event EventHandler RecordUpdated;
+        public event EventHandler RecordsDeleted;
+    }
+}
