@@ -83,8 +83,8 @@ namespace Janus.Windows.GridEX
         public InheritableBoolean AllowAddNew { get; set; } = InheritableBoolean.False;
         public InheritableBoolean AllowDelete { get; set; } = InheritableBoolean.False;
         public bool AllowCardSizing { get; set; }
-        public InheritableBoolean AllowColumnDrag { get => view.AllowUserToOrderColumns ? InheritableBoolean.True : InheritableBoolean.False; set => view.AllowUserToOrderColumns = value != InheritableBoolean.False; }
-        public bool AllowRemoveColumns { get; set; }
+        public bool AllowColumnDrag { get => view.AllowUserToOrderColumns; set => view.AllowUserToOrderColumns = value; }
+        public InheritableBoolean AllowRemoveColumns { get; set; }
         public bool AlternatingColors { get => alternating; set { alternating = value; ApplyLooks(); } }
         bool alternating;
         public GridEXFormatStyle AlternatingRowFormatStyle { get; } = new GridEXFormatStyle { BackColor = Color.WhiteSmoke };
@@ -119,7 +119,7 @@ namespace Janus.Windows.GridEX
         bool hierarchical;
         public HideSelection HideSelection { get; set; }
         public IncrementalSearchMode IncrementalSearchMode { get; set; }
-        public bool RepeatHeaders { get; set; }
+        public InheritableBoolean RepeatHeaders { get; set; }
         public InheritableBoolean RowHeaders { get => view.RowHeadersVisible ? InheritableBoolean.True : InheritableBoolean.False; set => view.RowHeadersVisible = value == InheritableBoolean.True; }
         public new ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; view.ScrollBars = value == ScrollBars.None ? System.Windows.Forms.ScrollBars.None : value == ScrollBars.Vertical ? System.Windows.Forms.ScrollBars.Vertical : value == ScrollBars.Horizontal ? System.Windows.Forms.ScrollBars.Horizontal : System.Windows.Forms.ScrollBars.Both; } }
         ScrollBars scrollBars = ScrollBars.Automatic;

@@ -39,15 +39,16 @@ namespace Janus.Windows.GridEX
         public bool Selectable { get; set; } = true;
         public bool AllowSize { get; set; } = true;
         public bool AllowSort { get; set; } = true;
-        public bool AllowRemove { get; set; } = true;
-        public InheritableBoolean AllowDrag { get; set; } = InheritableBoolean.Default;
+        public InheritableBoolean AllowRemove { get; set; } = InheritableBoolean.Default;
+        public bool AllowDrag { get; set; } = true;
         public bool ShowInFieldChooser { get; set; } = true;
         public FilterEditType FilterEditType { get; set; } = FilterEditType.TextBox;
         public ColumnCompareTarget CompareTarget { get; set; }
         public GroupInterval DefaultGroupInterval { get; set; }
         public IComparer SortComparer { get; set; }
         public SortOrder SortOrder { get; set; }
-        public GridEXFormatStyle CellStyle { get; } = new GridEXFormatStyle();
+        public GridEXFormatStyle CellStyle { get => cellStyle; set { cellStyle = value ?? new GridEXFormatStyle(); Changed(false); } }
+        GridEXFormatStyle cellStyle = new GridEXFormatStyle();
         public GridEXFormatStyle HeaderStyle { get; } = new GridEXFormatStyle();
         public TextAlignment TextAlignment { get; set; }
         public TextAlignment HeaderAlignment { get; set; }

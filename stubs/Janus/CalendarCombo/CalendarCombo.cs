@@ -1,0 +1,47 @@
+// Stand-in for the Janus CalendarCombo: a DateTimePicker whose check box gives the empty (null) date.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Janus.Windows.CalendarCombo
+{
+    public enum VisualStyle { Standard, Office2003, Office2007, VS2005 }
+
+    public class CalendarFormatStyle { public Color BackColor { get; set; } public Color BackColorGradient { get; set; } public Color ForeColor { get; set; } }
+
+    // The settings of the drop-down month calendar (kept; the picker's own calendar is shown).
+    public class DropDownCalendarSettings
+    {
+        public DateTime FirstMonth { get; set; } = DateTime.Today;
+        public Point Location { get; set; }
+        public string Name { get; set; } = "";
+        public Size Size { get; set; }
+        public int TabIndex { get; set; }
+        public VisualStyle VisualStyle { get; set; }
+        public CalendarFormatStyle HeaderFormatStyle { get; } = new CalendarFormatStyle();
+    }
+
+    public class CalendarCombo : DateTimePicker
+    {
+        public CalendarCombo() { Format = DateTimePickerFormat.Short; }
+        public DropDownCalendarSettings DropDownCalendar { get; } = new DropDownCalendarSettings();
+        public VisualStyle VisualStyle { get; set; }
+
+        // Shows the check box that clears the date.
+        public bool ShowNullButton { get => ShowCheckBox; set => ShowCheckBox = value; }
+
+        // True while no date is chosen (the check box is clear).
+        public bool IsNullDate
+        {
+            get => ShowCheckBox && !Checked;
+            set
+            {
+                if (value) ShowCheckBox = true;
+                if (ShowCheckBox) Checked = !value;
+                if (value) NoneButtonClick?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler NoneButtonClick;
+    }
+}
