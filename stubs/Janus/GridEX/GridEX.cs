@@ -60,7 +60,6 @@ namespace Janus.Windows.GridEX
             view.Click += (s, e) => OnClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.LostFocus += (s, e) => OnLostFocus(e);
-            view.GotFocus += (s, e) => OnGotFocus(e);
             view.SelectionChanged += (s, e) => { if (!filling) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CurrentCellChanged += (s, e) => { if (!filling) CurrentCellChanged?.Invoke(this, EventArgs.Empty); };
             view.CellDoubleClick += (s, e) => { var r = RowAt(e.RowIndex); if (r != null && r.RowType != RowType.FilterRow) RowDoubleClick?.Invoke(this, new RowActionEventArgs(r)); };
@@ -72,7 +71,7 @@ namespace Janus.Windows.GridEX
             view.CurrentCellDirtyStateChanged += (s, e) => { if (view.CurrentCell is DataGridViewCheckBoxCell) view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             view.CellFormatting += View_CellFormatting;
             view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
-            view.ColumnWidthChanged += (s, e) => { var c = ColumnOf(e.Column); if (c != null && !filling) c.Width = e.Column.Width; };
+            view.ColumnWidthChanged += (s, e) => ColumnOf(e.Column)?.SetWidthQuietly(e.Column.Width);
             view.DataError += (s, e) => e.ThrowException = false;
             ContextMenuStripChanged += (s, e) => view.ContextMenuStrip = ContextMenuStrip;
         }
@@ -201,12 +200,31 @@ namespace Janus.Windows.GridEX
 
         public override void Refresh() { RefreshValues(); base.Refresh(); }
 
-        // Structure or data changed; applied at once unless BeginInit is open.
-        internal void TableChanged(bool refill)
+        // Columns, sort keys, groups or filters changed: the columns and rows are made again (at EndInit if BeginInit is open).
+        internal void TableChanged(bool structure)
         {
-            columnsDirty = true;
-            if (refill) refetchPending = true; else showPending = true;
+            if (structure) columnsDirty = true;
+            showPending = true;
             if (!initializing && !filling) Flush();
+        }
+
+        // Caption, visibility, width, format or cell style of a column changed: only its DataGridView column is updated.
+        internal void ColumnChanged(GridEXColumn c)
+        {
+            int i = IndexOfColumn(c);
+            if (i < 0 || columnsDirty) { TableChanged(true); return; }
+            var col = view.Columns[i];
+            bool was = filling;
+            filling = true;
+            try
+            {
+                col.HeaderText = c.ActAsSelector && c.Caption == c.Key ? "" : c.Caption;
+                col.Visible = c.Visible;
+                if (view.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill) col.Width = Math.Max(5, c.Width);
+                col.DefaultCellStyle.Format = c.FormatString;
+                c.CellStyle.ApplyTo(col.DefaultCellStyle, null);
+            }
+            finally { filling = was; }
         }
 
         internal void ShowRows()
@@ -290,6 +308,7 @@ namespace Janus.Windows.GridEX
         {
             if (columnsDirty) SyncColumns();
             int oldPos = Row;
+            int oldCol = view.CurrentCell?.ColumnIndex ?? -1;
             filling = true;
             try
             {
@@ -303,6 +322,7 @@ namespace Janus.Windows.GridEX
                     int i = view.Rows.Add();
                     var fr = view.Rows[i];
                     filterEntry.View = fr;
+                    fr.Tag = filterEntry;
                     fr.Frozen = true;
                     FilterRowFormatStyle.ApplyTo(fr.DefaultCellStyle, Font);
                     foreach (DataGridViewCell cell in fr.Cells)
@@ -311,7 +331,7 @@ namespace Janus.Windows.GridEX
                         cell.Value = savedFilter.TryGetValue(cell.OwningColumn.Name, out var v) ? v : null;
                     }
                 }
-                var list = records.Where(Visible).ToList();
+                var list = records.Where(Passes).ToList();
                 list = Sort(list);
                 foreach (var e in list) AddShown(e);
                 var newRows = new List<DataGridViewRow>();
@@ -320,7 +340,13 @@ namespace Janus.Windows.GridEX
             }
             finally { filling = false; }
             int pos = Math.Min(oldPos < 0 ? 0 : oldPos, shown.Count - 1);
-            if (pos >= 0) Row = pos;
+            if (oldPos == filterRowPosition && filterEntry != null) pos = filterRowPosition;
+            if (pos >= 0 || pos == filterRowPosition)
+            {
+                Row = pos;
+                if (oldCol >= 0 && oldCol < view.Columns.Count && view.Columns[oldCol].Visible && view.CurrentCell != null)
+                    try { view.CurrentCell = view.CurrentCell.OwningRow.Cells[oldCol]; } catch (InvalidOperationException) { }
+            }
             if (shown.Count != lastRowCount) { lastRowCount = shown.Count; RowCountChanged?.Invoke(this, EventArgs.Empty); }
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
@@ -333,7 +359,7 @@ namespace Janus.Windows.GridEX
             if (hierarchical && e.Expanded) foreach (var c in ChildEntries(e)) AddShown(c);
         }
 
-        bool Visible(RowEntry e)
+        bool Passes(RowEntry e)
         {
             var row = new GridEXRow(this, e);
             if (rootTable.FilterCondition != null && !rootTable.FilterCondition.Matches(row)) return false;
@@ -387,14 +413,28 @@ namespace Janus.Windows.GridEX
             r.CreateCells(view);
             r.Tag = e;
             e.View = r;
-            var row = new GridEXRow(this, e);
             if (e.Type == RowType.Record)
             {
-                LoadingRow?.Invoke(this, new RowLoadEventArgs(row));
-                FormattingRow?.Invoke(this, new RowLoadEventArgs(row));
+                formatting = true;
+                try { LoadingRow?.Invoke(this, new RowLoadEventArgs(new GridEXRow(this, e))); }
+                finally { formatting = false; }
+            }
+            Format(e);
+            return r;
+        }
+
+        bool formatting;
+
+        // Raises FormattingRow for a record (not from inside LoadingRow or FormattingRow), then shows the row.
+        void Format(RowEntry e)
+        {
+            if (!formatting && e.Type == RowType.Record)
+            {
+                formatting = true;
+                try { FormattingRow?.Invoke(this, new RowLoadEventArgs(new GridEXRow(this, e))); }
+                finally { formatting = false; }
             }
             PaintRow(e);
-            return r;
         }
 
         // Puts the entry's values, images, tool tips and styles into its DataGridView row.
@@ -462,7 +502,7 @@ namespace Janus.Windows.GridEX
         void RefreshValues()
         {
             if (filling) return;
-            foreach (var e in shown) PaintRow(e);
+            foreach (var e in shown) Format(e);
         }
 
         // ---- values ----
@@ -507,11 +547,17 @@ namespace Janus.Windows.GridEX
                 writing = true;
                 try
                 {
-                    object v = value ?? (e.Item is DataRowView ? (object)DBNull.Value : null);
+                    object empty = e.Item is DataRowView ? (object)DBNull.Value : null;
+                    object v = value ?? empty;
                     if (v != null && !(v is DBNull) && !p.PropertyType.IsInstanceOfType(v))
                     {
                         var t = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-                        try { v = Convert.ChangeType(v, t); } catch (Exception) when (v is string s && s.Length == 0) { v = e.Item is DataRowView ? (object)DBNull.Value : null; }
+                        if (v is string text && text.Length == 0 && t != typeof(string)) v = empty;
+                        else
+                        {
+                            try { v = Convert.ChangeType(v, t); }
+                            catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { PaintRow(e); return; }
+                        }
                     }
                     p.SetValue(e.Item, v);
                     if (e.Item is DataRowView drv && drv.IsEdit) drv.EndEdit();
@@ -526,7 +572,7 @@ namespace Janus.Windows.GridEX
                 d.Value = value;
             }
             DataChanged = true;
-            PaintRow(e);
+            Format(e);
         }
 
         int IndexOfColumn(GridEXColumn col)
@@ -575,7 +621,7 @@ namespace Janus.Windows.GridEX
         }
 
         public int RowCount { get { Flush(); return shown.Count; } }
-        public int RecordCount { get { Flush(); return records.Count(Visible); } }
+        public int RecordCount { get { Flush(); return records.Count(Passes); } }
 
         // Position of the current row; filterRowPosition for the filter row; -1 if none.
         public int Row
@@ -893,6 +939,7 @@ namespace Janus.Windows.GridEX
         }
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Flush(); }
+        protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!view.Focused) view.Focus(); }
 
         // ---- events ----
         public event RowLoadEventHandler LoadingRow;

@@ -19,21 +19,21 @@ namespace Janus.Windows.GridEX
         EditType editType = EditType.TextBox;
 
         public GridEXTable Table { get; internal set; }
-        public string Key { get => key; set { key = value ?? ""; Changed(false); } }
-        public string DataMember { get => dataMember; set { dataMember = value ?? ""; Changed(true); } }
-        public string Caption { get => caption; set { caption = value ?? ""; Changed(false); } }
-        public bool Visible { get => visible; set { visible = value; Changed(false); } }
-        public int Width { get => width; set { width = value; Changed(false); } }
-        public string FormatString { get => formatString; set { formatString = value ?? ""; Changed(false); } }
-        public ColumnType ColumnType { get => columnType; set { columnType = value; Changed(false); } }
-        public EditType EditType { get => editType; set { editType = value; Changed(false); } }
+        public string Key { get => key; set { key = value ?? ""; Changed(); } }
+        public string DataMember { get => dataMember; set { dataMember = value ?? ""; Changed(); } }
+        public string Caption { get => caption; set { caption = value ?? ""; Cosmetic(); } }
+        public bool Visible { get => visible; set { visible = value; Cosmetic(); } }
+        public int Width { get => width; set { width = value; Cosmetic(); } }
+        public string FormatString { get => formatString; set { formatString = value ?? ""; Cosmetic(); } }
+        public ColumnType ColumnType { get => columnType; set { columnType = value; Changed(); } }
+        public EditType EditType { get => editType; set { editType = value; Changed(); } }
         // False: the column has no data member; its cells are filled by the LoadingRow handlers.
-        public bool Bound { get => bound; set { bound = value; Changed(true); } }
+        public bool Bound { get => bound; set { bound = value; Changed(); } }
         // Visual order; -1 until placed.
-        public int Position { get => position < 0 ? Index : position; set { position = value; Changed(false); } }
+        public int Position { get => position < 0 ? Index : position; set { position = value; Changed(); } }
         public int Index => Table == null ? -1 : Table.Columns.IndexOf(this);
         // A check-box column whose ticks are the row check boxes (GetCheckedRows, GridEXRow.IsChecked).
-        public bool ActAsSelector { get => actAsSelector; set { actAsSelector = value; Changed(false); } }
+        public bool ActAsSelector { get => actAsSelector; set { actAsSelector = value; Changed(); } }
         bool actAsSelector;
         public bool UseHeaderSelector { get; set; }
         public bool Selectable { get; set; } = true;
@@ -47,7 +47,7 @@ namespace Janus.Windows.GridEX
         public GroupInterval DefaultGroupInterval { get; set; }
         public IComparer SortComparer { get; set; }
         public SortOrder SortOrder { get; set; }
-        public GridEXFormatStyle CellStyle { get => cellStyle; set { cellStyle = value ?? new GridEXFormatStyle(); Changed(false); } }
+        public GridEXFormatStyle CellStyle { get => cellStyle; set { cellStyle = value ?? new GridEXFormatStyle(); Cosmetic(); } }
         GridEXFormatStyle cellStyle = new GridEXFormatStyle();
         public GridEXFormatStyle HeaderStyle { get; } = new GridEXFormatStyle();
         public TextAlignment TextAlignment { get; set; }
@@ -55,7 +55,7 @@ namespace Janus.Windows.GridEX
         public string InputMask { get; set; } = "";
         public AggregateFunction AggregateFunction { get; set; }
         public string TotalFormatString { get; set; } = "";
-        public ButtonStyle ButtonStyle { get => buttonStyle; set { buttonStyle = value; Changed(false); } }
+        public ButtonStyle ButtonStyle { get => buttonStyle; set { buttonStyle = value; Changed(); } }
         ButtonStyle buttonStyle;
         public string ButtonText { get; set; } = "";
         public bool HasValueList { get; set; }
@@ -77,7 +77,10 @@ namespace Janus.Windows.GridEX
         // Fits the width to the caption and the shown cell texts.
         public void AutoSize() => Table?.GridEX?.AutoSizeColumn(this);
 
-        void Changed(bool refill) => Table?.Changed(refill);
+        // A change the DataGridView column can take as it is, or one that needs the columns made again.
+        void Cosmetic() => Table?.GridEX?.ColumnChanged(this);
+        void Changed() => Table?.Changed(true);
+        internal void SetWidthQuietly(int value) => width = value;
         public override string ToString() => Key;
     }
 

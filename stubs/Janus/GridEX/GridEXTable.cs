@@ -75,10 +75,10 @@ namespace Janus.Windows.GridEX
         readonly List<GridEXSortKey> items = new List<GridEXSortKey>();
         readonly GridEXTable table;
         internal GridEXSortKeyCollection(GridEXTable table) { this.table = table; }
-        public GridEXSortKey Add(GridEXSortKey key) { items.Add(key); table.Changed(true); return key; }
+        public GridEXSortKey Add(GridEXSortKey key) { items.Add(key); table.Changed(false); return key; }
         public GridEXSortKey Add(GridEXColumn column, SortOrder order) => Add(new GridEXSortKey(column, order));
-        public void Clear() { items.Clear(); table.Changed(true); }
-        public void Remove(GridEXSortKey key) { items.Remove(key); table.Changed(true); }
+        public void Clear() { items.Clear(); table.Changed(false); }
+        public void Remove(GridEXSortKey key) { items.Remove(key); table.Changed(false); }
         public int Count => items.Count;
         public GridEXSortKey this[int index] => items[index];
         public IEnumerator<GridEXSortKey> GetEnumerator() => items.GetEnumerator();
@@ -100,8 +100,8 @@ namespace Janus.Windows.GridEX
         readonly List<GridEXGroup> items = new List<GridEXGroup>();
         readonly GridEXTable table;
         internal GridEXGroupCollection(GridEXTable table) { this.table = table; }
-        public GridEXGroup Add(GridEXGroup group) { items.Add(group); table.Changed(true); return group; }
-        public void Clear() { items.Clear(); table.Changed(true); }
+        public GridEXGroup Add(GridEXGroup group) { items.Add(group); table.Changed(false); return group; }
+        public void Clear() { items.Clear(); table.Changed(false); }
         public int Count => items.Count;
         public GridEXGroup this[int index] => items[index];
         public IEnumerator<GridEXGroup> GetEnumerator() => items.GetEnumerator();
@@ -160,7 +160,7 @@ namespace Janus.Windows.GridEX
         public GridEXTableCollection ChildTables { get; }
         public GridEXTable ParentTable { get; internal set; }
         public GridEXFormatStyle RowFormatStyle { get; } = new GridEXFormatStyle();
-        public GridEXFilterCondition FilterCondition { get => filter; set { filter = value; Changed(true); } }
+        public GridEXFilterCondition FilterCondition { get => filter; set { filter = value; Changed(false); } }
         GridEXFilterCondition filter;
         public bool FilterParentRows { get; set; }
         public bool AllowEdit { get; set; } = true;
@@ -174,8 +174,8 @@ namespace Janus.Windows.GridEX
         internal GridEX grid;
         public GridEX GridEX => grid ?? ParentTable?.GridEX;
 
-        // Tells the grid that the structure (refill=false) or the rows (refill=true) must be redone.
-        internal void Changed(bool refill) => GridEX?.TableChanged(refill);
+        // Tells the grid to show its rows again; with structure, to make its columns again first.
+        internal void Changed(bool structure) => GridEX?.TableChanged(structure);
     }
 
     public class GridEXTableCollection : IEnumerable<GridEXTable>
