@@ -32,6 +32,8 @@ namespace Janus.Windows.GridEX
         readonly List<RowEntry> records = new List<RowEntry>();   // root records in data order
         readonly List<RowEntry> shown = new List<RowEntry>();     // rows on screen (the filter row excluded)
         RowEntry filterEntry;
+        RowEntry newEntry;                                        // the new-record row (AllowAddNew)
+        const int newRowPosition = -3;
         readonly HashSet<object> checkedItems = new HashSet<object>();
         bool initializing, filling, writing, refetchPending, showPending, columnsDirty = true;
         int lastRowCount = -1;
@@ -73,6 +75,11 @@ namespace Janus.Windows.GridEX
             view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
             view.ColumnWidthChanged += (s, e) => ColumnOf(e.Column)?.SetWidthQuietly(e.Column.Width);
             view.DataError += (s, e) => e.ThrowException = false;
+            view.RowValidating += View_RowValidating;
+            view.KeyDown += (s, e) =>
+            {
+                if (e.KeyCode == Keys.Delete && AllowDelete == InheritableBoolean.True && !view.IsCurrentCellInEditMode) { Delete(); e.Handled = true; }
+            };
             ContextMenuStripChanged += (s, e) => view.ContextMenuStrip = ContextMenuStrip;
         }
 
@@ -104,6 +111,7 @@ namespace Janus.Windows.GridEX
         public FilterMode FilterMode { get => filterMode; set { if (filterMode != value) { filterMode = value; ShowRows(); } } }
         FilterMode filterMode;
         public GridEXFormatStyle FilterRowFormatStyle { get; } = new GridEXFormatStyle { BackColor = Color.LightYellow };
+        public GridEXFormatStyle NewRowFormatStyle { get; } = new GridEXFormatStyle { ForeColor = Color.Gray };
         public GridEXFormatStyle FocusCellFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle GroupRowFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle HeaderFormatStyle { get; } = new GridEXFormatStyle();
@@ -315,6 +323,7 @@ namespace Janus.Windows.GridEX
                 view.Rows.Clear();
                 shown.Clear();
                 filterEntry = null;
+                newEntry = null;
                 if (rootTable == null) return;
                 if (filterMode == FilterMode.Automatic)
                 {
@@ -336,6 +345,13 @@ namespace Janus.Windows.GridEX
                 foreach (var e in list) AddShown(e);
                 var newRows = new List<DataGridViewRow>();
                 foreach (var e in shown) newRows.Add(MakeRow(e));
+                if (AllowAddNew == InheritableBoolean.True && List() is IBindingList bl && bl.AllowNew)
+                {
+                    newEntry = new RowEntry { Type = RowType.NewRecord, Table = rootTable };
+                    var nr = MakeRow(newEntry);
+                    NewRowFormatStyle.ApplyTo(nr.DefaultCellStyle, Font);
+                    newRows.Add(nr);
+                }
                 view.Rows.AddRange(newRows.ToArray());
             }
             finally { filling = false; }
@@ -611,6 +627,7 @@ namespace Janus.Windows.GridEX
         internal int PositionOf(RowEntry e)
         {
             if (e.Type == RowType.FilterRow) return filterRowPosition;
+            if (e.Type == RowType.NewRecord) return newRowPosition;
             return shown.IndexOf(e);
         }
 
@@ -635,8 +652,8 @@ namespace Janus.Windows.GridEX
             set
             {
                 Flush();
-                int vi = value == filterRowPosition ? (filterEntry != null ? 0 : -1) : value + Offset;
-                if (value < 0 && value != filterRowPosition || vi < 0 || vi >= view.Rows.Count) return;
+                int vi = value == filterRowPosition ? (filterEntry != null ? 0 : -1) : value == newRowPosition ? (newEntry != null ? view.Rows.Count - 1 : -1) : value + Offset;
+                if (value < 0 && value != filterRowPosition && value != newRowPosition || vi < 0 || vi >= view.Rows.Count) return;
                 int col = view.CurrentCell?.ColumnIndex ?? FirstVisibleColumn();
                 if (col < 0) return;
                 try { view.CurrentCell = view.Rows[vi].Cells[col]; view.Rows[vi].Selected = true; } catch (InvalidOperationException) { }
@@ -646,8 +663,14 @@ namespace Janus.Windows.GridEX
         int FirstVisibleColumn() { foreach (DataGridViewColumn c in view.Columns) if (c.Visible) return c.Index; return -1; }
 
         public GridEXRow CurrentRow => GetRow();
-        public GridEXRow GetRow() { int r = Row; return r == filterRowPosition ? FilterRow : r >= 0 ? new GridEXRow(this, shown[r]) : null; }
-        public GridEXRow GetRow(int position) { Flush(); return position == filterRowPosition ? FilterRow : position >= 0 && position < shown.Count ? new GridEXRow(this, shown[position]) : null; }
+        public GridEXRow GetRow() => GetRow(Row);
+        public GridEXRow GetRow(int position)
+        {
+            Flush();
+            if (position == filterRowPosition) return FilterRow;
+            if (position == newRowPosition) return newEntry == null ? null : new GridEXRow(this, newEntry);
+            return position >= 0 && position < shown.Count ? new GridEXRow(this, shown[position]) : null;
+        }
         public GridEXRow[] GetRows() { Flush(); return shown.Where(e => e.Level == 0).Select(e => new GridEXRow(this, e)).ToArray(); }
         public GridEXRow FilterRow { get { Flush(); return filterEntry == null ? null : new GridEXRow(this, filterEntry); } }
         public GridEXRow GetRowWithDataItem(object item) { Flush(); var e = shown.FirstOrDefault(x => Equals(x.Item, item)); return e == null ? null : new GridEXRow(this, e); }
@@ -679,7 +702,7 @@ namespace Janus.Windows.GridEX
         public void MoveLast() { if (RowCount > 0) Row = RowCount - 1; }
         public void MoveNext() { if (Row + 1 < RowCount) Row = Row + 1; }
         public void MovePrevious() { if (Row > 0) Row = Row - 1; }
-        public void MoveToNewRecord() { }
+        public void MoveToNewRecord() { Row = newRowPosition; }
         public void ExpandRecords() { foreach (var e in records) e.Expanded = true; ShowRows(); }
         public void CollapseRecords() { foreach (var e in records) e.Expanded = false; ShowRows(); }
         public void EnsureVisible() { if (view.CurrentCell != null) try { view.FirstDisplayedScrollingRowIndex = view.CurrentCell.RowIndex; } catch (InvalidOperationException) { } }
@@ -709,7 +732,7 @@ namespace Janus.Windows.GridEX
             set { if (rootTable != null && value >= 0 && value < rootTable.Columns.Count) CurrentColumn = rootTable.Columns[value]; }
         }
 
-        RowEntry Current() { int r = Row; return r == filterRowPosition ? filterEntry : r >= 0 ? shown[r] : null; }
+        RowEntry Current() { int r = Row; return r == filterRowPosition ? filterEntry : r == newRowPosition ? newEntry : r >= 0 ? shown[r] : null; }
 
         // Value of the current row by column key (case ignored); a key that is no column reads the bound item's field.
         public object GetValue(string key)
@@ -739,6 +762,9 @@ namespace Janus.Windows.GridEX
         public bool UpdateData()
         {
             if (view.IsCurrentCellInEditMode) view.EndEdit();
+            var cur = Current();
+            if (cur != null && cur == newEntry) return CommitNewRecord(true);
+            if (cur != null && !CommitRecord(cur)) return false;
             if (filterEntry != null) ShowRows();
             return true;
         }
@@ -919,9 +945,66 @@ namespace Janus.Windows.GridEX
             }
             else if (hasPending) value = pendingValue;
             hasPending = false;
+            if (entry.Type == RowType.Record)
+            {
+                entry.Original = entry.Original ?? new Dictionary<GridEXColumn, object>();
+                if (!entry.Original.ContainsKey(col)) entry.Original[col] = GetCellValue(entry, col);
+            }
             SetCellValue(entry, col, value);
             CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
             CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+        }
+
+        // Leaving a row: a filled new-record row is added to the list; an edited record raises UpdatingRecord.
+        void View_RowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (filling || e.RowIndex < 0 || !(view.Rows[e.RowIndex].Tag is RowEntry entry)) return;
+            if (entry == newEntry) { if (entry.Cells.Values.Any(c => c.HasValue)) CommitNewRecord(false); }
+            else if (!CommitRecord(entry)) e.Cancel = true;
+        }
+
+        bool CommitRecord(RowEntry entry)
+        {
+            if (entry.Original == null) return true;
+            var args = new CancelEventArgs();
+            UpdatingRecord?.Invoke(this, args);
+            var original = entry.Original;
+            entry.Original = null;
+            if (args.Cancel)
+            {
+                foreach (var kv in original) SetCellValue(entry, kv.Key, kv.Value);
+                return false;
+            }
+            RecordUpdated?.Invoke(this, EventArgs.Empty);
+            return true;
+        }
+
+        bool CommitNewRecord(bool now)
+        {
+            var entry = newEntry;
+            var args = new CancelEventArgs();
+            AddingRecord?.Invoke(this, args);
+            if (!args.Cancel && List() is IBindingList list && list.AllowNew)
+            {
+                writing = true;
+                try
+                {
+                    var added = new RowEntry { Item = list.AddNew(), Table = rootTable };
+                    foreach (var kv in entry.Cells)
+                    {
+                        var col = rootTable.Columns[kv.Key];
+                        if (kv.Value.HasValue && col != null) SetCellValue(added, col, kv.Value.Value);
+                    }
+                    if (added.Item is IEditableObject eo) eo.EndEdit();
+                    if (list is ICancelAddNew can) can.EndNew(list.IndexOf(added.Item));
+                }
+                finally { writing = false; }
+                RecordAdded?.Invoke(this, EventArgs.Empty);
+            }
+            entry.Cells.Clear();
+            // the rows are made again once the DataGridView has finished leaving the row
+            if (now || !IsHandleCreated) Refetch(); else BeginInvoke((Action)Refetch);
+            return !args.Cancel;
         }
 
         void View_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)

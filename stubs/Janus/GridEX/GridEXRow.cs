@@ -21,6 +21,8 @@ namespace Janus.Windows.GridEX
         public readonly Dictionary<string, CellData> Cells = new Dictionary<string, CellData>(StringComparer.OrdinalIgnoreCase);
         public GridEXFormatStyle RowStyle;
         public System.Windows.Forms.DataGridViewRow View;
+        // Values of the cells the user changed since the row was entered (put back if UpdatingRecord is cancelled).
+        public Dictionary<GridEXColumn, object> Original;
 
         public CellData Cell(string key)
         {
