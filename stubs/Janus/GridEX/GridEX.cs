@@ -81,6 +81,8 @@ namespace Janus.Windows.GridEX
                 if (e.KeyCode == Keys.Delete && AllowDelete == InheritableBoolean.True && !view.IsCurrentCellInEditMode) { Delete(); e.Handled = true; }
             };
             ContextMenuStripChanged += (s, e) => view.ContextMenuStrip = ContextMenuStrip;
+            // the DataGridView moves to its first cell when it is first shown: put back the row chosen before
+            view.HandleCreated += (s, e) => BeginInvoke((Action)(() => { if (rowBeforeHandle != -1) { int r = rowBeforeHandle; rowBeforeHandle = -1; Row = r; } }));
         }
 
         // ---- settings (most are looks; the ones that change behaviour are applied to the DataGridView) ----
@@ -657,8 +659,11 @@ namespace Janus.Windows.GridEX
                 int col = view.CurrentCell?.ColumnIndex ?? FirstVisibleColumn();
                 if (col < 0) return;
                 try { view.CurrentCell = view.Rows[vi].Cells[col]; view.Rows[vi].Selected = true; } catch (InvalidOperationException) { }
+                if (!view.IsHandleCreated) rowBeforeHandle = value;
             }
         }
+
+        int rowBeforeHandle = -1;
 
         int FirstVisibleColumn() { foreach (DataGridViewColumn c in view.Columns) if (c.Visible) return c.Index; return -1; }
 
