@@ -58,8 +58,8 @@ namespace Janus.Windows.UI.CommandBars
         public InheritableBoolean Checked { get => isChecked; set { isChecked = value; Update(); } }
         public bool IsChecked { get => isChecked == InheritableBoolean.True; set => Checked = value ? InheritableBoolean.True : InheritableBoolean.False; }
         public UICommandCollection Commands { get; }
-        // The command this one was made from in the manager (itself here: a command is used in one place).
-        public UICommand BaseCommand => this;
+        // The command of the same key in the manager's Commands; null for a command made in code only.
+        public UICommand BaseCommand { get { var b = Owner?.Manager?.Commands[key]; return b == this ? null : b; } }
         public UICommandCollection Owner { get; internal set; }
         public UICommand ParentCommand => Owner?.OwnerCommand;
 
@@ -93,7 +93,18 @@ namespace Janus.Windows.UI.CommandBars
                 else
                 {
                     var mi = new ToolStripMenuItem();
-                    mi.Click += (s, e) => { if (Commands.Count == 0) { if (commandType == CommandType.ToggleButton) IsChecked = !IsChecked; PerformClick(); } };
+                    mi.Click += (s, e) =>
+                    {
+                        if (Commands.Count > 0) return;
+                        if (Popup != null)
+                        {
+                            // a menu filled by its Popup handler: fill it, then open it
+                            RaisePopup();
+                            if (Commands.Count > 0) { mi.ShowDropDown(); return; }
+                        }
+                        if (commandType == CommandType.ToggleButton) IsChecked = !IsChecked;
+                        PerformClick();
+                    };
                     mi.DropDownOpening += (s, e) => RaisePopup();
                     item = mi;
                     Commands.Rebuild();
