@@ -45,29 +45,36 @@ namespace Janus.Windows.ButtonBar
 
     public class ButtonBarGroup
     {
-        public ButtonBarGroup(string key, string text, Action changed) { Key = key; Text = text; Items = new ButtonBarItemCollection(changed); }
+        internal ButtonBarGroup(string key, string text, Action changed) { Key = key ?? ""; Text = text ?? ""; Items = new ButtonBarItemCollection(changed); }
         public string Key { get; set; }
         public string Text { get; set; }
         public ButtonBarItemCollection Items { get; }
     }
 
+    public class ButtonBarGroupCollection : IEnumerable<ButtonBarGroup>
+    {
+        readonly List<ButtonBarGroup> items = new List<ButtonBarGroup>();
+        readonly Action changed;
+        internal ButtonBarGroupCollection(Action changed) { this.changed = changed; }
+        public ButtonBarGroup Add(string key, string text) { var g = new ButtonBarGroup(key, text, changed); items.Add(g); changed(); return g; }
+        public void Clear() { items.Clear(); changed(); }
+        public int Count => items.Count;
+        public ButtonBarGroup this[int index] => items[index];
+        public ButtonBarGroup this[string key] => items.Find(g => string.Equals(g.Key, key, StringComparison.OrdinalIgnoreCase));
+        public IEnumerator<ButtonBarGroup> GetEnumerator() => items.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => items.GetEnumerator();
+    }
+
     public class ButtonBar : ToolStrip
     {
-        readonly List<ButtonBarGroup> groups = new List<ButtonBarGroup>();
-        public ButtonBar() { GripStyle = ToolStripGripStyle.Hidden; }
-        public IList<ButtonBarGroup> Groups => groups;
-        public ButtonBarGroup AddGroup(string key, string text) { var g = new ButtonBarGroup(key, text, Rebuild); groups.Add(g); return g; }
-        public ButtonBarItem FindItem(string key)
-        {
-            foreach (var g in groups) { var i = g.Items[key]; if (i != null) return i; }
-            return null;
-        }
+        public ButtonBar() { GripStyle = ToolStripGripStyle.Hidden; Groups = new ButtonBarGroupCollection(Rebuild); }
+        public ButtonBarGroupCollection Groups { get; }
 
-        // Shows every visible item of every group as a button.
+        // Shows every visible item of every group as a button (call it after changing an item's properties).
         public void Rebuild()
         {
             Items.Clear();
-            foreach (var g in groups)
+            foreach (var g in Groups)
             {
                 if (Items.Count > 0) Items.Add(new ToolStripSeparator());
                 foreach (var item in g.Items)
