@@ -169,17 +169,21 @@ namespace Janus.Windows.GridEX
         public void RetrieveStructure(bool allTables)
         {
             var table = rootTable ?? new GridEXTable();
-            table.Columns.Clear();
-            IList list = List();
-            if (list != null)
+            bool was = initializing;
+            initializing = true;
+            try
             {
-                foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
-                {
-                    if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
-                    var c = table.Columns.Add(p.Name);
-                    if (p.PropertyType == typeof(bool)) { c.ColumnType = ColumnType.CheckBox; c.EditType = EditType.CheckBox; }
-                }
+                table.Columns.Clear();
+                IList list = List();
+                if (list != null)
+                    foreach (PropertyDescriptor p in ListBindingHelper.GetListItemProperties(list))
+                    {
+                        if (typeof(IList).IsAssignableFrom(p.PropertyType) && p.PropertyType != typeof(byte[])) continue;
+                        var c = table.Columns.Add(p.Name);
+                        if (p.PropertyType == typeof(bool)) { c.ColumnType = ColumnType.CheckBox; c.EditType = EditType.CheckBox; }
+                    }
             }
+            finally { initializing = was; }
             if (rootTable == null) { rootTable = table; table.grid = this; }
             columnsDirty = true;
         }
@@ -232,7 +236,7 @@ namespace Janus.Windows.GridEX
                 col.Visible = c.Visible;
                 if (view.AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill) col.Width = Math.Max(5, c.Width);
                 col.DefaultCellStyle.Format = c.FormatString;
-                c.CellStyle.ApplyTo(col.DefaultCellStyle, null);
+                c.CellStyle.ApplyTo(col.DefaultCellStyle, Font);
             }
             finally { filling = was; }
         }
@@ -297,7 +301,7 @@ namespace Janus.Windows.GridEX
                 col.SortMode = DataGridViewColumnSortMode.Programmatic;
                 col.ReadOnly = !c.ActAsSelector && (!editable || c.EditType == EditType.NoEdit);
                 col.DefaultCellStyle.Format = c.FormatString;
-                c.CellStyle.ApplyTo(col.DefaultCellStyle, null);
+                c.CellStyle.ApplyTo(col.DefaultCellStyle, Font);
                 if (c.TextAlignment != TextAlignment.Empty) new GridEXFormatStyle { TextAlignment = c.TextAlignment }.ApplyTo(col.DefaultCellStyle, null);
                 view.Columns.Add(col);
             }
