@@ -289,7 +289,7 @@ namespace Janus.Windows.GridEX
             {
                 DataGridViewColumn col;
                 if (c.ActAsSelector || c.ColumnType == ColumnType.CheckBox || c.EditType == EditType.CheckBox) col = new DataGridViewCheckBoxColumn();
-                else if (c.ColumnType == ColumnType.Link) col = new DataGridViewLinkColumn { TrackVisitedState = false };
+                else if (c.ColumnType == ColumnType.Link) col = new DataGridViewLinkColumn();
                 else if (c.ColumnType == ColumnType.Image) col = new DataGridViewImageColumn { ImageLayout = DataGridViewImageCellLayout.Normal, DefaultCellStyle = { NullValue = null } };
                 else if (c.ButtonStyle == ButtonStyle.ButtonBox || c.ButtonStyle == ButtonStyle.Ellipsis) col = new DataGridViewButtonColumn();
                 else col = new DataGridViewTextBoxColumn();
@@ -334,16 +334,25 @@ namespace Janus.Windows.GridEX
                 if (filterMode == FilterMode.Automatic)
                 {
                     filterEntry = filterEntry ?? new RowEntry { Type = RowType.FilterRow, Table = rootTable };
-                    int i = view.Rows.Add();
-                    var fr = view.Rows[i];
-                    filterEntry.View = fr;
-                    fr.Tag = filterEntry;
-                    fr.Frozen = true;
-                    FilterRowFormatStyle.ApplyTo(fr.DefaultCellStyle, Font);
-                    foreach (DataGridViewCell cell in fr.Cells)
+                    var fr = new DataGridViewRow();
+                    foreach (DataGridViewColumn dc in view.Columns)
                     {
-                        cell.ReadOnly = (cell.OwningColumn.Tag as GridEXColumn)?.FilterEditType == FilterEditType.NoEdit;
-                        cell.Value = savedFilter.TryGetValue(cell.OwningColumn.Name, out var v) ? v : null;
+                        var gc = dc.Tag as GridEXColumn;
+                        // selector, image, link and button columns take no filter: a blank read-only cell
+                        bool none = gc == null || gc.ActAsSelector || !(dc is DataGridViewTextBoxColumn || dc is DataGridViewCheckBoxColumn);
+                        var cell = none || dc is DataGridViewTextBoxColumn ? new DataGridViewTextBoxCell() : (DataGridViewCell)new DataGridViewCheckBoxCell();
+                        fr.Cells.Add(cell);
+                        if (!none) cell.Value = savedFilter.TryGetValue(gc.Key, out var v) ? v : null;
+                    }
+                    fr.Tag = filterEntry;
+                    filterEntry.View = fr;
+                    FilterRowFormatStyle.ApplyTo(fr.DefaultCellStyle, Font);
+                    view.Rows.Add(fr);
+                    fr.Frozen = true;
+                    for (int c = 0; c < view.Columns.Count; c++)
+                    {
+                        var gc = view.Columns[c].Tag as GridEXColumn;
+                        fr.Cells[c].ReadOnly = gc == null || gc.ActAsSelector || gc.FilterEditType == FilterEditType.NoEdit || !(view.Columns[c] is DataGridViewTextBoxColumn || view.Columns[c] is DataGridViewCheckBoxColumn);
                     }
                 }
                 var list = records.Where(Passes).ToList();

@@ -1,4 +1,4 @@
-// Stand-in for the Janus UITab: a panel holding a TabControl (shown while it has pages), with a close button and cancellable tab changes.
+// Stand-in for the Janus UITab: a panel holding a TabControl (shown while it has pages), with close boxes on the tabs and cancellable tab changes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -67,7 +67,6 @@ namespace Janus.Windows.UI.Tab
     public class UITab : Panel, ISupportInitialize
     {
         internal readonly TabControl Strip = new TabControl();
-        readonly Button closeButton = new Button { Text = "×", Size = new Size(20, 20), FlatStyle = FlatStyle.Flat, Visible = false, TabStop = false, Anchor = AnchorStyles.Top | AnchorStyles.Right };
         UITabPage current;
         bool quiet;
 
@@ -76,19 +75,26 @@ namespace Janus.Windows.UI.Tab
             TabPages = new UITabPageCollection(this);
             Strip.Dock = DockStyle.Fill;
             Strip.Visible = false;
-            closeButton.FlatAppearance.BorderSize = 0;
-            Controls.Add(closeButton);
             Controls.Add(Strip);
-            closeButton.Click += (s, e) => CloseTab(SelectedTab);
+            Strip.DrawItem += Strip_DrawItem;
             Strip.Selecting += Strip_Selecting;
             Strip.SelectedIndexChanged += (s, e) => { if (!quiet) Changed(); };
             Strip.MouseUp += (s, e) => OnMouseUp(e);
-            Strip.MouseDown += (s, e) => OnMouseDown(e);
-            Strip.SizeChanged += (s, e) => PlaceCloseButton();
+            Strip.MouseDown += (s, e) => { if (!ClickedClose(e)) OnMouseDown(e); };
         }
 
         public UITabPageCollection TabPages { get; }
-        public bool ShowCloseButton { get => showClose; set { showClose = value; PlaceCloseButton(); } }
+        // Each tab then shows an "x" that closes it (the tabs are drawn by this control).
+        public bool ShowCloseButton
+        {
+            get => showClose;
+            set
+            {
+                showClose = value;
+                Strip.DrawMode = value ? TabDrawMode.OwnerDrawFixed : TabDrawMode.Normal;
+                Strip.Padding = value ? new Point(14, 3) : new Point(6, 3);
+            }
+        }
         bool showClose;
         public bool ShowFocusRectangle { get; set; }
         public TabVisualStyle VisualStyle { get; set; }
@@ -140,7 +146,6 @@ namespace Janus.Windows.UI.Tab
             quiet = true;
             try { Strip.TabPages.Add(page); } finally { quiet = false; }
             Strip.Visible = true;
-            PlaceCloseButton();
             if (first) Changed();
         }
 
@@ -151,7 +156,6 @@ namespace Janus.Windows.UI.Tab
             try { Strip.TabPages.Remove(page); } finally { quiet = false; }
             if (page == current) current = null;
             Strip.Visible = Strip.TabPages.Count > 0;
-            PlaceCloseButton();
             if (wasSelected) Changed();
         }
 
@@ -166,14 +170,33 @@ namespace Janus.Windows.UI.Tab
             if (TabPages.Contains(page)) RemovePage(page);
         }
 
-        void PlaceCloseButton()
+        Rectangle CloseBox(int index)
         {
-            closeButton.Visible = showClose && Strip.TabPages.Count > 0;
-            closeButton.Location = new Point(Width - closeButton.Width - 2, 1);
-            if (closeButton.Visible) closeButton.BringToFront();
+            var r = Strip.GetTabRect(index);
+            return new Rectangle(r.Right - 14, r.Top + (r.Height - 10) / 2, 10, 10);
         }
 
-        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); PlaceCloseButton(); }
+        void Strip_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            if (e.Index < 0 || e.Index >= Strip.TabPages.Count) return;
+            var page = Strip.TabPages[e.Index];
+            var r = e.Bounds;
+            TextRenderer.DrawText(e.Graphics, page.Text, Font, new Rectangle(r.X + 4, r.Y, r.Width - 18, r.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
+            var box = CloseBox(e.Index);
+            using (var pen = new Pen(Color.DimGray, 1.5f))
+            {
+                e.Graphics.DrawLine(pen, box.Left + 2, box.Top + 2, box.Right - 2, box.Bottom - 2);
+                e.Graphics.DrawLine(pen, box.Right - 2, box.Top + 2, box.Left + 2, box.Bottom - 2);
+            }
+        }
+
+        bool ClickedClose(MouseEventArgs e)
+        {
+            if (!showClose || e.Button != MouseButtons.Left) return false;
+            for (int i = 0; i < Strip.TabPages.Count; i++)
+                if (CloseBox(i).Contains(e.Location)) { CloseTab((UITabPage)Strip.TabPages[i]); return true; }
+            return false;
+        }
 
         public void BeginInit() { }
         public void EndInit() { }
