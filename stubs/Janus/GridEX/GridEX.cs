@@ -70,7 +70,7 @@ namespace Janus.Windows.GridEX
             view.CellBeginEdit += View_CellBeginEdit;
             view.CellValidating += View_CellValidating;
             view.CellValueChanged += View_CellValueChanged;
-            view.CurrentCellDirtyStateChanged += (s, e) => { if (view.CurrentCell is DataGridViewCheckBoxCell) view.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            view.CellMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && e.RowIndex >= 0 && e.ColumnIndex >= 0) Toggle(e.RowIndex, e.ColumnIndex); };
             view.CellFormatting += View_CellFormatting;
             view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
             view.ColumnWidthChanged += (s, e) => ColumnOf(e.Column)?.SetWidthQuietly(e.Column.Width);
@@ -79,6 +79,7 @@ namespace Janus.Windows.GridEX
             view.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Delete && AllowDelete == InheritableBoolean.True && !view.IsCurrentCellInEditMode) { Delete(); e.Handled = true; }
+                if (e.KeyCode == Keys.Space && view.CurrentCell != null && view.CurrentCell.OwningColumn is DataGridViewCheckBoxColumn) { Toggle(view.CurrentCell.RowIndex, view.CurrentCell.ColumnIndex); e.Handled = true; }
             };
             ContextMenuStripChanged += (s, e) => view.ContextMenuStrip = ContextMenuStrip;
             // the DataGridView moves to its first cell when it is first shown: put back the row chosen before
@@ -86,7 +87,7 @@ namespace Janus.Windows.GridEX
         }
 
         // ---- settings (most are looks; the ones that change behaviour are applied to the DataGridView) ----
-        public InheritableBoolean AllowEdit { get => allowEdit; set { allowEdit = value; TableChanged(false); } }
+        public InheritableBoolean AllowEdit { get => allowEdit; set => allowEdit = value; }
         InheritableBoolean allowEdit = InheritableBoolean.True;
         public InheritableBoolean AllowAddNew { get; set; } = InheritableBoolean.False;
         public InheritableBoolean AllowDelete { get; set; } = InheritableBoolean.False;
@@ -284,7 +285,6 @@ namespace Janus.Windows.GridEX
             columnsDirty = false;
             view.Columns.Clear();
             if (rootTable == null) return;
-            bool editable = allowEdit != InheritableBoolean.False && rootTable.AllowEdit;
             foreach (var c in rootTable.Columns.OrderBy(c => c.Position))
             {
                 DataGridViewColumn col;
@@ -299,7 +299,8 @@ namespace Janus.Windows.GridEX
                 col.Width = Math.Max(c.ActAsSelector ? 24 : 5, c.Width);
                 col.Visible = c.Visible;
                 col.SortMode = DataGridViewColumnSortMode.Programmatic;
-                col.ReadOnly = !c.ActAsSelector && (!editable || c.EditType == EditType.NoEdit);
+                // check boxes are toggled by Toggle; which other cells may be edited is decided in CellBeginEdit
+                col.ReadOnly = col is DataGridViewCheckBoxColumn;
                 col.DefaultCellStyle.Format = c.FormatString;
                 c.CellStyle.ApplyTo(col.DefaultCellStyle, Font);
                 if (c.TextAlignment != TextAlignment.Empty) new GridEXFormatStyle { TextAlignment = c.TextAlignment }.ApplyTo(col.DefaultCellStyle, null);
@@ -352,7 +353,8 @@ namespace Janus.Windows.GridEX
                     for (int c = 0; c < view.Columns.Count; c++)
                     {
                         var gc = view.Columns[c].Tag as GridEXColumn;
-                        fr.Cells[c].ReadOnly = gc == null || gc.ActAsSelector || gc.FilterEditType == FilterEditType.NoEdit || !(view.Columns[c] is DataGridViewTextBoxColumn || view.Columns[c] is DataGridViewCheckBoxColumn);
+                        if (!(view.Columns[c] is DataGridViewCheckBoxColumn))
+                            fr.Cells[c].ReadOnly = gc == null || gc.ActAsSelector || gc.FilterEditType == FilterEditType.NoEdit || !(view.Columns[c] is DataGridViewTextBoxColumn);
                     }
                 }
                 var list = records.Where(Passes).ToList();
@@ -919,7 +921,9 @@ namespace Janus.Windows.GridEX
         {
             var col = ColumnOf(view.Columns[e.ColumnIndex]);
             var entry = view.Rows[e.RowIndex].Tag as RowEntry;
-            if (col == null || entry == null || entry.Type == RowType.FilterRow) return;
+            if (col == null || entry == null) { e.Cancel = true; return; }
+            if (entry.Type == RowType.FilterRow) { e.Cancel = col.ActAsSelector || col.FilterEditType == FilterEditType.NoEdit; return; }
+            if (entry.Level > 0 || col.ActAsSelector || col.EditType == EditType.NoEdit || entry.Type == RowType.Record && (allowEdit == InheritableBoolean.False || !rootTable.AllowEdit)) { e.Cancel = true; return; }
             var args = new EditingCellEventArgs(col, GetCellValue(entry, col));
             EditingCell?.Invoke(this, args);
             e.Cancel = args.Cancel;
@@ -953,15 +957,8 @@ namespace Janus.Windows.GridEX
                 if (IsHandleCreated) BeginInvoke((Action)ShowRows); else ShowRows();
                 return;
             }
-            if (col.ActAsSelector) { SetChecked(entry, ToBool(value)); return; }
-            if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
-            {
-                var args = new UpdatingCellEventArgs(col, GetCellValue(entry, col), value);
-                UpdatingCell?.Invoke(this, args);
-                if (args.Cancel) { PaintRow(entry); return; }
-                value = args.Value;
-            }
-            else if (hasPending) value = pendingValue;
+            if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
+            if (hasPending) value = pendingValue;
             hasPending = false;
             if (entry.Type == RowType.Record)
             {
@@ -969,6 +966,36 @@ namespace Janus.Windows.GridEX
                 if (!entry.Original.ContainsKey(col)) entry.Original[col] = GetCellValue(entry, col);
             }
             SetCellValue(entry, col, value);
+            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
+            CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+        }
+
+        // A click or Space on a check box: ticks the row (selector column), edits the value, or cycles the filter (any, ticked, clear).
+        void Toggle(int rowIndex, int columnIndex)
+        {
+            if (!(view.Columns[columnIndex] is DataGridViewCheckBoxColumn) || !(view.Rows[rowIndex].Tag is RowEntry entry)) return;
+            var col = ColumnOf(view.Columns[columnIndex]);
+            if (col == null || entry.Level > 0) return;
+            if (entry.Type == RowType.FilterRow)
+            {
+                if (col.ActAsSelector || col.FilterEditType == FilterEditType.NoEdit) return;
+                savedFilter.TryGetValue(col.Key, out var f);
+                savedFilter[col.Key] = f == null ? (object)true : true.Equals(f) ? (object)false : null;
+                ShowRows();
+                return;
+            }
+            if (col.ActAsSelector) { SetChecked(entry, !IsChecked(entry)); return; }
+            if (col.EditType == EditType.NoEdit || entry.Type == RowType.Record && (allowEdit == InheritableBoolean.False || !rootTable.AllowEdit)) return;
+            object old = GetCellValue(entry, col);
+            var args = new UpdatingCellEventArgs(col, old, !ToBool(old));
+            UpdatingCell?.Invoke(this, args);
+            if (args.Cancel) return;
+            if (entry.Type == RowType.Record)
+            {
+                entry.Original = entry.Original ?? new Dictionary<GridEXColumn, object>();
+                if (!entry.Original.ContainsKey(col)) entry.Original[col] = old;
+            }
+            SetCellValue(entry, col, args.Value);
             CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
             CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
         }
