@@ -42,6 +42,20 @@ namespace Janus.Windows.CalendarCombo
             }
         }
 
+        // Setting a date clears the null state.
+        public new DateTime Value
+        {
+            get => base.Value;
+            set { if (value < MinDate) value = MinDate; if (value > MaxDate) value = MaxDate; base.Value = value; if (ShowCheckBox) Checked = true; }
+        }
+
+        // Empty text (get or set) is the null date.
+        public override string Text
+        {
+            get => IsNullDate ? "" : base.Text;
+            set { if (string.IsNullOrEmpty(value)) IsNullDate = true; else if (DateTime.TryParse(value, out var d)) Value = d; }
+        }
+
         public event EventHandler NoneButtonClick;
     }
 }
