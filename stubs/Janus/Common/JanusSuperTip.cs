@@ -7,11 +7,9 @@ namespace Janus.Windows.Common
 {
     public class SuperTipSettings
     {
-        public string HeaderText { get; set; } = "";
         public string Text { get; set; } = "";
-        public string FooterText { get; set; } = "";
         public Image Image { get; set; }
-        internal string Full => string.IsNullOrEmpty(HeaderText) ? Text : HeaderText + "\n\n" + Text;
+        internal string Full => Text;
     }
 
     public class JanusSuperTip : ToolTip

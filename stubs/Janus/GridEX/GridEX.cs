@@ -109,18 +109,16 @@ namespace Janus.Windows.GridEX
         public GridEXEditorsStyle EditorsControlStyle { get; } = new GridEXEditorsStyle();
         public EnterKeyBehavior EnterKeyBehavior { get; set; }
         public ImageList ExternalImageList { get; set; }
-        public ImageList ImageList { get => ExternalImageList; set => ExternalImageList = value; }
         public ImageSource ImageSource { get; set; }
         public FilterMode FilterMode { get => filterMode; set { if (filterMode != value) { filterMode = value; ShowRows(); } } }
         FilterMode filterMode;
-        public GridEXFormatStyle FilterRowFormatStyle { get; } = new GridEXFormatStyle { BackColor = Color.LightYellow };
-        public GridEXFormatStyle NewRowFormatStyle { get; } = new GridEXFormatStyle { ForeColor = Color.Gray };
+        readonly GridEXFormatStyle FilterRowFormatStyle = new GridEXFormatStyle { BackColor = Color.LightYellow };
+        readonly GridEXFormatStyle NewRowFormatStyle = new GridEXFormatStyle { ForeColor = Color.Gray };
         public GridEXFormatStyle FocusCellFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle GroupRowFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle HeaderFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle RowFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyle SelectedFormatStyle { get; } = new GridEXFormatStyle();
-        public GridEXFormatStyle SelectedInactiveFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFormatStyleCollection FormatStyles { get; } = new GridEXFormatStyleCollection();
         public GridLines GridLines { get; set; }
         public GridLineStyle GridLineStyle { get; set; }
@@ -635,8 +633,6 @@ namespace Janus.Windows.GridEX
         }
 
         public GridEXRow[] GetCheckedRows() => records.Where(IsChecked).Select(e => new GridEXRow(this, e)).ToArray();
-        public void CheckAllRecords() { foreach (var e in shown.Where(x => x.Level == 0)) SetChecked(e, true); }
-        public void UnCheckAllRecords() { foreach (var e in records) SetChecked(e, false); }
 
         // ---- rows and positions ----
         int Offset => filterEntry != null ? 1 : 0;
@@ -693,7 +689,6 @@ namespace Janus.Windows.GridEX
         }
         public GridEXRow[] GetRows() { Flush(); return shown.Where(e => e.Level == 0).Select(e => new GridEXRow(this, e)).ToArray(); }
         public GridEXRow FilterRow { get { Flush(); return filterEntry == null ? null : new GridEXRow(this, filterEntry); } }
-        public GridEXRow GetRowWithDataItem(object item) { Flush(); var e = shown.FirstOrDefault(x => Equals(x.Item, item)); return e == null ? null : new GridEXRow(this, e); }
 
         public GridEXSelectedItemCollection SelectedItems
         {
@@ -719,13 +714,9 @@ namespace Janus.Windows.GridEX
         }
         public bool MoveTo(int position) { Row = position; return Row == position; }
         public void MoveFirst() { if (RowCount > 0) Row = 0; }
-        public void MoveLast() { if (RowCount > 0) Row = RowCount - 1; }
         public void MoveNext() { if (Row + 1 < RowCount) Row = Row + 1; }
-        public void MovePrevious() { if (Row > 0) Row = Row - 1; }
         public void MoveToNewRecord() { Row = newRowPosition; }
         public void ExpandRecords() { foreach (var e in records) e.Expanded = true; ShowRows(); }
-        public void CollapseRecords() { foreach (var e in records) e.Expanded = false; ShowRows(); }
-        public void EnsureVisible() { if (view.CurrentCell != null) try { view.FirstDisplayedScrollingRowIndex = view.CurrentCell.RowIndex; } catch (InvalidOperationException) { } }
 
         public int RowPositionFromPoint(int x, int y)
         {
@@ -1020,7 +1011,6 @@ namespace Janus.Windows.GridEX
                 foreach (var kv in original) SetCellValue(entry, kv.Key, kv.Value);
                 return false;
             }
-            RecordUpdated?.Invoke(this, EventArgs.Empty);
             return true;
         }
 
@@ -1088,7 +1078,6 @@ namespace Janus.Windows.GridEX
         public event CancelEventHandler UpdatingRecord;
         public event CancelEventHandler DeletingRecords;
         public event EventHandler RecordAdded;
-        public event EventHandler RecordUpdated;
         public event EventHandler RecordsDeleted;
     }
 }

@@ -49,9 +49,7 @@ namespace Janus.Windows.GridEX
         public SortOrder SortOrder { get; set; }
         public GridEXFormatStyle CellStyle { get => cellStyle; set { cellStyle = value ?? new GridEXFormatStyle(); Cosmetic(); } }
         GridEXFormatStyle cellStyle = new GridEXFormatStyle();
-        public GridEXFormatStyle HeaderStyle { get; } = new GridEXFormatStyle();
         public TextAlignment TextAlignment { get; set; }
-        public TextAlignment HeaderAlignment { get; set; }
         public string InputMask { get; set; } = "";
         public AggregateFunction AggregateFunction { get; set; }
         public string TotalFormatString { get; set; } = "";

@@ -61,7 +61,6 @@ namespace Janus.Windows.GridEX
         public bool Expanded { get => entry.Expanded; set { if (entry.Expanded != value) { entry.Expanded = value; grid.ShowRows(); } } }
         public bool IsChecked { get => grid.IsChecked(entry); set => grid.SetChecked(entry, value); }
         public RowCheckState CheckState { get => IsChecked ? RowCheckState.Checked : RowCheckState.Unchecked; set => IsChecked = value == RowCheckState.Checked; }
-        public bool Selected => entry.View != null && entry.View.Selected;
         public GridEXFormatStyle RowStyle { get => entry.RowStyle; set { entry.RowStyle = value; grid.PaintRow(entry); } }
         public bool BeginEdit() => true;
         public bool EndEdit() { grid.UpdateData(); return true; }

@@ -21,7 +21,6 @@ namespace Janus.Windows.GridEX
         public TriState FontUnderline { get; set; }
         public TriState FontStrikeout { get; set; }
         public TextAlignment TextAlignment { get; set; }
-        public int Alpha { get; set; }
 
         // Copies what is set onto a WinForms cell style, starting from the given font.
         internal void ApplyTo(DataGridViewCellStyle style, Font baseFont)
@@ -158,7 +157,7 @@ namespace Janus.Windows.GridEX
         public GridEXSortKeyCollection SortKeys { get; }
         public GridEXGroupCollection Groups { get; }
         public GridEXTableCollection ChildTables { get; }
-        public GridEXTable ParentTable { get; internal set; }
+        internal GridEXTable ParentTable { get; set; }
         public GridEXFormatStyle RowFormatStyle { get; } = new GridEXFormatStyle();
         public GridEXFilterCondition FilterCondition { get => filter; set { filter = value; Changed(false); } }
         GridEXFilterCondition filter;
@@ -167,8 +166,6 @@ namespace Janus.Windows.GridEX
         public InheritableBoolean AllowAddNew { get; set; } = InheritableBoolean.Default;
         public InheritableBoolean AllowDelete { get; set; } = InheritableBoolean.Default;
         public bool RowHeaders { get; set; }
-        public int CardWidth { get; set; }
-        public bool CardColumnHeaders { get; set; }
         public void RemoveFilter() { FilterCondition = null; }
 
         internal GridEX grid;

@@ -20,7 +20,6 @@ namespace Janus.Windows.UI
         public TriState FontBold { get; set; }
         public TriState FontUnderline { get; set; }
         public TriState FontItalic { get; set; }
-        public int Alpha { get; set; }
 
         internal void ApplyTo(System.Windows.Forms.Control c)
         {

@@ -11,7 +11,6 @@ namespace Janus.Windows.UI.CommandBars
 {
     public enum CommandType { Command, Separator, ToggleButton, TextBoxCommand, ComboBoxCommand, ContainerControlCommand, MdiWindowList }
     public enum CommandBarType { ToolBar, Menu, ContextMenu }
-    public enum CommandStyle { Default, Image, Text, TextImage }
 
     public class CommandEventArgs : EventArgs
     {
@@ -48,7 +47,6 @@ namespace Janus.Windows.UI.CommandBars
         public string ToolTipText { get => toolTipText; set { toolTipText = value ?? ""; Update(); } }
         public object Tag { get; set; }
         public CommandType CommandType { get => commandType; set { commandType = value; item = null; Owner?.Rebuild(); } }
-        public CommandStyle CommandStyle { get; set; }
         public Image Image { get => image; set { image = value; Update(); } }
         public int ImageIndex { get => imageIndex; set { imageIndex = value; Update(); } }
         public Shortcut Shortcut { get => shortcut; set { shortcut = value; Update(); } }
@@ -61,7 +59,6 @@ namespace Janus.Windows.UI.CommandBars
         // The command of the same key in the manager's Commands; null for a command made in code only.
         public UICommand BaseCommand { get { var b = Owner?.Manager?.Commands[key]; return b == this ? null : b; } }
         public UICommandCollection Owner { get; internal set; }
-        public UICommand ParentCommand => Owner?.OwnerCommand;
 
         public event CommandEventHandler Click;
         public event CommandEventHandler Popup;

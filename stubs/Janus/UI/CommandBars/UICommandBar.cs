@@ -89,7 +89,6 @@ namespace Janus.Windows.UI.CommandBars
         public VisualStyle VisualStyle { get; set; }
         public bool AllowMerge { get; set; }
         public bool ShowCustomizeButton { get; set; }
-        public InheritableBoolean LockCommandBars { get; set; }
         UIRebar top, bottom, left, right;
         public UIRebar TopRebar { get => top; set => top = Dock(value, DockStyle.Top); }
         public UIRebar BottomRebar { get => bottom; set => bottom = Dock(value, DockStyle.Bottom); }
@@ -121,8 +120,6 @@ namespace Janus.Windows.UI.CommandBars
         public void Show() => Strip.Show(Cursor.Position);
         public void Show(Control control, Point point) => Strip.Show(control, point);
         public void Show(Point screenPoint) => Strip.Show(screenPoint);
-        // Opens this menu when the control is right-clicked.
-        public void SetContextMenu(Control control) { if (control != null) control.ContextMenuStrip = Strip; }
         public event CommandEventHandler CommandClick;
         public event EventHandler Popup;
         internal void RaiseCommandClick(CommandEventArgs e) => CommandClick?.Invoke(this, e);

@@ -27,7 +27,7 @@ namespace Janus.Windows.UI.Tab
     }
     public delegate void TabCancelEventHandler(object sender, TabCancelEventArgs e);
 
-    public class UITabStateStyles { public UIFormatStyle SelectedFormatStyle { get; } = new UIFormatStyle(); public UIFormatStyle HotFormatStyle { get; } = new UIFormatStyle(); public UIFormatStyle FormatStyle { get; } = new UIFormatStyle(); }
+    public class UITabStateStyles { public UIFormatStyle SelectedFormatStyle { get; } = new UIFormatStyle(); public UIFormatStyle FormatStyle { get; } = new UIFormatStyle(); }
 
     public class UITabPage : TabPage
     {
@@ -39,7 +39,6 @@ namespace Janus.Windows.UI.Tab
         public int Index => TabControl == null ? -1 : TabControl.TabPages.IndexOf(this);
         public bool Selected { get => TabControl != null && TabControl.SelectedTab == this; set { if (value && TabControl != null) TabControl.SelectedTab = this; } }
         public UIFormatStyle PanelFormatStyle { get; } = new UIFormatStyle();
-        public UIFormatStyle TabStateStyles { get; } = new UIFormatStyle();
         public Image Image { get; set; }
     }
 
