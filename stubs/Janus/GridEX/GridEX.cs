@@ -774,7 +774,7 @@ namespace Janus.Windows.GridEX
         {
             if (view.IsCurrentCellInEditMode) view.EndEdit();
             var cur = Current();
-            if (cur != null && cur == newEntry) return CommitNewRecord(true);
+            if (cur != null && cur == newEntry) return !cur.Cells.Values.Any(c => c.HasValue) || CommitNewRecord(true);
             if (cur != null && !CommitRecord(cur)) return false;
             if (filterEntry != null) ShowRows();
             return true;
@@ -1058,6 +1058,7 @@ namespace Janus.Windows.GridEX
 
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Flush(); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (!view.Focused) view.Focus(); }
+        protected override void OnLeave(EventArgs e) { if (UpdateOnLeave) UpdateData(); base.OnLeave(e); }
 
         // ---- events ----
         public event RowLoadEventHandler LoadingRow;
