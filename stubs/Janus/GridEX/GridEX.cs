@@ -401,8 +401,15 @@ namespace Janus.Windows.GridEX
                 var col = rootTable.Columns[f.Key];
                 if (col == null) continue;
                 string have = GetCellText(e, col) ?? "";
-                bool exact = col.FilterEditType == FilterEditType.Combo || col.FilterEditType == FilterEditType.CheckBox || col.FilterEditType == FilterEditType.CalendarCombo;
-                if (exact ? !string.Equals(have, want, StringComparison.OrdinalIgnoreCase) : have.IndexOf(want, StringComparison.OrdinalIgnoreCase) < 0) return false;
+                // a typed filter: combo filters match the start of the text, check box and date filters the whole text, others any part
+                bool match;
+                switch (col.FilterEditType)
+                {
+                    case FilterEditType.Combo: case FilterEditType.DropDownList: match = have.StartsWith(want, StringComparison.OrdinalIgnoreCase); break;
+                    case FilterEditType.CheckBox: case FilterEditType.CalendarCombo: match = string.Equals(have, want, StringComparison.OrdinalIgnoreCase); break;
+                    default: match = have.IndexOf(want, StringComparison.OrdinalIgnoreCase) >= 0; break;
+                }
+                if (!match) return false;
             }
             return true;
         }
@@ -613,11 +620,6 @@ namespace Janus.Windows.GridEX
         }
 
         GridEXColumn ColumnOf(DataGridViewColumn c) => c?.Tag as GridEXColumn;
-
-        GridEXColumn FindColumn(string key)
-        {
-            return rootTable?.Columns[key];
-        }
 
         // ---- check boxes ----
         static object CheckKey(RowEntry e) => e.Item is DataRowView drv ? drv.Row : e.Item;
