@@ -129,7 +129,7 @@ namespace Janus.Windows.GridEX
         public IncrementalSearchMode IncrementalSearchMode { get; set; }
         public InheritableBoolean RepeatHeaders { get; set; }
         public InheritableBoolean RowHeaders { get => view.RowHeadersVisible ? InheritableBoolean.True : InheritableBoolean.False; set => view.RowHeadersVisible = value == InheritableBoolean.True; }
-        public new ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; view.ScrollBars = value == ScrollBars.None ? System.Windows.Forms.ScrollBars.None : value == ScrollBars.Vertical ? System.Windows.Forms.ScrollBars.Vertical : value == ScrollBars.Horizontal ? System.Windows.Forms.ScrollBars.Horizontal : System.Windows.Forms.ScrollBars.Both; } }
+        public ScrollBars ScrollBars { get => scrollBars; set { scrollBars = value; view.ScrollBars = value == ScrollBars.None ? System.Windows.Forms.ScrollBars.None : value == ScrollBars.Vertical ? System.Windows.Forms.ScrollBars.Vertical : value == ScrollBars.Horizontal ? System.Windows.Forms.ScrollBars.Horizontal : System.Windows.Forms.ScrollBars.Both; } }
         ScrollBars scrollBars = ScrollBars.Automatic;
         public SelectionMode SelectionMode { get => view.MultiSelect ? SelectionMode.MultipleSelection : SelectionMode.SingleSelection; set => view.MultiSelect = value == SelectionMode.MultipleSelection; }
         public TabKeyBehavior TabKeyBehavior { get => tabKey; set { tabKey = value; view.StandardTab = value == TabKeyBehavior.ControlNavigation || value == TabKeyBehavior.ControlToControl; } }
