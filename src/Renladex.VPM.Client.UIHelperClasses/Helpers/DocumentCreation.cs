@@ -10,16 +10,6 @@ using Janus.Windows.GridEX;
 
 namespace Renladex.VPM.Client.UIHelperClasses
 {
-    /// <summary>The kinds of entity a document folder belongs to.</summary>
-    public enum DocumentType
-    {
-        Client,
-        Contact,
-        Supplier,
-        CorporateClient,
-        Placement
-    }
-
     /// <summary>
     /// Document creation for one contact (and optionally one assignment): derived names (salutation, mailing name,
     /// initials), the documents folder, and grid export.

@@ -13,46 +13,6 @@ namespace MYOB.AF.DataObjects
 
 namespace MYOB.AF.DataObjects.Client
 {
-    /// <summary>One row of a client/supplier/contact search (columns as the find screen reads them).</summary>
-    public class ClientFindInfo
-    {
-        public int ID { get; set; }
-        public int? ClientID { get; set; }
-        public int ContactId { get; set; }
-        public string DirectoryPath { get; set; }
-        public string Code { get; set; }
-        public string Name { get; set; }
-        public string ParentName { get; set; }
-        public string Partner { get; set; }
-        public string CompanyName { get; set; }
-        public string OfficeName { get; set; }
-        public string DepartmentName { get; set; }
-        public string Business { get; set; }
-        public string BusinessFax { get; set; }
-        public string Mobile { get; set; }
-        public string Email { get; set; }
-        public string MailingName { get; set; }
-        public DateTime? Closed { get; set; }
-        public string CopyName { get; set; }
-        public string ClientManager { get; set; }
-        public string FamilyGroupDesc { get; set; }
-        public string TFN { get; set; }
-        public string IRD { get; set; }
-        public string ABN { get; set; }
-        public DateTime? DOB { get; set; }
-        public string ACN { get; set; }
-        public int? BALMTH { get; set; }
-        public string ContactTypes { get; set; }
-        public string InvoiceEmail { get; set; }
-        public string TaxClientText { get; set; }
-        public bool? AMLComplete { get; set; }
-        public DateTime? AML_CDD_Date { get; set; }
-        public string AMLStatus { get; set; }
-        public string NZBN { get; set; }
-        public string TaxEmail { get; set; }
-        public int ClientSupplierType { get; set; }
-    }
-
     /// <summary>A contact to e-mail and the address to use.</summary>
     public class ClientEmailInfo
     {
@@ -98,15 +58,6 @@ namespace MYOB.AF.DataObjects.Client
         public string FileNamePrefix { get; set; }
         public string PdfFileName { get; set; }
         public string WordDocTempSavePath { get; set; }
-    }
-}
-
-namespace MYOB.AF.DataObjects.Employee
-{
-    public class EmployeeDetail
-    {
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
     }
 }
 

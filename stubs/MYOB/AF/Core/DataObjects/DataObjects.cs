@@ -69,17 +69,6 @@ namespace MYOB.AF.Core.DataObjects.Documents
         public string DocumentPath { get; set; }
     }
 
-    /// <summary>How the Documents tab shows a contact's documents.</summary>
-    public class DocumentTabViewMode
-    {
-        public enum ViewMode
-        {
-            DocumentDirectory,
-            DocumentList
-        }
-
-        public ViewMode CurrentMode { get; set; }
-    }
 }
 
 namespace MYOB.AF.Core.DataObjects.Util
