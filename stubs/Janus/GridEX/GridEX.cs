@@ -70,7 +70,12 @@ namespace Janus.Windows.GridEX
             view.CellBeginEdit += View_CellBeginEdit;
             view.CellValidating += View_CellValidating;
             view.CellValueChanged += View_CellValueChanged;
-            view.CellMouseClick += (s, e) => { if (e.Button == MouseButtons.Left && e.RowIndex >= 0 && e.ColumnIndex >= 0) Toggle(e.RowIndex, e.ColumnIndex); };
+            view.CellMouseClick += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+                if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) Toggle(e.RowIndex, e.ColumnIndex);
+                else if (HasPicker(ColumnOf(view.Columns[e.ColumnIndex]))) view.BeginEdit(false);
+            };
             view.CellFormatting += View_CellFormatting;
             view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
             view.ColumnWidthChanged += (s, e) => ColumnOf(e.Column)?.SetWidthQuietly(e.Column.Width);
@@ -920,6 +925,7 @@ namespace Janus.Windows.GridEX
             var args = new EditingCellEventArgs(col, GetCellValue(entry, col));
             EditingCell?.Invoke(this, args);
             e.Cancel = args.Cancel;
+            if (!args.Cancel && HasPicker(col)) { e.Cancel = true; ShowPicker(entry, col, e.RowIndex, e.ColumnIndex); }
         }
 
         void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
@@ -979,8 +985,14 @@ namespace Janus.Windows.GridEX
             }
             if (col.ActAsSelector) { SetChecked(entry, !IsChecked(entry)); return; }
             if (col.EditType == EditType.NoEdit || entry.Type == RowType.Record && (allowEdit == InheritableBoolean.False || !rootTable.AllowEdit)) return;
+            ApplyUserValue(entry, col, !ToBool(GetCellValue(entry, col)));
+        }
+
+        // A value the user chose outside the DataGridView's own editing: UpdatingCell (may cancel or change it), then CellValueChanged and CellUpdated.
+        void ApplyUserValue(RowEntry entry, GridEXColumn col, object value)
+        {
             object old = GetCellValue(entry, col);
-            var args = new UpdatingCellEventArgs(col, old, !ToBool(old));
+            var args = new UpdatingCellEventArgs(col, old, value);
             UpdatingCell?.Invoke(this, args);
             if (args.Cancel) return;
             if (entry.Type == RowType.Record)
@@ -991,6 +1003,27 @@ namespace Janus.Windows.GridEX
             SetCellValue(entry, col, args.Value);
             CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
             CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+        }
+
+        static bool HasPicker(GridEXColumn col) => col != null && (col.EditType == EditType.Combo || col.EditType == EditType.DropDownList || col.EditType == EditType.MultiColumnCombo || col.EditType == EditType.MultiColumnDropDown) && (col.HasValueList || col.ValueList.Count > 0 || col.DropDown != null);
+
+        // Combo columns edit through a drop-down menu of the value list (or the column's GridEXDropDown rows).
+        void ShowPicker(RowEntry entry, GridEXColumn col, int rowIndex, int columnIndex)
+        {
+            var menu = new ContextMenuStrip();
+            void Add(object value, string text) { var v = value; menu.Items.Add(text ?? "").Click += (s, e) => ApplyUserValue(entry, col, v); }
+            if (col.DropDown != null && col.ValueList.Count == 0)
+                foreach (object o in col.DropDown.Rows())
+                {
+                    var props = TypeDescriptor.GetProperties(o);
+                    Add(props.Find(col.DropDown.ValueMember, true)?.GetValue(o), Convert.ToString(props.Find(col.DropDown.DisplayMember, true)?.GetValue(o)));
+                }
+            else
+                foreach (var item in col.ValueList) Add(item.Value, item.Text);
+            if (menu.Items.Count == 0) { menu.Dispose(); return; }
+            menu.Closed += (s, e) => BeginInvoke((Action)menu.Dispose);
+            var r = view.GetCellDisplayRectangle(columnIndex, rowIndex, false);
+            menu.Show(view, new Point(r.Left, r.Bottom));
         }
 
         // Leaving a row: a filled new-record row is added to the list; an edited record raises UpdatingRecord.
