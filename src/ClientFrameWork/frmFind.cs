@@ -8,24 +8,11 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using MYOB.CSSInterface;
 using MYOB.Central.Common.Enums;
-using CSS;
-using NodeTree;
 using MYOB.AF.Core.Customisation;
 using MYOB.AF.DataObjects;
-using MYOB.CSSInterface.UI;
-using MYOB.CSSInterface.BusinessObjects;
-using MYOB.CSSInterface.BusinessLogic.Search;
-using MYOB.CSSInterface.Core.Search;
-using BMyListData;
 using Microsoft.VisualBasic;
 using Janus.Windows.UI.Dock;
-using MYOB.Central.Common.Security;
-using MYOB.CSSInterface.Licensing;
-using CSS.SenderGroup;
-using DataAccess;
-using ReportDescriptors;
 using Renladex.VPM.Client.UIHelperClasses;
-using LoginDescriptor = MYOB.CSSInterface.BusinessObjects.LoginDescriptor;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {

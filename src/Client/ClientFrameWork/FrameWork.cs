@@ -2,7 +2,6 @@ using System;
 using System.Configuration;
 using Microsoft.VisualBasic;
 using MYOB.Central.Common.AppServices;
-using MYOB.AF.LicenceController;
 using MYOB.AF.Core.Telemetry;
 using Renladex.VPM.Client.UIHelperClasses;
 using System.Diagnostics;

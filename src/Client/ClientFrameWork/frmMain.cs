@@ -21,8 +21,6 @@ using MYOB.CSSInterface;
 using Janus.Windows.UI.Tab;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using MYOB.CSS.Custom_Controls.ButtonBar;
-using MYOB.CSS.Custom_Controls.ExplorerBar;
 
 namespace Renladex.VPM.Client.ClientFrameWork
 {

@@ -20,7 +20,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 	using Renladex.VPM.Client.UIHelperClasses;
 	using MYOB.Central.Common;
 	using MYOB.Central.Common.AppServices;
-	using MYOB.Central.Common.IocContainer;
 	using MYOB.Central.WS.WebServices;
 
 	using MYOB.CSS;

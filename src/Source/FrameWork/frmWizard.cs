@@ -17,7 +17,6 @@ using MYOB.Central.Common.AppServices;
 using MYOB.Central.WS;
 using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
-using Renladex.VPM.Client.UIHelperClasses.Business_Logic;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.Client;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.Employee;

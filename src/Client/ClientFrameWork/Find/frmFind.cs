@@ -9,7 +9,6 @@ using Janus.Windows.GridEX;
 using MYOB.Central.Common.AppServices;
 
 using MYOB.Central.Common.Enums;
-using MYOB.CSS.Debug;
 using MYOB.CSSInterface;
 using BusinessLogic = Renladex.VPM.BusinessLogic;
 using MYOB.AF.Core.UI.DialogBoxes;
@@ -18,8 +17,6 @@ using MYOB.AF.DataObjects;
 using MYOB.AF.Core.CommonControls;
 using MYOB.AF.Core.UXControls;
 using MYOB.AF.Core.UI.Controls.Extensions.CommonControls;
-using MYOB.Central.Common.EventTracking;
-using MYOB.Central.Common.AppServices.EventBusService;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

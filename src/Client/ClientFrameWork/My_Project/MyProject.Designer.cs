@@ -89,7 +89,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.My {
             
             public frmWizard m_frmWizard;
             
-            public ShellMegaPack m_ShellMegaPack;
         }
         
         private static MyProject.ThreadSafeObjectProvider<MyForms> m_MyFormsObjectProvider = new MyProject.ThreadSafeObjectProvider<MyForms>();
@@ -544,26 +543,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.My {
                             throw new System.ArgumentException("Property can only be set to Nothing");
                         }
                         this.Dispose__Instance__(ref this.m_frmWizard);
-                    }
-                }
-            }
-
-            public ShellMegaPack ShellMegaPack
-            {
-                get
-                {
-                    this.m_ShellMegaPack = Create__Instance__(this.m_ShellMegaPack);
-                    return this.m_ShellMegaPack;
-                }
-                set
-                {
-                    if ((value != this.m_ShellMegaPack))
-                    {
-                        if ((value != null))
-                        {
-                            throw new System.ArgumentException("Property can only be set to Nothing");
-                        }
-                        this.Dispose__Instance__(ref this.m_ShellMegaPack);
                     }
                 }
             }

@@ -5,7 +5,6 @@ using MYOB.AF.BusinessLogic.Security;
 using MYOB.AF.Core.LayerSupport;
 using MYOB.AF.Core.Telemetry;
 
-using MYOB.Central.Client.Forms;
 using Element = MYOB.AF.Core.Telemetry.TrackableFeatures.AccountantFramework.Startup.Elements;
 using MYOB.Central.Common;
 using MYOB.Central.WS.WebServices;

@@ -9,8 +9,6 @@ using Microsoft.VisualBasic;
 using Renladex.VPM.Client.UIHelperClasses;
 using MYOB.CSSInterface;
 using MYOB.AF.BusinessLogic;
-using MYOB_Central_Common;
-using MYOB_Central_Document;
 using MYOB.Central.WS;
 
 namespace Renladex.VPM.Client.ClientFrameWork

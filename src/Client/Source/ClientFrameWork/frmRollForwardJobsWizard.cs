@@ -15,14 +15,10 @@ using MYOB.Central.WS.WebServices;
 
 using MYOB.CSSInterface;
 
-using Renladex.VPM.Client.ClientFrameWork.Employee;
 using Renladex.VPM.Client.UIHelperClasses;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork;
-using Renladex.VPM.Client.BusinessLogic;
 
-using BusLogic = Renladex.VPM.Client.BusinessLogic;
 using WizardEnums = Renladex.VPM.Client.UIHelperClasses.modEnums.WizardEnums;
-using Renladex.VPM.Client.DAL;
 
 using System.Web;
 using Microsoft.VisualBasic;

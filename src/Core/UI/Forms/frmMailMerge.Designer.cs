@@ -1,6 +1,5 @@
 namespace Renladex.VPM.Client.ClientFrameWork
 {
-    using Renladex.VPM.Client.List;
 
     using System;
     using System.ComponentModel;

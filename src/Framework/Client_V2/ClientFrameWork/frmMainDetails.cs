@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using Janus.Windows.EditControls;
 using Janus.Windows.GridEX;
 using Janus.Windows.GridEX.EditControls;
-using Renladex.VPM.Client.CSS;
 using System.Data;
 using System.Data.SqlClient;
-using Renladex.VPM.Client.BusinessLogic;
-using Renladex.VPM.Client.DataObjects;
 using Renladex.VPM.Client.UIHelperClasses;
-using Renladex.VPM.Client.UIHelperClasses.DocumentCreation;
-using Renladex.VPM.Client.WS.WebServices;
+using static Renladex.VPM.Client.UIHelperClasses.DocumentCreation;
 using MYOB.AF.BusinessLogic.Client;
 using MYOB.AF.BusinessLogic.Client.Schema;
 using MYOB.AF.BusinessLogic.Employee;
@@ -23,7 +19,6 @@ using MYOB.AF.DataObjects.Client;
 using MYOB.Central.Common.AppServices;
 using MYOB.Central.WS.WebServices;
 using mDependancyChecking = MYOB.AF.Core.BusinessLogic.DependancyChecking;
-using mSharedServices = MYOB.Central.Common.AppServices.SharedServices;
 using System.Xml;
 
 namespace Renladex.VPM.Client.ClientFrameWork {

@@ -4,20 +4,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using CSSTaskManagement = MYOB.CSS.TaskManagement;
 using CSSInterface = MYOB.CSSInterface;
 
 
-using BusinessLogic;
-using MYOB.UIComponents;
-using MYOB.UIComponents.StandardUI;
-using MYOB.GalbevoClassLibrary;
 using Renladex.VPM.Client.UIHelperClasses;
 
 using Renladex.VPM.BusinessLogic;
 using MYOB.AF.BusinessLogic;
 using Janus.Windows.GridEX;
-using HomePage;
 
 #endregion Using Directives
 

@@ -14,11 +14,9 @@ using MYOB.AF.Core.UXControls;
 using MYOB.CSS;
 using MYOB.CSSInterface;
 using MYOB.Central.WS;
-using MYOB.MYOB_Central_WS.Client;
 using Renladex.VPM.Client;
 using Renladex.VPM.Client.Client;
 using Renladex.VPM.Client.ClientFrameWork;
-using Renladex.VPM.Client.Software;
 using Renladex.VPM.Client.UIHelperClasses;
 using Renladex.VPM.Client.UIHelperClasses.FormFactory.UIHelperClasses;
 

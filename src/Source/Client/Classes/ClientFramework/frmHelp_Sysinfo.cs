@@ -20,14 +20,17 @@ namespace Renladex.VPM.Client.ClientFrameWork
 		private int _CollectionID;
 		private System.Data.DataSet dsSysInfo;
 		private System.ComponentModel.IContainer components;
-		public int get_CollectionID()
+		public int CollectionID
 		{
-			int Value = _CollectionID;
-			return Value;
-		}
-		public void set_CollectionID(int Value)
-		{
-			_CollectionID = Value;
+			get
+			{
+				int Value = _CollectionID;
+				return Value;
+			}
+			set
+			{
+				_CollectionID = value;
+			}
 		}
 
 		public MYOB.CSSInterface.SideBarGroups Register()

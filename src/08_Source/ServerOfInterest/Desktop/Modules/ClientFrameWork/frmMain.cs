@@ -10,9 +10,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 	using MYOB.CSSInterface;
 	using Renladex.VPM.Client.UIHelperClasses;
 	using Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork;
-	using Renladex.VPM.Client.UIHelperClasses.FormFactory.Marketing;
 	using Renladex.VPM.Client.UIHelperClasses.FormFactory.Reports;
-	using Renladex.VPM.Client.UIHelperClasses.MenuHelperClasses;
 	using ComponentFactory.Krypton.Toolkit;
 	using MYOB.Central.Common.AppServices;
 	using MYOB.Central.WS;

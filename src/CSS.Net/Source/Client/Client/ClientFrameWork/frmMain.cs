@@ -33,27 +33,21 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
 	using System.Collections.Generic;
 	using Renladex.VPM.Client.UIHelperClasses;
-	using Renladex.VPM.Client.UIHelperClasses.Classes;
 	using Renladex.VPM.Client.UIHelperClasses.Plugins;
 	using MYOB.AF.UI.Library.Debug;
 	using Reports;
-	using Reports.Classes;
 	using ComponentFactory.Krypton;
 	using ComponentFactory.Krypton.Toolkit;
 	using Maintenance;
-	using Maintenance.Preferences;
 	using MYOB.AF.Core.LayerSupport;
 	using System.Threading;
     using MYOB.Central.Common;
-    using MYOB.Central.Common.Constants;
     using MYOB.AF.UI;
     using MYOB.Central.Common.Enums;
     using MYOB.AF.Presenters;
-    using MYOB.CSS.Client;
     using MYOB.CSS;
     using MYOB.AF.Licensing;
     using MYOB.CSSInterface;
-    using Renladex.VPM.Client.ClientFrameWork.Mapper;
 
 	using Microsoft.VisualBasic;
 #endregion 

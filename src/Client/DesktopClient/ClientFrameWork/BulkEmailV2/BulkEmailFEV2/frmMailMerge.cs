@@ -23,7 +23,6 @@ using MYOB.CSSInterface;
 using MYOB.Central.Common;
 using MYOB.Central.Common.AppServices;
 using MYOB.Central.Common.Enums;
-using MYOB.Common.ExtensionMethods;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork

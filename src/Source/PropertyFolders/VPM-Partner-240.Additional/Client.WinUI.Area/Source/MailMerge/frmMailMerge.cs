@@ -21,7 +21,6 @@ using MYOB.Central.Common.Enums;
 using MYOB.Central.WS;
 using Renladex.VPM.BusinessLogic;
 using Renladex.VPM.Client.UIHelperClasses;
-using MailMergeDataSetTableAdapters;
 using System.Data;
 using System.Text;
 
