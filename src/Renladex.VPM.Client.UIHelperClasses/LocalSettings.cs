@@ -32,7 +32,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
         public static string EmployeeName => string.IsNullOrEmpty(UserDisplayName) ? UserName : UserDisplayName;
 
         /// <summary>Connection string of <see cref="ConnectionStringKey"/>, for the business-logic services.</summary>
-        public static string CurrentConnectionString => new MYOB.DAL.DALHelper.DAL(ConnectionStringKey).ConnectionString;
+        public static string CurrentConnectionString => new MYOB.DAL.DAL(ConnectionStringKey).ConnectionString;
 
         public static bool SuperUser { get; set; }
         public static bool Connected { get; set; }

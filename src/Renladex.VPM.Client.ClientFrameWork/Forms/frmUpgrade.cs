@@ -12,6 +12,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
     {
         private readonly TextBox txtPassword;
 
+        /// <summary>The default instance (My.Forms): a trusted connection, so no password is asked.</summary>
+        public frmUpgrade() : this(true)
+        {
+        }
+
         public frmUpgrade(bool trusted)
             : this(trusted, LocalSettings.VPMRSForms.GetString("frmUpgrade.Text"), LocalSettings.VPMRSForms.GetString("frmUpgrade.lblMessage.Text"))
         {

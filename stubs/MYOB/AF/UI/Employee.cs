@@ -43,11 +43,11 @@ namespace MYOB.AF.UI.Employee
     /// <summary>Who is signed in (set by LoginForm).</summary>
     public static class LoginSession
     {
-        public static int EmployeeId { get; private set; }
-        public static string UserName { get; private set; }
-        public static string DisplayName { get; private set; }
-        public static string ConnectionStringKey { get; private set; }
-        public static bool LoggedIn { get; private set; }
+        public static int EmployeeId { get; set; }
+        public static string UserName { get; set; }
+        public static string DisplayName { get; set; }
+        public static string ConnectionStringKey { get; set; }
+        public static bool LoggedIn { get; set; }
 
         public static void SignIn(int employeeId, string userName, string displayName, string connectionStringKey)
         {

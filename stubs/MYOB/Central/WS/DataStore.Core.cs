@@ -73,6 +73,11 @@ namespace MYOB.Central.WS
             AddTable(ds, "ReportFavourites", "+FavouriteId:int", "EmployeeId:int", "ReportTemplateID:int", "Title", "SortOrder:int");
             AddTable(ds, "EmailTemplates", "+Id:int", "Name", "Subject", "SubjectRtf", "Body");
             AddTable(ds, "AssignmentFavourites", "+FavouriteId:int", "EmployeeId:int", "AssignmentID:int", "SortOrder:int");
+
+            // Custom-field categories, module PINs, documents recorded in contacts' histories.
+            AddTable(ds, "ExtraGroups", "+ExtraGroupId:int", "Description");
+            AddTable(ds, "ModulePins", "+PinType:int", "Pin");
+            AddTable(ds, "ActivityDocuments", "+ActivityId:int", "ContactId:int", "EmployeeId:int", "ActivityDate:date", "DocumentPath", "Description");
         }
     }
 }

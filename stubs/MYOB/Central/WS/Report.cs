@@ -5,7 +5,7 @@ using static MYOB.Central.WS.DataStore;
 
 namespace MYOB.Central.WS.WebServices
 {
-    public static class Report
+    public static partial class Report
     {
         /// <summary>The reporting-area tree (ReportId, ParentId, ProductId, Description) with SecurityRights: whether the
         /// employee may open the area (no ReportingAreaDenied row for him).</summary>
