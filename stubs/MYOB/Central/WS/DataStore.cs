@@ -46,6 +46,7 @@ namespace MYOB.Central.WS
         /// double or guid; a leading '+' makes the column the table's auto-numbered key.</summary>
         internal static DataTable AddTable(DataSet ds, string name, params string[] columns)
         {
+            if (ds.Tables.Contains(name)) return ds.Tables[name]; // defined by both areas (same key; the later one names fewer columns)
             var table = ds.Tables.Add(name);
             foreach (var spec in columns)
             {
