@@ -77,6 +77,8 @@ namespace ComponentFactory.Krypton.Toolkit
 
         public void AddRange(KryptonContextMenuItemBase[] values) => items.AddRange(values);
 
+        public void Add(KryptonContextMenuItemBase item) => items.Add(item);
+
         internal void AddTo(ToolStripItemCollection target)
         {
             foreach (KryptonContextMenuItemBase item in items)

@@ -50,4 +50,14 @@ namespace Microsoft.VisualBasic
 
         public const MsgBoxStyle vbExclamation = MsgBoxStyle.Exclamation;
     }
+
+    /// <summary>The VB control characters the code reads.</summary>
+    public sealed class ControlChars
+    {
+        private ControlChars()
+        {
+        }
+
+        public const string CrLf = "\r\n";
+    }
 }

@@ -575,9 +575,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
                         RemoveFromCollection(ParentForm.CollectionID, f.Text);
                         RemoveTabPage(ParentForm.CollectionID, f.Text);
                         FrameworkEventArgs e1 = new FrameworkEventArgs();
-                        if (obj is FrameworkForm)
+                        if (obj is MYOB.CSSInterface.FrameworkForm)
                         {
-                            e1.FrameworkForm = (FrameworkForm)obj;
+                            e1.FrameworkForm = (MYOB.CSSInterface.FrameworkForm)obj;
                         }
                         if (tabMain.TabPages.Count == 0)
                         {
@@ -625,7 +625,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         private void ExternalFormClosing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             FrameworkEventArgs e1 = new FrameworkEventArgs();
-            e1.FrameworkForm = (FrameworkForm)sender;
+            e1.FrameworkForm = (MYOB.CSSInterface.FrameworkForm)sender;
         }
         #endregion
 

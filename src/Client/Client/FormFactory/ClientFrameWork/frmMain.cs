@@ -413,10 +413,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
             };
 
             KryptonContextMenuItem itmOnlineHelp = null;
-            itmOnlineHelp = new KryptonContextMenuItem(LocalSettings.VPMRSForms.GetString("mniOnlineHelp.Text"), OnMnuHelpClicked);
+            itmOnlineHelp = new KryptonContextMenuItem(LocalSettings.VPMRSForms.GetString("mniOnlineHelp.Text"), (s, e) => OnOnLineHelpClicked());
 
             KryptonContextMenuItem itmMyAcademy = null;
-            itmMyAcademy = new KryptonContextMenuItem(LocalSettings.VPMRSForms.GetString("mniMyAcademy.Text"), OnMyAcademyDropDownClicked);
+            itmMyAcademy = new KryptonContextMenuItem(LocalSettings.VPMRSForms.GetString("mniMyAcademy.Text"), (s, e) => OnMyAcademyClicked());
 
             menuItems.Items.AddRange(new KryptonContextMenuItemBase[] {
                 itmOnlineHelp, itmMyAcademy});

@@ -3,6 +3,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
     using Janus.Windows.GridEX;
     using MYOB.CSSInterface;
     using Renladex.VPM.Client.UIHelperClasses;
+    using Janus3Helper;
 
     using MYOB.Central.WS.WebServices;
 

@@ -220,7 +220,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
           UICommand objMenuCommand1 = objMenuCommand;
           objMenuCommand1.Text = menu.Text;
           objMenuCommand1.Image = (Image)menu.Image;
-          objMenuCommand1.Shortcut = (Keys)menu.Shortcut;
+          objMenuCommand1.Shortcut = (Shortcut)menu.Shortcut;
           objMenuCommand1.Visible = (InheritableBoolean)(-(menu.Visible ? 1 : 0));
           objMenuCommand1.Enabled = (InheritableBoolean)(-(menu.Enabled ? 1 : 0));
           objMenuCommand1.Tag = menu;
@@ -260,7 +260,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
       UICommand objMenuCommand1 = objMenuCommand;
       objMenuCommand1.Text = menu.Text;
       objMenuCommand1.Image = (Image)menu.Image;
-      objMenuCommand1.Shortcut = (Keys)menu.Shortcut;
+      objMenuCommand1.Shortcut = (Shortcut)menu.Shortcut;
       objMenuCommand1.Visible = (InheritableBoolean)(-(menu.Visible ? 1 : 0));
       objMenuCommand1.Enabled = (InheritableBoolean)(-(menu.Enabled ? 1 : 0));
       objMenuCommand1.Tag = menu;
@@ -286,7 +286,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         if (objMenuCommand != null) {
           var objMenu = objMenuCommand;
           objMenu.Text = menuItem.Text;
-          objMenu.Shortcut = (Keys)menuItem.Shortcut;
+          objMenu.Shortcut = (Shortcut)menuItem.Shortcut;
           objMenu.Visible = (InheritableBoolean)(-(menuItem.Visible ? 1 : 0));
           objMenu.Enabled = (InheritableBoolean)(-(menuItem.Enabled ? 1 : 0));
           if (menuItem.Image == null)
