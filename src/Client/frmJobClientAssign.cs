@@ -1040,7 +1040,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                             break;
                     }
 
-                    if (Strings.Compare(e.Column.Key, "CodeAs") == 0)
+                    if (string.Compare(e.Column.Key, "CodeAs") == 0)
                     {
                         if (strOrigCode.Length > 0)
                         {
@@ -1069,7 +1069,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             Cursor = Cursors.WaitCursor;
             FrameworkEventArgs oArgs;
 
-            if (eJobSchedMode != modEnums.JobScheduleMode.NoJob && Strings.Compare(e.Column.Key, "selected") == 0)
+            if (eJobSchedMode != modEnums.JobScheduleMode.NoJob && string.Compare(e.Column.Key, "selected") == 0)
             {
                 if (Conversions.ToBoolean(grdTemplate.GetValue(e.Column)))
                 {

@@ -113,7 +113,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             [MethodImpl(MethodImplOptions.Synchronized)]
             set
             {
-                EventHandler handler = txtSearchFor_ReturnKeyClicked;
+                EventHandler handler = SearchRequested;
                 if (_txtSearchFor != null)
                 {
                     _txtSearchFor.ReturnKeyClicked -= handler;

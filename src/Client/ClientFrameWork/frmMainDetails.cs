@@ -299,7 +299,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     {
                         e.Cancel = true;
                         MYOB.Central.Common.AppServices.MessageService.ShowMessage(objValidationResult.Message, objValidationResult.Caption);
-                        MyobDate.SetValueInDateCombo(ref dtDateOfBirth, MyobDate.BlankDate);
+                        var dobCombo = dtDateOfBirth;
+                        MyobDate.SetValueInDateCombo(ref dobCombo, MyobDate.BlankDate);
                     }
                 }
             }
@@ -591,7 +592,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     // Birth Junk
                     if (fargs.PropertyBag.Contains(SystemExtraField.DateOfBirth.ToString()))
                     {
-                        MyobDate.SetValueInDateCombo(ref dtDateOfBirth, Conversions.ToDate(fargs.PropertyBag[SystemExtraField.DateOfBirth.ToString()]));
+                        var dobCombo = dtDateOfBirth;
+                        MyobDate.SetValueInDateCombo(ref dobCombo, Conversions.ToDate(fargs.PropertyBag[SystemExtraField.DateOfBirth.ToString()]));
                         this.dtDateOfBirth.Update();
                     }
                 }

@@ -53,8 +53,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				if (dsAssignmentCodes.Tables.Count > 0 && dsAssignmentCodes.Tables[0].Select(string.Format("CodeRight='{0}'", txtAssignmentCode.Text.Trim().Replace("'", "''"))).Length > 0)
 				{
 					{
-						var withBlock = MYOB.Central.Common.AppServices.MessageService;
-						withBlock.ShowError(this, LocalSettings.VPMRSErrors.GetString("NewAssignment.CodeAlreadyExist"), LocalSettings.VPMRSErrors.GetString("NewAssignment.MessageTitle"));
+						MYOB.Central.Common.AppServices.MessageService.ShowError(this, LocalSettings.VPMRSErrors.GetString("NewAssignment.CodeAlreadyExist"), LocalSettings.VPMRSErrors.GetString("NewAssignment.MessageTitle"));
 					}
 					return false;
 				}

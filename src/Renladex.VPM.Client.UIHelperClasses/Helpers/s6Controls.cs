@@ -30,8 +30,17 @@ namespace Renladex.VPM.Client.UIHelperClasses
         public Image Image
         {
             get => _picture.Image;
-            set { _picture.Image = value; _picture.Visible = value != null; }
+            set { _picture.Image = value; _picture.Visible = _hasImage && value != null; }
         }
+
+        /// <summary>Whether the image is shown; the image itself is kept while hidden.</summary>
+        public bool HasImage
+        {
+            get => _hasImage;
+            set { _hasImage = value; _picture.Visible = value && _picture.Image != null; }
+        }
+
+        private bool _hasImage = true;
 
         /// <summary>Right puts the image at the right end of the box; any other alignment at the left.</summary>
         public Janus.Windows.GridEX.ImageHorizontalAlignment ImageHorizontalAlignment

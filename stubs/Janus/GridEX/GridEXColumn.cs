@@ -62,7 +62,7 @@ namespace Janus.Windows.GridEX
         public CellToolTip CellToolTip { get; set; }
         public bool WordWrap { get; set; }
         public int MaxLines { get; set; } = 1;
-        public string CardCaption { get; set; } = "";
+        public bool CardCaption { get; set; }
         public bool CardViewCaptionVisible { get; set; } = true;
         public Image Image { get; set; }
         public int ImageIndex { get; set; } = -1;

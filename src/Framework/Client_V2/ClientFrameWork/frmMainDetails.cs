@@ -29,7 +29,7 @@ namespace Renladex.VPM.Client.ClientFrameWork {
     {
       if (!string.IsNullOrEmpty(txtABN.Text)) {
         if (ComplianceRegions.ComplianceRegion == ComplianceRegion.Australia) {
-          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.eABN, txtABN.Text, default(Int32), ContactEntityType);
+          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.ABN, txtABN.Text, default(Int32), ContactEntityType);
           e.Cancel = ! ValidateAndFormatBusinessNumber(txtABN, vf);
         }
       }
@@ -54,10 +54,10 @@ namespace Renladex.VPM.Client.ClientFrameWork {
       if (!string.IsNullOrEmpty(txtTFN.Text)) {
 
         if (ComplianceRegions.ComplianceRegion == ComplianceRegion.UK) {
-          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.eIRD, txtTFN.Text, default(Int32), ContactEntityType);
+          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.IRD, txtTFN.Text, default(Int32), ContactEntityType);
           e.Cancel = ! ValidateAndFormatBusinessNumber(txtTFN, vf);
         } else if (ComplianceRegions.ComplianceRegion == ComplianceRegion.Australia) {
-          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.eTFN, txtTFN.Text, default(Int32), ContactEntityType);
+          ValidationFormat vf = ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.TFN, txtTFN.Text, default(Int32), ContactEntityType);
           e.Cancel = ! ValidateAndFormatBusinessNumber(txtTFN, vf);
         }
       }
@@ -455,7 +455,7 @@ namespace Renladex.VPM.Client.ClientFrameWork {
       if (tempValue.Length > 0) {
         SystemExtraField extraFieldType = UIHelperClass.GetSystemExtraField(tempValue);
 
-        if (extraFieldType == SystemExtraField.eTFN || extraFieldType == SystemExtraField.eABN || extraFieldType == SystemExtraField.eACN || extraFieldType == SystemExtraField.eIRD) {
+        if (extraFieldType == SystemExtraField.TFN || extraFieldType == SystemExtraField.ABN || extraFieldType == SystemExtraField.ACN || extraFieldType == SystemExtraField.IRD) {
           BusinessNumberValidationFormat businessNum = new BusinessNumberValidationFormat(extraFieldValue, extraFieldType, default(Int32), ContactEntityType);
           extraFieldValue = businessNum.RemoveFormatting();
         }

@@ -169,6 +169,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
             return report;
         }
 
+        public static DataSet ReturnContact(string ConnectionStringKey, int ContactID, int EmployeeID)
+        {
+            return WebServices.List.ReturnContact(ConnectionStringKey, ContactID, EmployeeID);
+        }
+
+        public static DataSet ReturnAssignment(string ConnectionStringKey, int AssignmentID)
+        {
+            return WebServices.List.ReturnAssignment(ConnectionStringKey, AssignmentID);
+        }
+
         public class MyListItem
         {
             private string mKey;

@@ -122,7 +122,7 @@ namespace MYOB.Central.WS.WebServices
             foreach (var r in Where("ClientVatTypes", r => r["IsDefault"] is bool b && b)) sysVat.Rows.Add(Convert.ToByte(r["ClientVatTypeId"]));
             var contactTypes = NewTable("dtContactType", "ContactTypeId:int", "Description", "IsOrganisation:bool");
             foreach (DataRow r in T("ContactTypes").Rows) contactTypes.Rows.Add(r["ContactTypeId"], r["Description"], r["IsOrganisation"]);
-            return Set(partners, offices, departments, companies, centres, categories, vatTypes, sysVat, contactTypes);
+            return Set(vatTypes, partners, offices, departments, companies, centres, categories, sysVat, contactTypes);
         }
 
         private static DataTable Lookup(string name, string stored, string id, string text)

@@ -720,7 +720,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					{
 						txtAssignedTo.TypeReturned.Id = Conversions.ToInteger(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(((DataSet)dsJobDetails).Tables["ScheduleDetails"].Rows[0]["AssignedToEmployeeId"], -1));
                         txtAssignedTo.Text = Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(((DataSet)dsJobDetails).Tables["ScheduleDetails"].Rows[0]["AssignedToEmployeeName"].ToString(), "").ToString();
-                        txtBudget.Value = Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(((DataSet)dsJobDetails).Tables["ScheduleDetails"].Rows[0]["FeeBudget"], 0);
+                        txtBudget.Value = Conversions.ToDecimal(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(((DataSet)dsJobDetails).Tables["ScheduleDetails"].Rows[0]["FeeBudget"], 0));
                         if (!(dsJobDetails.Tables["ScheduleDetails"].Rows[0]["EndDate"] == System.DBNull.Value))
                         {
                             dtTarget.IsNullDate = false;
