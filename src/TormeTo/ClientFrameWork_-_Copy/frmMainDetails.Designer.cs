@@ -371,7 +371,19 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set
 			{
+				KeyPressEventHandler keyPressEventHandler = txtCostHour_KeyPress;
+				EventHandler eventHandler = txtCostHour_GotFocus;
+				if (_txtCostHour != null)
+				{
+					_txtCostHour.KeyPress -= keyPressEventHandler;
+					_txtCostHour.GotFocus -= eventHandler;
+				}
 				_txtCostHour = value;
+				if (_txtCostHour != null)
+				{
+					_txtCostHour.KeyPress += keyPressEventHandler;
+					_txtCostHour.GotFocus += eventHandler;
+				}
 			}
 		}
 		internal virtual System.Windows.Forms.CheckBox chkTaxClient
