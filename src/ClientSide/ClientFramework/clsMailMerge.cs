@@ -93,7 +93,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                     List<string> emailAddressTypes = new List<string>();
 
-                    EmailInfo emailInfo = PrepareEmailInfo(dataRow, clientEmailInfo, contactAssociations, mergeData, ref emailAddressTypes, wordApp, ref fileName, ref pdfFileName);
+                    EmailInfo emailInfo = PrepareEmailInfo(dataRow, clientEmailInfo, contactAssociations, mergeData, ref emailAddressTypes, ref wordApp, ref fileName, ref pdfFileName);
                     if (emailInfo != null)
                     {
                         var clientDocPath = GetClientDocumentsPath(dataRow);
@@ -165,7 +165,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             Application.DoEvents(); //FOR slow computers           
 
 
-            DataSet mergeFieldData = List.ReturnMailMergeData(LocalSettings.ConnectionStringKey, contactsAndPrecedenceInfoXml, LocalSettings.EmployeeID);
+            DataSet mergeFieldData = MYOB.Central.WS.WebServices.List.ReturnMailMergeData(LocalSettings.ConnectionStringKey, contactsAndPrecedenceInfoXml, LocalSettings.EmployeeID);
             DataSet postProcessedsMergeFields = mergeField.PostProcessMergeData(mergeFieldData);
             
             

@@ -47,8 +47,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.btnAddressUp = new System.Windows.Forms.Button();
             this.btnAddressLeft = new System.Windows.Forms.Button();
             this.btnAddressRight = new System.Windows.Forms.Button();
-            this.lstAddress2 = new Renladex.VPM.Client.List.ListBoxDragNDrop();
-            this.lstAddress = new Renladex.VPM.Client.List.ListBoxDragNDrop();
+            this.lstAddress2 = new List.ListBoxDragNDrop();
+            this.lstAddress = new List.ListBoxDragNDrop();
             this.Button1 = new System.Windows.Forms.Button();
             this.Button2 = new System.Windows.Forms.Button();
             this.panFive = new System.Windows.Forms.Panel();
@@ -58,8 +58,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.btnRelUp = new System.Windows.Forms.Button();
             this.btnRelLeft = new System.Windows.Forms.Button();
             this.btnRelRight = new System.Windows.Forms.Button();
-            this.lstRel2 = new Renladex.VPM.Client.List.ListBoxDragNDrop();
-            this.lstRel = new Renladex.VPM.Client.List.ListBoxDragNDrop();
+            this.lstRel2 = new List.ListBoxDragNDrop();
+            this.lstRel = new List.ListBoxDragNDrop();
             this.panSix = new System.Windows.Forms.Panel();
             this.GroupBox1 = new System.Windows.Forms.GroupBox();
             this.rdoMultiDoc = new System.Windows.Forms.RadioButton();
@@ -724,7 +724,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.txtFilePath.Multiline = false;
             this.txtFilePath.Name = "txtFilePath";
             this.txtFilePath.NumOfDecimalPoints = ((ushort)(0));
-            this.txtFilePath.Parent = this.txtFilePath;
             this.txtFilePath.PasswordChar = '\0';
             this.txtFilePath.ReadOnly = true;
             this.txtFilePath.SelectedText = "";

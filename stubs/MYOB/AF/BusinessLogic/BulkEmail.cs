@@ -97,7 +97,7 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
 {
     using MYOB.AF.BusinessLogic.OutlookEmailSystem;
 
-    public class BulkEmailService
+    public partial class BulkEmailService
     {
         private static readonly string[] BlockedExtensions =
         {

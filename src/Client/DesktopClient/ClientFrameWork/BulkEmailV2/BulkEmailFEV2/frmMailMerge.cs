@@ -455,7 +455,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         private EmailInfo PrepareEmailInfo(DataRow dataRow, ClientEmailInfo clientEmailInfo, List<ContactAssociationEmailInfo> bulkEmailInfos, DataSet multiMergeFieldData, ref List<string> mailIds, ref object wordApp, ref string fileName, ref string pdfFileName)
         {
             var contactId = Conversions.ToInteger(dataRow["ContactId"]);
-            var associatedContactId = Conversions.ToInteger(UIHelperClass.NZ(Conversions.ToInteger(dataRow["AssociatedContactId"]), 0));
+            var associatedContactId = Conversions.ToInteger(UIHelperClass.NZ(dataRow["AssociatedContactId"], 0));
             var associatedEmail = Conversions.ToString(UIHelperClass.NZ(dataRow["AssociatedEmail"], string.Empty));
 
             var contactAssociationEmail = bulkEmailInfos.FirstOrDefault(x => x.OriginalContactId == contactId && x.TargetContactId == associatedContactId);
