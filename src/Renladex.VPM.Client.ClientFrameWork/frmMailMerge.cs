@@ -710,11 +710,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
       ctrlWizard.Title = LocalSettings.VPMRSForms.GetString("frmMailMerge.PanOne.Title");
       if (string.IsNullOrEmpty(mReportTitle))
       {
-        ctrlWizard.WizardPages[1].SubTitle = "Select a template";
+        WizardPage1.SubTitle = "Select a template";
       }
       else
       {
-        ctrlWizard.WizardPages[1].SubTitle = "Select a template (" + mReportTitle + ")";
+        WizardPage1.SubTitle = "Select a template (" + mReportTitle + ")";
       }
 
       ctrlWizard.FinishButton.Enabled = false;

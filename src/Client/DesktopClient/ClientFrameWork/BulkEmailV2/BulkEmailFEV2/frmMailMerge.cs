@@ -372,7 +372,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     else if (selectedPopupMenuItem == menuDelete)
                     {
                         bool accepted = MessageService.AskQuestion(this,
-                                                                   string.Format(LocalSettings.VPMRSErrors.GetString("frmMailMerge.PnlTwo.DeleteTemplate.Error.Message"), _selectedEmailTemplateDetails.Name),
+                                                                   string.Format(LocalSettings.VPMRSErrors.GetString("frmMailMerge.PnlTwo.DeleteTemplate.Error.Message"), ClientBlo.GetEmailTemplateById(templateId).Name),
                                                                    LocalSettings.VPMRSErrors.GetString("frmMailMerge.Error.Caption"));
 
                         if (accepted)

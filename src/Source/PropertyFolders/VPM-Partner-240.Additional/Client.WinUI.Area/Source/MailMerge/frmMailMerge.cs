@@ -280,7 +280,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							
 							var savePath = documentCreationDataAccess.GetDocumentSavePath(
                                 Conversions.ToInteger(dr["ContactId"]),
-                                Conversions.ToInteger(dr["ClientId"]));
+                                Conversions.ToInteger(UIHelperClass.NZ(dr["ClientId"], 0)));
 
                             docNumberCounter = fileHelper.GetFileSequenceNumber(savePath, prefix);
 
