@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Renladex.VPM.Client.ClientFrameWork.Tests
+{
+    /// <summary>
+    /// Answers the modal windows the program opens while a test runs, as a user would: a timer on the test's thread
+    /// (it ticks inside every modal loop) hands each newly shown form to the test's handler, which fills it in and closes
+    /// it. Message boxes are recorded with their text.
+    /// </summary>
+    public sealed class Dialogs : IDisposable
+    {
+        private readonly Timer _timer = new Timer { Interval = 50 };
+        private readonly Func<Form, bool> _handler;
+        private readonly HashSet<Form> _handled = new HashSet<Form>();
+
+        /// <summary>The message boxes shown, as "caption: text".</summary>
+        public List<string> Messages { get; } = new List<string>();
+
+        /// <param name="handler">Gets each form shown; returns true once it has dealt with it. Message boxes the handler
+        /// leaves are answered with <paramref name="messageAnswer"/>.</param>
+        public Dialogs(Func<Form, bool> handler = null, DialogResult messageAnswer = DialogResult.OK)
+        {
+            _handler = handler ?? (f => false);
+            _timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!form.Visible || _handled.Contains(form)) continue;
+                    var text = MessageText(form);
+                    if (text != null)
+                    {
+                        _handled.Add(form);
+                        Messages.Add(form.Text + ": " + text);
+                        if (!_handler(form)) { form.DialogResult = messageAnswer; form.Close(); }
+                    }
+                    else if (_handler(form))
+                    {
+                        _handled.Add(form);
+                    }
+                }
+            };
+            _timer.Start();
+        }
+
+        /// <summary>The text of a message box, or null for any other form.</summary>
+        public static string MessageText(Form form) =>
+            form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(form) as string;
+
+        /// <summary>Clicks the first button of the form (or its children) whose text is <paramref name="text"/>.</summary>
+        public static void Click(Control root, string text)
+        {
+            var button = Find<Button>(root, b => b.Text.Replace("&", "") == text);
+            if (button == null) throw new InvalidOperationException("No button " + text + " on " + root.Text);
+            button.PerformClick();
+        }
+
+        public static T Find<T>(Control root, Func<T, bool> match) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T t && match(t)) return t;
+                var inner = Find(c, match);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        public void Dispose()
+        {
+            _timer.Stop();
+            _timer.Dispose();
+        }
+    }
+}
