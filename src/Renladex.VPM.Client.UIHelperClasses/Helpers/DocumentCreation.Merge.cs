@@ -5,41 +5,71 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using Microsoft.VisualBasic;
+using Microsoft.VisualBasic.CompilerServices;
 
 namespace Renladex.VPM.Client.UIHelperClasses
 {
     /// <summary>
-    /// Mail merge. Word is not available here, so documents are written as RTF (which Word and LibreOffice open, also
-    /// under a .doc name). A text or RTF template is merged: «Field», &lt;&lt;Field&gt;&gt; and the RTF form of «Field» are
-    /// replaced by the row's values, one page per row. For a template that cannot be read as text (a binary .dot) each
-    /// page lists the merge fields and their values.
+    /// Mail merge through Word (late-bound "Word.Application"): the merge rows are written as a CSV data source, Word
+    /// merges them into the template and saves or shows the result.
     /// </summary>
     public partial class DocumentCreation
     {
         /// <summary>Whether extra-field values are merged into the document (callers switch it off after MergeExtraFields).</summary>
         public bool MergeExtraFieldsIntoDocument { get; set; } = true;
 
-        /// <summary>Merges ds (rows in Tables[2], else Tables[0]) into the template and opens the document.</summary>
+        /// <summary>Merges ds (rows in Tables[2], else Tables[0]) into the template and shows the document in Word.</summary>
         public void GenerateDocument(DataSet ds, string templatePath)
         {
-            string file = Path.Combine(Path.GetTempPath(), SafeName(Path.GetFileNameWithoutExtension(templatePath ?? "Merge")) + "_" +
-                                       DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".rtf");
-            GenerateDocument(ds, templatePath, file);
-            OpenWithDesktop(file);
+            object wordApp = null;
+            Merge(ds, templatePath, null, ref wordApp);
+            NewLateBinding.LateSet(wordApp, null, "Visible", new object[] { true }, null, null);
+            NewLateBinding.LateCall(wordApp, null, "Activate", new object[0], null, null, null, true);
         }
 
         /// <summary>Merges ds into the template and saves the document at savePath.</summary>
         public void GenerateDocument(DataSet ds, string templatePath, string savePath)
         {
-            string folder = Path.GetDirectoryName(savePath);
-            if (!string.IsNullOrEmpty(folder)) Directory.CreateDirectory(folder);
-            File.WriteAllText(savePath, Merge(MergeRows(ds), templatePath), Encoding.ASCII);
+            object wordApp = null;
+            Merge(ds, templatePath, savePath, ref wordApp);
+            NewLateBinding.LateCall(wordApp, null, "Quit", new object[0], null, null, null, true);
         }
 
-        /// <summary>Merges one contact's rows and saves the document (used for e-mail attachments). wordApp is not used: no Word here.</summary>
+        /// <summary>Merges one contact's rows and saves the document (used for e-mail attachments), reusing wordApp.</summary>
         public void MergeAndSaveDocumentToTempPath(DataSet ds, string templatePath, string savePath, ref object wordApp)
         {
-            GenerateDocument(ds, templatePath, savePath);
+            Merge(ds, templatePath, savePath, ref wordApp);
+        }
+
+        /// <summary>Word merges the rows into the template; the merged document is saved at savePath, or (no path) in the
+        /// temporary folder, and left open. The template and data source are closed.</summary>
+        private static void Merge(DataSet ds, string templatePath, string savePath, ref object wordApp)
+        {
+            DataTable rows = ds == null || ds.Tables.Count == 0 ? new DataTable() : ds.Tables.Count > 2 ? ds.Tables[2] : ds.Tables[0];
+            string dataSource = Path.Combine(Path.GetTempPath(), "MergeData_" + Guid.NewGuid().ToString("N") + ".csv");
+            var csv = new StringBuilder();
+            csv.AppendLine(string.Join(",", rows.Columns.Cast<DataColumn>().Select(c => Csv(c.ColumnName))));
+            foreach (DataRow row in rows.Rows)
+                csv.AppendLine(string.Join(",", rows.Columns.Cast<DataColumn>().Select(c => Csv(FormatCell(row[c]).Replace("\r\n", "\v").Replace("\n", "\v")))));
+            File.WriteAllText(dataSource, csv.ToString(), new UTF8Encoding(false));
+
+            if (wordApp == null) wordApp = Interaction.CreateObject("Word.Application");
+            object documents = NewLateBinding.LateGet(wordApp, null, "Documents", new object[0], null, null, null);
+            object template = NewLateBinding.LateGet(documents, null, "Open", new object[] { templatePath }, null, null, null);
+            object mailMerge = NewLateBinding.LateGet(template, null, "MailMerge", new object[0], null, null, null);
+            NewLateBinding.LateCall(mailMerge, null, "OpenDataSource", new object[] { dataSource }, null, null, null, true);
+            NewLateBinding.LateCall(mailMerge, null, "Execute", new object[0], null, null, null, true);
+            NewLateBinding.LateCall(template, null, "Close", new object[] { false }, null, null, null, true);
+            File.Delete(dataSource);
+
+            object merged = NewLateBinding.LateGet(wordApp, null, "ActiveDocument", new object[0], null, null, null);
+            bool show = savePath == null;
+            if (show)
+                savePath = Path.Combine(Path.GetTempPath(), SafeName(Path.GetFileNameWithoutExtension(templatePath ?? "Merge")) + "_" +
+                                        DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".rtf");
+            NewLateBinding.LateCall(merged, null, "SaveAs", new object[] { savePath }, null, null, null, true);
+            if (!show) NewLateBinding.LateCall(merged, null, "Close", new object[] { false }, null, null, null, true);
         }
 
         /// <summary>Lets go of an automation object.</summary>
@@ -50,16 +80,17 @@ namespace Renladex.VPM.Client.UIHelperClasses
             comObject = null;
         }
 
-        /// <summary>Starts a new template: an RTF document listing the merge fields (the CSV header line), opened for editing.</summary>
+        /// <summary>Starts a new template in Word: an empty document whose data source is the CSV header line of merge fields.</summary>
         public void ShowNewTemplateInWord(StringBuilder mergeFieldHeader)
         {
-            IEnumerable<string> fields = (mergeFieldHeader?.ToString() ?? "").Split(',').Select(f => f.Trim().Trim('"')).Where(f => f.Length > 0);
-            var rtf = new StringBuilder(@"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs20 ");
-            foreach (string field in fields) rtf.Append(Rtf("«" + field + "»")).Append(@"\par ");
-            rtf.Append("}");
-            string file = Path.Combine(Path.GetTempPath(), "NewTemplate_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".rtf");
-            File.WriteAllText(file, rtf.ToString(), Encoding.ASCII);
-            OpenWithDesktop(file);
+            string dataSource = Path.Combine(Path.GetTempPath(), "MergeFields.txt");
+            File.WriteAllText(dataSource, (mergeFieldHeader?.ToString() ?? "") + "\r\n", new UTF8Encoding(false));
+            object wordApp = Interaction.CreateObject("Word.Application");
+            object documents = NewLateBinding.LateGet(wordApp, null, "Documents", new object[0], null, null, null);
+            object document = NewLateBinding.LateGet(documents, null, "Add", new object[0], null, null, null);
+            object mailMerge = NewLateBinding.LateGet(document, null, "MailMerge", new object[0], null, null, null);
+            NewLateBinding.LateCall(mailMerge, null, "OpenDataSource", new object[] { dataSource }, null, null, null, true);
+            NewLateBinding.LateSet(wordApp, null, "Visible", new object[] { true }, null, null);
         }
 
         /// <summary>
@@ -149,12 +180,6 @@ namespace Renladex.VPM.Client.UIHelperClasses
             UpdateActivityDocument(contactId, target, Path.GetFileName(target));
         }
 
-        private static DataTable MergeRows(DataSet ds)
-        {
-            if (ds == null || ds.Tables.Count == 0) return new DataTable();
-            return ds.Tables.Count > 2 ? ds.Tables[2] : ds.Tables[0];
-        }
-
         private static string ReadTemplate(string templatePath)
         {
             if (string.IsNullOrEmpty(templatePath) || !File.Exists(templatePath)) return null;
@@ -164,65 +189,6 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         private static IEnumerable<string> Tokens(string field) =>
             new[] { "«" + field + "»", @"\'ab" + field + @"\'bb", "<<" + field + ">>" };
-
-        private static string Merge(DataTable rows, string templatePath)
-        {
-            string template = ReadTemplate(templatePath);
-            bool isRtf = template != null && template.StartsWith(@"{\rtf");
-            var pages = new List<string>();
-            foreach (DataRow row in rows.Rows)
-            {
-                if (template == null)
-                {
-                    pages.Add(string.Join(@"\par ", rows.Columns.Cast<DataColumn>().Select(c => Rtf(c.ColumnName + ": " + Value(row, c)))));
-                    continue;
-                }
-                string body = isRtf ? RtfBody(template) : Rtf(template).Replace("\n", @"\par ");
-                foreach (DataColumn column in rows.Columns)
-                    foreach (string token in Tokens(column.ColumnName))
-                        body = body.Replace(isRtf ? token : Rtf(token), Rtf(Value(row, column)));
-                pages.Add(body);
-            }
-            string header = isRtf ? RtfHeader(template) : @"{\rtf1\ansi\deff0{\fonttbl{\f0 Arial;}}\f0\fs20 ";
-            return header + string.Join(@"\page ", pages) + "}";
-        }
-
-        private static string Value(DataRow row, DataColumn column) => FormatCell(row[column]);
-
-        // An RTF template splits into its header (up to the first paragraph text) and the body repeated per row.
-        private static string RtfHeader(string rtf)
-        {
-            int body = BodyStart(rtf);
-            return rtf.Substring(0, body);
-        }
-
-        private static string RtfBody(string rtf)
-        {
-            int body = BodyStart(rtf);
-            int end = rtf.LastIndexOf('}');
-            return rtf.Substring(body, Math.Max(0, end - body));
-        }
-
-        private static int BodyStart(string rtf)
-        {
-            int pard = rtf.IndexOf(@"\pard", StringComparison.Ordinal);
-            return pard > 0 ? pard : Math.Min(rtf.Length, rtf.IndexOf(' ') + 1);
-        }
-
-        /// <summary>Text as RTF: control characters escaped, non-ASCII as \u escapes.</summary>
-        private static string Rtf(string text)
-        {
-            var sb = new StringBuilder();
-            foreach (char c in text ?? "")
-            {
-                if (c == '\\' || c == '{' || c == '}') sb.Append('\\').Append(c);
-                else if (c == '\r') continue;
-                else if (c == '\n') sb.Append(@"\line ");
-                else if (c > 127) sb.Append(@"\u").Append((int)c).Append('?');
-                else sb.Append(c);
-            }
-            return sb.ToString();
-        }
     }
 
     /// <summary>File names of merged documents saved in a client's folder: "MM1 - …", "MM2 - …".</summary>

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Data;
 using System.Linq;
 using System.Text;
 using System.Xml.Linq;
@@ -134,28 +135,38 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             return clean.Length > MaxFileNameLength ? clean.Substring(0, MaxFileNameLength).TrimEnd() : clean;
         }
 
-        /// <summary>One e-mail (template subject and body) per contact, and one per associated contact named in the xml
-        /// (elements with ContactId and AssociatedContactId attributes). Returns a List&lt;ContactAssociationEmailInfo&gt;.</summary>
+        /// <summary>One e-mail per merge row of the contacts (contactsXml is the mail-merge request, see
+        /// List.ReturnMailMergeData): one for the contact and one per associated contact, the template's subject and body
+        /// with each &lt;&lt;Field&gt;&gt; / «Field» filled from the row. Returns a List&lt;ContactAssociationEmailInfo&gt;.</summary>
         public object GenerateAndReturnBulkEmail(List<int> contactIds, int employeeId, EmailTemplateInfo template, string contactsXml)
         {
-            var pairs = contactIds.Select(id => Tuple.Create(id, 0)).ToList();
-            if (!string.IsNullOrEmpty(contactsXml))
+            var rows = string.IsNullOrEmpty(contactsXml) ? new List<DataRow>()
+                : Central.WS.WebServices.List.ReturnMailMergeData("", contactsXml, employeeId).Tables[2].Rows.Cast<DataRow>().ToList();
+            var result = new List<ContactAssociationEmailInfo>();
+            foreach (int contactId in contactIds)
             {
-                foreach (var element in XDocument.Parse(contactsXml).Descendants())
-                {
-                    int contactId, associatedId;
-                    if (int.TryParse((string)element.Attribute("ContactId"), out contactId)
-                        && int.TryParse((string)element.Attribute("AssociatedContactId"), out associatedId)
-                        && !pairs.Contains(Tuple.Create(contactId, associatedId)))
-                        pairs.Add(Tuple.Create(contactId, associatedId));
-                }
+                var contactRows = rows.Where(r => Convert.ToInt32(r["ContactId"]) == contactId).ToList();
+                if (contactRows.Count == 0) contactRows.Add(null);
+                foreach (DataRow row in contactRows)
+                    result.Add(new ContactAssociationEmailInfo
+                    {
+                        OriginalContactId = contactId,
+                        TargetContactId = row == null || row["AssociatedContactId"] == DBNull.Value ? 0 : Convert.ToInt32(row["AssociatedContactId"]),
+                        ContactEmailInfo = new EmailInfo { Subject = MergeFields(template?.Subject, row), Body = MergeFields(template?.Body, row) }
+                    });
             }
-            return pairs.Select(p => new ContactAssociationEmailInfo
+            return result;
+        }
+
+        private static string MergeFields(string text, DataRow row)
+        {
+            if (text == null || row == null) return text;
+            foreach (DataColumn column in row.Table.Columns)
             {
-                OriginalContactId = p.Item1,
-                TargetContactId = p.Item2,
-                ContactEmailInfo = new EmailInfo { Subject = template?.Subject, Body = template?.Body }
-            }).ToList();
+                string value = row[column] == DBNull.Value ? "" : Convert.ToString(row[column]);
+                text = text.Replace("<<" + column.ColumnName + ">>", value).Replace("«" + column.ColumnName + "»", value);
+            }
+            return text;
         }
 
         /// <summary>A working folder for the files of one bulk e-mail run.</summary>

@@ -47,12 +47,6 @@ namespace MYOB.Central.WS
                 "BasedOnTemplateID:int", "ReportDateTypeID:int", "ExtraGroupId:int", "ProductId:int", "ForAssignments:bool");
             AddTable(ds, "ReportingAreas", "ReportId:int", "ParentId:int", "ProductId:int", "Description");
             AddTable(ds, "ReportingAreaDenied", "ReportId:int", "EmployeeId:int");
-
-            // Mail merge: address types, contact addresses and contact-to-contact relationships
-            AddTable(ds, "AddressTypes", "+AddressTypeID:int", "AddressTypeDesc", "PrimaryAddressType:bool");
-            AddTable(ds, "ContactAddresses", "+AddressId:int", "ContactId:int", "AddressTypeID:int", "AddressLine1",
-                "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country");
-            AddTable(ds, "ContactRelations", "ContactId:int", "RelatedContactId:int", "RelationShipID:int");
         }
 
         // Small readers shared by the facades.

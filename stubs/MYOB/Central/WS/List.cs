@@ -263,8 +263,8 @@ namespace MYOB.Central.WS.WebServices
             var merge = ds.Tables.Add("MergeData");
             merge.Columns.Add("ContactId", typeof(int));
             merge.Columns.Add("ClientId", typeof(int));
-            foreach (var c in new[] { "ClientCode", "ClientName", "OfficeName", "DepartmentName", "PartnerUsername", "FName", "LName", "Subject",
-                                      "Email", "AddressType", "AddressLine1", "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country" })
+            foreach (var c in new[] { "ClientCode", "ClientName", "OfficeName", "DepartmentName", "PartnerUsername", "Title", "FName", "LName", "Salutation", "MailingName", "Addressee", "Subject",
+                                      "Email", "Phone", "AddressType", "AddressLine1", "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country" })
                 merge.Columns.Add(c);
             merge.Columns.Add("RelationShipID", typeof(int));
             merge.Columns.Add("AssociatedContactId", typeof(int));
@@ -277,8 +277,8 @@ namespace MYOB.Central.WS.WebServices
                 {
                     if (id == -1) { AddMergeRow(merge, p, p, null, addressTypes); continue; }
                     var others = inverse
-                        ? Rows("ContactRelations", "RelatedContactId = " + p.ContactId + " AND RelationShipID = " + id).Select(r => Int(r["ContactId"]))
-                        : Rows("ContactRelations", "ContactId = " + p.ContactId + " AND RelationShipID = " + id).Select(r => Int(r["RelatedContactId"]));
+                        ? Rows("Associations", "RelatedContactId = " + p.ContactId + " AND RelationshipId = " + id).Select(r => Int(r["ContactId"]))
+                        : Rows("Associations", "ContactId = " + p.ContactId + " AND RelationshipId = " + id).Select(r => Int(r["RelatedContactId"]));
                     foreach (var other in others.Select(Person.OfContact).Where(o => o != null))
                         AddMergeRow(merge, p, other, id, addressTypes);
                 }
@@ -292,21 +292,26 @@ namespace MYOB.Central.WS.WebServices
             var r = merge.NewRow();
             r["ContactId"] = p.ContactId;
             r["ClientId"] = Val(p.Client, "ClientId");
-            r["ClientCode"] = Val(p.Client, "ClientCode");
-            r["ClientName"] = Val(p.Client, "Name");
+            r["ClientCode"] = Val(p.Client, "Code");
+            r["ClientName"] = p.Client == null ? DBNull.Value : (object)p.FullName;
             r["OfficeName"] = Lookup("Offices", "OfficeID", Val(p.Client, "OfficeId"), "OfficeName");
             r["DepartmentName"] = Lookup("Departments", "DepartmentID", Val(p.Client, "DepartmentId"), "DepartmentName");
             r["PartnerUsername"] = Lookup("Employees", "EmployeeId", Val(p.Client, "PartnerId"), "UserName");
+            foreach (var c in new[] { "Title", "Salutation", "MailingName", "Addressee" }) r[c] = Val(addressee.Contact, c);
             r["FName"] = addressee.FirstName;
             r["LName"] = addressee.LastName;
             r["Subject"] = p.FullName;
             r["Email"] = addressee.Email;
-            var address = addressTypes.Select(t => Rows("ContactAddresses", "ContactId = " + addressee.ContactId + " AND AddressTypeID = " + t).FirstOrDefault())
+            r["Phone"] = addressee.Phone;
+            var address = addressTypes.Select(t => Rows("Addresses", "ContactId = " + addressee.ContactId + " AND AddressTypeId = " + t).FirstOrDefault())
                 .FirstOrDefault(a => a != null);
             if (address != null)
             {
-                r["AddressType"] = Lookup("AddressTypes", "AddressTypeID", address["AddressTypeID"], "AddressTypeDesc");
-                foreach (var c in new[] { "AddressLine1", "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country" }) r[c] = address[c];
+                r["AddressType"] = Lookup("AddressTypes", "AddressTypeId", address["AddressTypeId"], "AddressTypeDesc");
+                r["AddressLine1"] = address["Line1"];
+                r["AddressLine2"] = address["Line2"];
+                r["AddressLine3"] = address["Line3"];
+                foreach (var c in new[] { "Town", "County", "PostCode", "Country" }) r[c] = address[c];
             }
             if (relationShipId != null)
             {
@@ -317,48 +322,35 @@ namespace MYOB.Central.WS.WebServices
             merge.Rows.Add(r);
         }
 
-        /// <summary>A contact with its client, if any. Contacts come from table Contacts (ContactId, FirstName, LastName,
-        /// Email, ClientId) or, for clients, from Clients (ContactId); employees from Employees.</summary>
+        /// <summary>A contact (table Contacts) with its client row, if any (Clients.ContactId), its first e-mail address and
+        /// primary telephone (PhoneNumbers of the e-mail / PrimaryTel types, the primary e-mail type first).</summary>
         private sealed class Person
         {
             public int ContactId;
-            public DataRow Client;
-            public object FirstName = DBNull.Value, LastName = DBNull.Value, Email = DBNull.Value;
+            public DataRow Contact, Client;
+            public object FirstName = DBNull.Value, LastName = DBNull.Value, Email = DBNull.Value, Phone = DBNull.Value;
             public string FullName => (FirstName + " " + LastName).Trim();
 
             public static Person OfContact(int contactId)
             {
                 var contact = Row("Contacts", "ContactId", contactId);
-                var client = Row("Clients", "ClientId", Val(contact, "ClientId"));
-                if (client == null && Data.Tables["Clients"]?.Columns.Contains("ContactId") == true)
-                    client = Rows("Clients", "ContactId = " + contactId).FirstOrDefault();
-                if (contact == null && client == null && Data.Tables["Contacts"] == null)
-                    client = Row("Clients", "ClientId", contactId);   // no contact table: a client stands for its contact
-                if (contact == null && client == null) return null;
-                var p = new Person { ContactId = contactId, Client = client };
-                if (contact != null) { p.FirstName = Val(contact, "FirstName"); p.LastName = Val(contact, "LastName"); p.Email = Val(contact, "Email"); }
-                else { p.LastName = Val(client, "Name"); p.Email = Val(client, "Email"); }
+                if (contact == null) return null;
+                var p = new Person { ContactId = contactId, Contact = contact, Client = Rows("Clients", "ContactId = " + contactId, "ClientSupplierType").FirstOrDefault() };
+                p.FirstName = Val(contact, "FirstName");
+                p.LastName = Val(contact, "LastName");
+                p.Email = Number(contactId, "IsEmail = true", "PrimaryEmail DESC, PhoneNumTypeId");
+                p.Phone = Number(contactId, "PrimaryTel = 1", "PhoneNumTypeId");
                 return p;
             }
 
-            public static Person OfClient(int clientId)
-            {
-                var client = Row("Clients", "ClientId", clientId);
-                if (client == null) return null;
-                var contactId = Val(client, "ContactId");
-                if (contactId == DBNull.Value && Data.Tables["Contacts"]?.Columns.Contains("ClientId") == true)
-                    contactId = Rows("Contacts", "ClientId = " + clientId).Select(c => c["ContactId"]).FirstOrDefault() ?? DBNull.Value;
-                var p = contactId == DBNull.Value ? null : OfContact(Int(contactId));
-                return p ?? new Person { ContactId = clientId, Client = client, LastName = Val(client, "Name"), Email = Val(client, "Email") };
-            }
+            public static Person OfClient(int clientId) => OfContact(Int(Lookup("Clients", "ClientId", clientId, "ContactId")));
 
-            public static Person OfEmployee(int employeeId)
-            {
-                var e = Row("Employees", "EmployeeId", employeeId);
-                if (e == null) return null;
-                var p = Val(e, "ContactId") == DBNull.Value ? null : OfContact(Int(e["ContactId"]));
-                return p ?? new Person { ContactId = employeeId, FirstName = Val(e, "FirstName"), LastName = Val(e, "LastName"), Email = Val(e, "Email") };
-            }
+            public static Person OfEmployee(int employeeId) => OfContact(Int(Lookup("Employees", "EmployeeId", employeeId, "ContactId")));
+
+            private static object Number(int contactId, string typeFilter, string typeOrder) =>
+                Rows("PhoneNumTypes", typeFilter, typeOrder)
+                    .Select(t => Rows("PhoneNumbers", "ContactId = " + contactId + " AND PhoneNumTypeId = " + t["PhoneNumTypeId"]).FirstOrDefault())
+                    .FirstOrDefault(n => n != null)?["PhoneNumber"] ?? DBNull.Value;
         }
     }
 }

@@ -55,6 +55,7 @@ namespace MYOB.AF.BusinessLogic.Client
         private static EmailTemplateInfo ToInfo(DataRow r) => new EmailTemplateInfo
         {
             Id = (int)r["Id"], Name = r["Name"] as string, Subject = r["Subject"] as string, SubjectRtf = r["SubjectRtf"] as string,
+            Body = r["Body"] as string,
         };
     }
 }
