@@ -171,11 +171,13 @@ namespace Renladex.VPM.Client.UIHelperClasses
                                                                   documentPath, description ?? "");
         }
 
-        /// <summary>Copies a file into the client's documents folder as prefix + fileName and records it in the history.</summary>
+        /// <summary>Copies a file into the client's documents folder as prefix + fileName (with the file's extension) and records it in the history.</summary>
         public void AttachFileToClientDocuments(int contactId, string sourceFile, string documentSavePath, string fileName, string fileNamePrefix)
         {
             Directory.CreateDirectory(documentSavePath);
-            string target = Path.Combine(documentSavePath, SafeName((fileNamePrefix ?? "") + (string.IsNullOrEmpty(fileName) ? Path.GetFileName(sourceFile) : fileName)));
+            string name = string.IsNullOrEmpty(fileName) ? Path.GetFileName(sourceFile) : fileName;
+            if (!name.EndsWith(Path.GetExtension(sourceFile), StringComparison.OrdinalIgnoreCase)) name += Path.GetExtension(sourceFile);
+            string target = Path.Combine(documentSavePath, SafeName((fileNamePrefix ?? "") + name));
             File.Copy(sourceFile, target, true);
             UpdateActivityDocument(contactId, target, Path.GetFileName(target));
         }

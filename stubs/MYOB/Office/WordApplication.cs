@@ -106,10 +106,26 @@ namespace Word
         public WordApplication Application => _documents.Application;
         internal Documents Owner => _documents;
 
-        public void SaveAs(object fileName)
+        /// <summary>Saves the document under the name; file format 17 (wdFormatPDF) writes a PDF of its text instead.</summary>
+        public void SaveAs(object fileName, object fileFormat = null)
         {
+            if (fileFormat != null && Convert.ToInt32(fileFormat) == 17)
+            {
+                Pdf.Write(Path.GetFullPath(fileName.ToString()), PlainText());
+                return;
+            }
             FullName = Path.GetFullPath(fileName.ToString());
             Save();
+        }
+
+        private string PlainText()
+        {
+            if (!Content.StartsWith(@"{\rtf")) return Content;
+            using (var box = new RichTextBox())
+            {
+                box.Rtf = Content.Replace(@"\page ", @"\par \u12? ");   // keep page breaks as form feeds
+                return box.Text;
+            }
         }
 
         public void Save()
@@ -131,7 +147,8 @@ namespace Word
         {
             if (_window != null && !_window.IsDisposed) { _window.Activate(); return; }
             var editor = new RichTextBox { Dock = DockStyle.Fill, AcceptsTab = true };
-            try { editor.Rtf = Content; } catch (ArgumentException) { editor.Text = Content; }
+            if (Content.StartsWith(@"{\rtf")) editor.Rtf = Content;
+            else editor.Text = Content;
             var fields = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 220 };
             fields.Items.AddRange(MailMerge.FieldNames.Cast<object>().ToArray());
             var insert = new Button { Text = "Insert Merge Field", AutoSize = true };
@@ -238,6 +255,49 @@ namespace Word
             fields.Add(field.ToString());
             return fields.ToArray();
         }
+    }
+
+    /// <summary>A plain PDF of text: Helvetica 11pt on A4, a new page at each form feed or every 60 lines.</summary>
+    internal static class Pdf
+    {
+        public static void Write(string path, string text)
+        {
+            var pages = new List<List<string>>();
+            foreach (string block in text.Replace("\r", "").Split('\f'))
+            {
+                var lines = block.Split('\n').ToList();
+                for (int i = 0; i < Math.Max(1, lines.Count); i += 60) pages.Add(lines.Skip(i).Take(60).ToList());
+            }
+            var objects = new List<string>
+            {
+                "<< /Type /Catalog /Pages 2 0 R >>",
+                "<< /Type /Pages /Kids [" + string.Join(" ", pages.Select((p, i) => (4 + 2 * i) + " 0 R")) + "] /Count " + pages.Count + " >>",
+                "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica /Encoding /WinAnsiEncoding >>"
+            };
+            for (int i = 0; i < pages.Count; i++)
+            {
+                var content = new StringBuilder("BT /F1 11 Tf 14 TL 56 790 Td\n");
+                foreach (string line in pages[i]) content.Append('(').Append(Escape(line)).Append(") Tj T*\n");
+                content.Append("ET");
+                objects.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + (5 + 2 * i) + " 0 R >>");
+                objects.Add("<< /Length " + content.Length + " >>\nstream\n" + content + "\nendstream");
+            }
+            var pdf = new StringBuilder("%PDF-1.4\n");
+            var offsets = new List<int>();
+            for (int i = 0; i < objects.Count; i++)
+            {
+                offsets.Add(pdf.Length);
+                pdf.Append(i + 1).Append(" 0 obj\n").Append(objects[i]).Append("\nendobj\n");
+            }
+            int xref = pdf.Length;
+            pdf.Append("xref\n0 ").Append(objects.Count + 1).Append("\n0000000000 65535 f \n");
+            foreach (int offset in offsets) pdf.Append(offset.ToString("D10")).Append(" 00000 n \n");
+            pdf.Append("trailer\n<< /Size ").Append(objects.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+            File.WriteAllBytes(path, pdf.ToString().Select(c => (byte)c).ToArray());   // Latin-1: Escape leaves no wider character
+        }
+
+        private static string Escape(string line) =>
+            new string(line.Select(c => c > 255 ? '?' : c).ToArray()).Replace("\\", "\\\\").Replace("(", "\\(").Replace(")", "\\)");
     }
 
     public class Window

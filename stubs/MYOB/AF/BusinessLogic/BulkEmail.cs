@@ -309,20 +309,16 @@ namespace MYOB.AF.BusinessLogic.Helpers
 
     public static class WordAttachmentHelper
     {
-        /// <summary>Converts a Word document to PDF with LibreOffice (soffice) when installed; "" when it can't.</summary>
+        /// <summary>Converts a Word document to PDF beside it: Word opens it and saves it as PDF (format 17); "" when it can't.</summary>
         public static string ConvertToPdf(string documentPath)
         {
             try
             {
-                string folder = Path.GetDirectoryName(Path.GetFullPath(documentPath));
-                var start = new System.Diagnostics.ProcessStartInfo("soffice",
-                    "--headless --convert-to pdf --outdir \"" + folder + "\" \"" + documentPath + "\"")
-                { UseShellExecute = false, CreateNoWindow = true };
-                using (var process = System.Diagnostics.Process.Start(start))
-                {
-                    if (!process.WaitForExit(120000)) { process.Kill(); return string.Empty; }
-                }
                 string pdf = Path.ChangeExtension(Path.GetFullPath(documentPath), ".pdf");
+                var word = new Word.WordApplication();
+                var document = word.Documents.Open(documentPath);
+                document.SaveAs(pdf, 17);
+                word.Quit();
                 return File.Exists(pdf) ? pdf : string.Empty;
             }
             catch (Exception)
