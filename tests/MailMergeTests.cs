@@ -16,6 +16,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     /// Contacts: 6 Acme (postal and business address), 7 David Brown, 9 Brown Family Trust (no e-mail), 10 Nguyen Bakery.</summary>
     public class MailMergeTests : TestBase
     {
+        private string[] _mailsBefore = new string[0];
         private readonly string _folder = Path.Combine(Path.GetTempPath(), "vpm-mailmerge-" + Guid.NewGuid().ToString("N"));
 
         [Fact]
@@ -79,13 +80,63 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
 
             Assert.Equal(new[] { "Brown Family Trust" }, invalid);
-            var mails = Directory.GetFiles(Environment.GetEnvironmentVariable("VPM_OUTBOX")).Select(File.ReadAllText).OrderBy(m => m).ToList();
+            var mails = NewMails().OrderBy(m => m).ToList();
             Assert.Equal(2, mails.Count);
             Assert.Contains("To: david.brown@mail.example", mails[0]);
             Assert.Contains("Dear David, please find your invoice attached.", mails[0]);
             Assert.Contains("To: hello@nguyenbakery.example", mails[1]);
             Assert.Contains("Dear Sir/Madam, please find your invoice attached.", mails[1]);
             Assert.Equal(new[] { 7, 10 }, DataStore.Table("ActivityDocuments").Select("", "ContactId").Select(n => (int)n["ContactId"]));
+        }
+
+        [Fact]
+        public void AnEmailMergeWithTheWordLetterAttachesEachContactsLetterAsPdf()
+        {
+            SignIn();
+            RunWizard(new[] { 7 }, mm =>
+            {
+                mm.optEmail.Checked = true;
+                Next(mm, 1);
+                mm.grdEmailTemplate.Row = 0;
+                Next(mm, 1);
+                mm.chkAttachWordDocument.Checked = true;
+                Next(mm, 4);   // e-mail options, Word template, address types, relationships
+                mm.ctrlWizard.FinishButton.PerformClick();
+            });
+
+            string mail = NewMails().Single();
+            Assert.Contains("Attachment: Invoice from Harbour & Co.pdf", mail);
+            string pdf = DataStore.Table("ActivityDocuments").Select("DocumentPath LIKE '*.pdf'").Select(n => (string)n["DocumentPath"]).Single();
+            Assert.Contains("(Dear David Brown) Tj", File.ReadAllText(pdf));
+        }
+
+        [Fact]
+        public void TheDescriptorOpensTheWizardOverItsContactsWithTheReportTitle()
+        {
+            string subtitle = null;
+            object[] ids = null;
+            using (new Dialogs(f =>
+            {
+                if (f.GetType().Name == "ActivateMyDotByAdminForm") { f.Close(); return true; }
+                if (!(f is frmMailMerge mm)) return false;
+                mm.BeginInvoke(new Action(() =>
+                {
+                    ids = mm.MergeArray.Cast<object>().ToArray();
+                    Next(mm, 1);
+                    subtitle = mm.WizardPage1.SubTitle;
+                    Dialogs.Click(mm.ctrlWizard, "Cancel");
+                }));
+                return true;
+            }))
+            {
+                Session.OpenMainForm();
+                SetUpTemplates();
+                LocalSettings.Host.RegisterModalForm(new UIHelperClasses.FormFactory.ClientFrameWork.MailMerge(
+                    new System.Collections.ArrayList { 7, 10 }, MYOB.Central.Common.Enums.eFindType.Contacts) { ReportTitle = "Debtors" });
+            }
+
+            Assert.Equal(new object[] { 7, 10 }, ids);
+            Assert.Equal("Select a template (Debtors)", subtitle);
         }
 
         [Fact]
@@ -171,8 +222,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 return true;
             });
 
-            Assert.False(Directory.Exists(Environment.GetEnvironmentVariable("VPM_OUTBOX")) &&
-                         Directory.GetFiles(Environment.GetEnvironmentVariable("VPM_OUTBOX")).Any());
+            Assert.Empty(NewMails());
             Assert.Empty(DataStore.Table("ActivityDocuments").Rows);
         }
 
@@ -187,6 +237,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private void SignIn()
         {
             Session.SignIn();
+            SetUpTemplates();
+        }
+
+        private void SetUpTemplates()
+        {
+            _mailsBefore = Mails();
             string templates = Path.Combine(_folder, "Templates");
             Directory.CreateDirectory(templates);
             File.WriteAllText(Path.Combine(templates, "Letter.dot"), "Dear «FName» «LName»\n«AddressLine1»\n«Town» «PostCode»\n");
@@ -215,6 +271,15 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
             if (failure != null) throw new Exception("Driving the wizard failed", failure);
         }
+
+        private static string[] Mails()
+        {
+            string outbox = Environment.GetEnvironmentVariable("VPM_OUTBOX");
+            return Directory.Exists(outbox) ? Directory.GetFiles(outbox) : new string[0];
+        }
+
+        /// <summary>The messages the outbox received since the test signed in.</summary>
+        private IEnumerable<string> NewMails() => Mails().Except(_mailsBefore).Select(File.ReadAllText);
 
         private static void Next(frmMailMerge mm, int pages)
         {
