@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Word
@@ -211,7 +212,7 @@ namespace Word
                     string value = Rtf(i < record.Length ? record[i] : "");
                     foreach (string token in new[] { "«" + FieldNames[i] + "»", "<<" + FieldNames[i] + ">>" })
                         page = page.Replace(Rtf(token), value).Replace(token, value);
-                    page = page.Replace(@"\'ab" + FieldNames[i] + @"\'bb", value);
+                    page = Regex.Replace(page, @"\\'ab" + Regex.Escape(FieldNames[i]) + @"\\'bb", value.Replace("$", "$$"), RegexOptions.IgnoreCase);
                 }
                 pages.Add(page);
             }

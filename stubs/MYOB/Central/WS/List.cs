@@ -263,8 +263,8 @@ namespace MYOB.Central.WS.WebServices
             var merge = ds.Tables.Add("MergeData");
             merge.Columns.Add("ContactId", typeof(int));
             merge.Columns.Add("ClientId", typeof(int));
-            foreach (var c in new[] { "ClientCode", "ClientName", "OfficeName", "DepartmentName", "PartnerUsername", "Title", "FName", "LName", "Salutation", "MailingName", "Addressee", "Subject",
-                                      "Email", "Phone", "AddressType", "AddressLine1", "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country" })
+            foreach (var c in new[] { "ClientCode", "ClientName", "OfficeName", "DepartmentName", "CompanyName", "PartnerUsername", "PartnerName", "ManagerName", "Title", "FName", "MName", "LName", "Salutation",
+                                      "MailingName", "Addressee", "Subject", "Email", "Phone", "Fax", "Mobile", "AddressType", "AddressLine1", "AddressLine2", "AddressLine3", "Town", "County", "PostCode", "Country" })
                 merge.Columns.Add(c);
             merge.Columns.Add("RelationShipID", typeof(int));
             merge.Columns.Add("AssociatedContactId", typeof(int));
@@ -297,12 +297,18 @@ namespace MYOB.Central.WS.WebServices
             r["OfficeName"] = Lookup("Offices", "OfficeID", Val(p.Client, "OfficeId"), "OfficeName");
             r["DepartmentName"] = Lookup("Departments", "DepartmentID", Val(p.Client, "DepartmentId"), "DepartmentName");
             r["PartnerUsername"] = Lookup("Employees", "EmployeeId", Val(p.Client, "PartnerId"), "UserName");
+            r["CompanyName"] = Lookup("Companies", "CompanyId", Val(p.Client, "CompanyId"), "CompanyName");
+            r["PartnerName"] = (object)EmployeeName(Val(p.Client, "PartnerId")) ?? DBNull.Value;
+            r["ManagerName"] = (object)EmployeeName(Val(p.Client, "ManagerId")) ?? DBNull.Value;
             foreach (var c in new[] { "Title", "Salutation", "MailingName", "Addressee" }) r[c] = Val(addressee.Contact, c);
+            r["MName"] = Val(addressee.Contact, "MiddleName");
             r["FName"] = addressee.FirstName;
             r["LName"] = addressee.LastName;
             r["Subject"] = p.FullName;
             r["Email"] = addressee.Email;
             r["Phone"] = addressee.Phone;
+            r["Fax"] = addressee.Fax;
+            r["Mobile"] = addressee.Mobile;
             var address = addressTypes.Select(t => Rows("Addresses", "ContactId = " + addressee.ContactId + " AND AddressTypeId = " + t).FirstOrDefault())
                 .FirstOrDefault(a => a != null);
             if (address != null)
@@ -323,12 +329,12 @@ namespace MYOB.Central.WS.WebServices
         }
 
         /// <summary>A contact (table Contacts) with its client row, if any (Clients.ContactId), its first e-mail address and
-        /// primary telephone (PhoneNumbers of the e-mail / PrimaryTel types, the primary e-mail type first).</summary>
+        /// primary telephone, fax and mobile (PhoneNumbers of the e-mail / PrimaryTel ... types, the primary e-mail type first).</summary>
         private sealed class Person
         {
             public int ContactId;
             public DataRow Contact, Client;
-            public object FirstName = DBNull.Value, LastName = DBNull.Value, Email = DBNull.Value, Phone = DBNull.Value;
+            public object FirstName = DBNull.Value, LastName = DBNull.Value, Email = DBNull.Value, Phone = DBNull.Value, Fax = DBNull.Value, Mobile = DBNull.Value;
             public string FullName => (FirstName + " " + LastName).Trim();
 
             public static Person OfContact(int contactId)
@@ -340,6 +346,8 @@ namespace MYOB.Central.WS.WebServices
                 p.LastName = Val(contact, "LastName");
                 p.Email = Number(contactId, "IsEmail = true", "PrimaryEmail DESC, PhoneNumTypeId");
                 p.Phone = Number(contactId, "PrimaryTel = 1", "PhoneNumTypeId");
+                p.Fax = Number(contactId, "PrimaryFax = 1", "PhoneNumTypeId");
+                p.Mobile = Number(contactId, "PrimaryMobile = 1", "PhoneNumTypeId");
                 return p;
             }
 
