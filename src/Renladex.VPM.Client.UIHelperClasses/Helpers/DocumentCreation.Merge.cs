@@ -113,7 +113,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
             foreach (DataRow field in fields.Tables[0].Rows)
             {
                 string name = UIHelperClass.NZ(field["Description"], "").ToString();
-                if (name.Length > 0 && Tokens(name).Any(text.Contains) && extra.Select("Description = '" + name.Replace("'", "''") + "'").Length == 0)
+                if (name.Length > 0 && Tokens(name).Any(t => text.IndexOf(t, StringComparison.OrdinalIgnoreCase) >= 0) && extra.Select("Description = '" + name.Replace("'", "''") + "'").Length == 0)
                     extra.Rows.Add(Convert.ToInt32(UIHelperClass.NZ(field["ExtraFieldID"], 0)), name);
             }
             return result;
