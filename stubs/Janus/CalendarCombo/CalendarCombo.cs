@@ -36,9 +36,10 @@ namespace Janus.Windows.CalendarCombo
             get => ShowCheckBox && !Checked;
             set
             {
+                bool wasNull = IsNullDate;
                 if (value) ShowCheckBox = true;
                 if (ShowCheckBox) Checked = !value;
-                if (value) NoneButtonClick?.Invoke(this, EventArgs.Empty);
+                if (value && !wasNull) NoneButtonClick?.Invoke(this, EventArgs.Empty);
             }
         }
 
