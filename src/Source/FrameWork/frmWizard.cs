@@ -1420,6 +1420,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
 					frmSalary.GetSalaryCostXml(xml);
 				}
 
+				if (frmSecurityGroups == null) utWizard.SelectedTab = utWizard.TabPages[pagSecurityGroups.Key]; // an employee needs its groups even when the page was not visited
 				if ((frmSecurityGroups != null))
 				{
 					frmSecurityGroups.GetSecurityGroupsXML(xml);

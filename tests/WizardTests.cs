@@ -1,0 +1,124 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using MYOB.Central.WS;
+using Renladex.VPM.Client.UIHelperClasses;
+using Xunit;
+using FormFactory = Renladex.VPM.Client.UIHelperClasses.FormFactory;
+using WebServices = MYOB.Central.WS.WebServices;
+using Kind = Renladex.VPM.Client.UIHelperClasses.modEnums.eDetailsFormType;
+
+namespace Renladex.VPM.Client.ClientFrameWork.Tests
+{
+    /// <summary>The universal wizard (File ▸ New ▸ ...), opened through the host as the main window does.</summary>
+    public class WizardTests : TestBase
+    {
+        [Fact]
+        public void ANewClientIsStoredWithEachPageAndFound()
+        {
+            var messages = RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "WIZ01", "Jane", "Wizard");
+                Dialogs.Click(w, "Next");   // Extra fields
+                Dialogs.Click(w, "Next");   // Address
+                Dialogs.Click(w, "Next");   // Notes
+                Dialogs.Click(w, "Next");   // Associated
+                Dialogs.Click(w, "Finish");
+            });
+            var client = DataStore.Table("Clients").Select("Code = 'WIZ01'").Single();
+            var contact = DataStore.Table("Contacts").Select("ContactId = " + client["ContactId"]).Single();
+            Assert.Equal("Wizard", contact["LastName"]);
+            Assert.Equal("Jane", contact["FirstName"]);
+            Assert.Equal(1, WebServices.Find.Search(LocalSettings.ConnectionStringKey, MYOB.Central.Common.Enums.eFindType.Clients, "WIZ01").Tables[0].Rows.Count);
+        }
+
+        [Fact]
+        public void ANewContactAndANewSupplierAreStoredAndFound()
+        {
+            RunWizard(Kind.CONTACT, w => { FillMain(w, null, "Carl", "Contactwiz"); Dialogs.Click(w, "Finish"); });
+            RunWizard(Kind.SUPPLIER, w => { FillMain(w, "SUPWZ", "", "Supplies Wizard Ltd"); Dialogs.Click(w, "Finish"); });
+
+            Assert.Single(DataStore.Table("Contacts").Select("LastName = 'Contactwiz' AND FirstName = 'Carl'"));
+            Assert.Equal(2, DataStore.Table("Clients").Select("Code = 'SUPWZ'").Single()["ClientSupplierType"]);
+            Assert.Equal(1, Found(MYOB.Central.Common.Enums.eFindType.Contacts, "%Contactwiz"));
+            Assert.Equal(1, Found(MYOB.Central.Common.Enums.eFindType.Suppliers, "SUPWZ"));
+        }
+
+        [Fact]
+        public void ANewEmployeeIsStoredWithTheSecurityGroupOfItsPage()
+        {
+            RunWizard(Kind.EMPLOYEE, w =>
+            {
+                FillMain(w, "EWZ", "Eve", "Employeewiz");
+                Type(w, "txtUserName", "ewizard");
+                Dialogs.Click(w, "Next");   // Extra fields
+                Dialogs.Click(w, "Next");   // Employee address
+                Dialogs.Click(w, "Next");   // Security groups (the default group is listed)
+                Dialogs.Click(w, "Finish");
+            });
+            var employee = DataStore.Table("Employees").Select("UserName = 'ewizard'").Single();
+            Assert.Equal("Employeewiz", employee["LastName"]);
+            Assert.NotEmpty(DataStore.Table("EmployeeGroups").Select("EmployeeId = " + employee["EmployeeId"]));
+            Assert.Equal(1, Found(MYOB.Central.Common.Enums.eFindType.Employees, "%Employeewiz"));
+        }
+
+        [Fact]
+        public void AnEmployeeFinishedFromTheFirstPageStillGetsASecurityGroup()
+        {
+            RunWizard(Kind.EMPLOYEE, w => { FillMain(w, "EWY", "Ed", "Firstpage"); Type(w, "txtUserName", "efirst"); Dialogs.Click(w, "Finish"); });
+            var employee = DataStore.Table("Employees").Select("UserName = 'efirst'").Single();
+            Assert.NotEmpty(DataStore.Table("EmployeeGroups").Select("EmployeeId = " + employee["EmployeeId"]));
+        }
+
+        private static int Found(MYOB.Central.Common.Enums.eFindType type, string text) =>
+            WebServices.Find.Search(LocalSettings.ConnectionStringKey, type, text).Tables[0].Rows.Count;
+
+        // ---- helpers ----
+
+        private static T Control<T>(Control root, string name) where T : Control =>
+            Dialogs.Find<T>(root, c => c.Name == name) ?? throw new InvalidOperationException("No control " + name);
+
+        private static void Type(Control root, string name, string text)
+        {
+            var box = Control<Control>(root, name);
+            box.Focus();
+            box.Text = text;
+        }
+
+        private static void FillMain(Form wizard, string code, string first, string last)
+        {
+            if (code != null) Type(wizard, "txtCode", code);
+            Type(wizard, "txtFirstName", first);
+            Type(wizard, "txtLastName", last);
+            Control<Control>(wizard, "txtLastName").Select();
+            Application.DoEvents();
+        }
+
+        /// <summary>Opens the wizard the way File ▸ New does and lets <paramref name="drive"/> work it; returns the messages shown.</summary>
+        private static System.Collections.Generic.List<string> RunWizard(Kind kind, Action<Form> drive, Func<Form, bool> other = null, DialogResult answer = DialogResult.No)
+        {
+            using (new Dialogs(f => { if (f.GetType().Name != "ActivateMyDotByAdminForm") return false; f.Close(); return true; }))
+                Session.OpenMainForm();
+            bool started = false;
+            using (var dialogs = new Dialogs(f =>
+            {
+                if (f is frmWizard)
+                {
+                    if (started) return true;
+                    started = true;
+                    f.BeginInvoke(new Action(() => drive(f)));   // outside the timer's tick, so that it keeps answering
+                    return true;
+                }
+                if (other != null && other(f)) return true;
+                if (!f.Modal) return false;
+                f.Close();   // the windows that follow a finish (the online-account dialog ...) are closed unanswered
+                return true;
+            }, answer))
+            {
+                LocalSettings.Host.RegisterModalForm(new FormFactory.ClientFrameWork.Wizard(kind));
+                return dialogs.Messages;
+            }
+        }
+    }
+}
