@@ -71,6 +71,61 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.NotEmpty(DataStore.Table("EmployeeGroups").Select("EmployeeId = " + employee["EmployeeId"]));
         }
 
+        [Fact]
+        public void OnePageInAOModeSavesAContactThroughTheClientBusinessLogic()
+        {
+            RunWizard(Kind.CONTACT, w =>
+            {
+                Assert.Null(Dialogs.Find<Button>(w, b => b.Text.Replace("&", "") == "Next" && b.Visible));
+                Control<CheckBox>(w, "chkContact").Checked = true;
+                FillMain(w, null, "Olive", "Onepage");
+                Dialogs.Click(w, "Finish");
+            }, ao: true);
+            var contact = DataStore.Table("Contacts").Select("LastName = 'Onepage'").Single();
+            Assert.Empty(DataStore.Table("Clients").Select("ContactId = " + contact["ContactId"]));
+        }
+
+        [Fact]
+        public void FinishWaitsForTheMandatoryFieldsAndTheNamesGiveSalutationAndMailingName()
+        {
+            bool finishWithoutCode = true, finishWithCode = false;
+            RunWizard(Kind.CLIENT, w =>
+            {
+                var finish = Dialogs.Find<Button>(w, b => b.Text.Replace("&", "") == "Finish");
+                Control<RadioButton>(w, "rdoWoman").Checked = true;
+                FillMain(w, null, "Mary", "Names");
+                finishWithoutCode = finish.Enabled;
+                Type(w, "txtCode", "NAM01");
+                finishWithCode = finish.Enabled;
+                Control<Control>(w, "txtSalutation").Focus();
+                Control<Control>(w, "txtTitle").Focus();
+                Application.DoEvents();
+                Dialogs.Click(w, "Finish");
+            });
+            Assert.False(finishWithoutCode);
+            Assert.True(finishWithCode);
+            var contact = DataStore.Table("Contacts").Select("LastName = 'Names'").Single();
+            Assert.Equal("Dear Mary", contact["Salutation"]);
+            Assert.Contains("Names", (string)contact["MailingName"]);
+        }
+
+        [Fact]
+        public void ABadTaxFileNumberIsRefusedWithThePagesMessage()
+        {
+            var messages = RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "TFN01", "Tom", "Taxwrong");
+                Type(w, "txtTFN", "123456789");
+                Control<Control>(w, "txtFirstName").Focus();
+                Application.DoEvents();
+                Type(w, "txtTFN", "123456782");
+                Control<Control>(w, "txtTitle").Focus();
+                Dialogs.Click(w, "Finish");
+            });
+            Assert.Contains(messages, m => m.Contains(ValidationFormatFactory.RetrieveValidationFormat(SystemExtraField.TFN, "123456789", 0, ContactEntityTypeEnum.Person).Validate().Message));
+            Assert.Single(DataStore.Table("Clients").Select("Code = 'TFN01'"));
+        }
+
         private static int Found(MYOB.Central.Common.Enums.eFindType type, string text) =>
             WebServices.Find.Search(LocalSettings.ConnectionStringKey, type, text).Tables[0].Rows.Count;
 
@@ -96,18 +151,24 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         /// <summary>Opens the wizard the way File ▸ New does and lets <paramref name="drive"/> work it; returns the messages shown.</summary>
-        private static System.Collections.Generic.List<string> RunWizard(Kind kind, Action<Form> drive, Func<Form, bool> other = null, DialogResult answer = DialogResult.No)
+        private static System.Collections.Generic.List<string> RunWizard(Kind kind, Action<Form> drive, Func<Form, bool> other = null, DialogResult answer = DialogResult.No, bool ao = false)
         {
             using (new Dialogs(f => { if (f.GetType().Name != "ActivateMyDotByAdminForm") return false; f.Close(); return true; }))
                 Session.OpenMainForm();
+            LocalSettings.IsAOMode = ao;
             bool started = false;
+            Exception failure = null;
             using (var dialogs = new Dialogs(f =>
             {
                 if (f is frmWizard)
                 {
                     if (started) return true;
                     started = true;
-                    f.BeginInvoke(new Action(() => drive(f)));   // outside the timer's tick, so that it keeps answering
+                    f.BeginInvoke(new Action(() =>   // outside the timer's tick, so that it keeps answering
+                    {
+                        try { drive(f); }
+                        catch (Exception e) { failure = e; f.Dispose(); }
+                    }));
                     return true;
                 }
                 if (other != null && other(f)) return true;
@@ -117,6 +178,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }, answer))
             {
                 LocalSettings.Host.RegisterModalForm(new FormFactory.ClientFrameWork.Wizard(kind));
+                if (failure != null) throw new InvalidOperationException("The wizard could not be worked", failure);
                 return dialogs.Messages;
             }
         }
