@@ -22,7 +22,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 FillMain(w, "WIZ01", "Jane", "Wizard");
                 Dialogs.Click(w, "Next");   // Extra fields
                 Dialogs.Click(w, "Next");   // Address
+                Type(w, "txtLine1", "1 Wizard Street");
+                Control<Control>(w, "txtTown").Focus();   // leaving a box stores the address
+                Type(w, "txtPhone", "02 9999 0000");
                 Dialogs.Click(w, "Next");   // Notes
+                Dialogs.Find<RichTextBox>(w, b => b.Visible).Text = "Met at the wizard seminar";
                 Dialogs.Click(w, "Next");   // Associated
                 Dialogs.Click(w, "Finish");
             });
@@ -30,6 +34,10 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var contact = DataStore.Table("Contacts").Select("ContactId = " + client["ContactId"]).Single();
             Assert.Equal("Wizard", contact["LastName"]);
             Assert.Equal("Jane", contact["FirstName"]);
+            var address = DataStore.Table("Addresses").Select("ContactId = " + contact["ContactId"]).Single();
+            Assert.Equal("1 Wizard Street", address["Line1"]);
+            Assert.Single(DataStore.Table("PhoneNumbers").Select("ContactId = " + contact["ContactId"] + " AND PhoneNumber = '02 9999 0000'"));
+            Assert.Contains("wizard seminar", (string)DataStore.Table("Notes").Select("ContactId = " + contact["ContactId"]).Single()["NoteText"]);
             Assert.Equal(1, WebServices.Find.Search(LocalSettings.ConnectionStringKey, MYOB.Central.Common.Enums.eFindType.Clients, "WIZ01").Tables[0].Rows.Count);
         }
 
