@@ -252,6 +252,26 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void HostRulesAnswerWithTheirMessages()
+        {
+            var host = Open();
+            using (var dialogs = new Dialogs(messageAnswer: DialogResult.No))
+            {
+                Assert.Null(host.RegisterModalForm(new FrameworkForm { FullyQualifiedName = "Budgets.frmMissing" }));
+                host.MailMerge(MergeType.Clients, new int[0]);
+                var team = new MYOB.AF.Core.DataObjects.Contact.TeamChangeEvent();
+                Assert.Equal("", host.AddRemoveTeamMembers("file-1", 1, team));
+                Assert.True(team.Cancel);
+                host.ShowHelpWindowForTag("Budgets.Overview");
+
+                Assert.Contains(dialogs.Messages, m => m.StartsWith("Important Information: The form Budgets.frmMissing"));
+                Assert.Contains(dialogs.Messages, m => m.EndsWith("No ids have been passed to merge"));
+                Assert.Contains(dialogs.Messages, m => m.EndsWith(LocalSettings.VPMRSErrors.GetString("frmContactResponsibility.RemoveFileUserAccessPrompt.Message")));
+                Assert.Contains(dialogs.Messages, m => m.EndsWith(string.Format(LocalSettings.VPMRSErrors.GetString("Help.NotInstalled.Message"), "Budgets.Overview")));
+            }
+        }
+
+        [Fact]
         public void RefusedTeamSecurityShowsTheMessageInsteadOfTheForm()
         {
             Config("EnableClientTeamSecurity", "1");
