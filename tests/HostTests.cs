@@ -129,6 +129,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.True(Directory.Exists(contactRoot));
             Assert.Equal(Path.Combine(root, "Letters", "ACME01"), host.GetDocumentPath(6, "Letters"));
             Assert.Equal(Path.Combine("Letters", "ACME01"), host.GetDocumentPath(6, "Letters", false));
+
+            var file = Path.Combine(root, "scan.txt");
+            File.WriteAllText(file, "signed");
+            host.AttachFileToClientDocuments(new MYOB.AF.Core.DataObjects.Documents.DocumentPathInfo { ContactId = 6 }, "Engagement", file, "Engagement letter");
+            Assert.Equal("signed", File.ReadAllText(Path.Combine(contactRoot, "Engagement.txt")));
             Directory.Delete(root, true);
         }
 
