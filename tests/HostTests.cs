@@ -253,7 +253,13 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.False(host.HasBeenProvisioned(1));
             var error = Assert.ThrowsAny<Exception>(() => host.GetPortalFileDownloadUrl("f1"));
             Assert.Contains("not available", error.Message, StringComparison.OrdinalIgnoreCase);
-            Assert.NotNull(host.GetEmailTemplates());
+            var template = host.GetEmailTemplates().First();
+            var sent = host.SendAndSaveTemplatebasedEmail(
+                new MYOB.AF.Core.DataObjects.BulkEmail.TemplatebasedEmailInfo { Template = template },
+                new MYOB.AF.Core.DataObjects.BulkEmail.ContactBillInfo { ContactId = 6, EmailAddress = "accounts@acme.example" },
+                new List<MYOB.AF.Core.DataObjects.OutlookEmailSystem.SendFromEmailAccount>());
+            Assert.True(sent.WasSuccessful, sent.Message);
+            Assert.Contains(Directory.GetFiles(MYOB.AF.BusinessLogic.OutlookEmailSystem.Outbox.Folder), f => File.ReadAllText(f).Contains("accounts@acme.example"));
         }
 
         [Fact]
