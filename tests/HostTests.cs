@@ -35,12 +35,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static void Config(string key, string value)
         {
             var table = DataStore.Table("Configuration");
-            var row = table.Select("KeyName = '" + key + "'").FirstOrDefault();
-            if (row == null)
-                table.Rows.Add(table.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r["ConfigurationId"])) + 1, key, value);
-            else
-                row["KeyName"] = key;
-            (row ?? table.Rows[table.Rows.Count - 1])["KeyValue"] = value;
+            var row = table.Select("KeyName = '" + key + "'").FirstOrDefault()
+                      ?? table.Rows.Add(table.Rows.Cast<DataRow>().Max(r => Convert.ToInt32(r["ConfigurationId"])) + 1, key);
+            row["KeyValue"] = value;
             DataStore.Save();
         }
 
