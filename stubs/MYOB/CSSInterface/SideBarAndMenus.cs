@@ -66,7 +66,7 @@ namespace MYOB.CSSInterface
 
         public string Key { get; set; }
         public string Name { get; set; }
-        public bool IsChildEnabled { get; set; }
+        public bool IsChildEnabled { get; set; } = true;
         public Form ChildForm { get; set; }
         public EventHandler RefreshPropertyBagDelegate { get; set; }
         public event EventHandler<SideBarChangeArgs> Changed;

@@ -425,6 +425,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				this.mnuMain.Commands.Add(mnuMaintenanceMain);
                 mnuMaintenanceMain.Commands.Clear();
 
+				UICommand mnuFavourites = new UICommand("mnuFavourites", loResManager.GetString("mniFavourites.Text"));
+				mnuFavourites.Commands.Add(new UICommand("mnuFavouritesReports", loResManager.GetString("Global.Report")));
+				UICommand mnuFavouritesOrganise = new UICommand("mnuFavouritesOrganise", loResManager.GetString("frmOrganiseFavourites.Title.Text") + "...") { Tag = 0 };
+				mnuFavourites.Commands.Add(mnuFavouritesOrganise);
+				mnuFavouritesOrganise.Click += new CommandEventHandler(OnMnuFavouriteOrganiseClicked);
+				mnuFavourites.Popup += new CommandEventHandler(OnMnuFavouritePop);
+				this.mnuMain.Commands.Add(mnuFavourites);
+
 				// Create the Window menu here
 				CreateWindowMenu();
 

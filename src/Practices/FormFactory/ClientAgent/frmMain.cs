@@ -186,6 +186,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					colSideBarGroups.Form.Parent = aTab;
 					colSideBarGroups.Form.Dock = System.Windows.Forms.DockStyle.Fill;
 					colSideBarGroups.Form.FormClosing += this.ChildFormClosing;
+					colSideBarGroups.Form.Visible = true;
 					aTab.Selected = true;
 
 					RegisterChildForm(colSideBarGroups);

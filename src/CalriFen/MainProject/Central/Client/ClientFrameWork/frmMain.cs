@@ -162,7 +162,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
       SetupTopTaskBar(SideBar);
       foreach (SideBarGroup item in SideBar) {
         if (item.IsChildEnabled) {
-          item.Changed += SideBarItemChanged;
+          item.Changed -= SideBarItemChanged; item.Changed += SideBarItemChanged;
           var groupItem = mainSideBar.AddTaskGroup(item.Name.ToUpper());
           var grp = groupItem;
           if (item.RefreshPropertyBagDelegate != null) {
@@ -191,7 +191,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             ebi.Visible = child.Visible;
             ebi.Indent = 16;
             grp.Items.Add((ExplorerBarItem)ebi);
-            child.Changed += SideBarItemChanged;
+            child.Changed -= SideBarItemChanged; child.Changed += SideBarItemChanged;
           }
 
           grp = null;
@@ -227,11 +227,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
           //Do not allow our wonderful IntelliSense to putting the Fully
           //Qualified name for the commandevent handler in as this will
           //not work for users of compiled cssclient.exe due to a bug in the Janus.
-          objMenuCommand1.Click += OnMnuLocalFormMenuClicked;
+          objMenuCommand1.Click -= OnMnuLocalFormMenuClicked; objMenuCommand1.Click += OnMnuLocalFormMenuClicked;
           objMenuCommand1 = null;
 
           //and any sub menus
-          menu.Changed += LocalMenuChanged;
+          menu.Changed -= LocalMenuChanged; menu.Changed += LocalMenuChanged;
           menu.Command = objMenuCommand;
 
           foreach (CSSLocalMenu subMenu in menu) {
@@ -264,11 +264,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
       objMenuCommand1.Visible = (InheritableBoolean)(-(menu.Visible ? 1 : 0));
       objMenuCommand1.Enabled = (InheritableBoolean)(-(menu.Enabled ? 1 : 0));
       objMenuCommand1.Tag = menu;
-      objMenuCommand1.Click += OnMnuLocalFormMenuClicked;
+      objMenuCommand1.Click -= OnMnuLocalFormMenuClicked; objMenuCommand1.Click += OnMnuLocalFormMenuClicked;
       objMenuCommand1 = null;
 
       //and any sub menus
-      menu.Changed += LocalMenuChanged;
+      menu.Changed -= LocalMenuChanged; menu.Changed += LocalMenuChanged;
       menu.Command = objMenuCommand;
 
       foreach (CSSLocalMenu subMenu in menu)
