@@ -116,8 +116,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 		}
 
+		private bool _exiting; // the Application.Exit below raises Closing again (Mono has no re-entry guard): ask once
 		private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (_exiting) return;
 			string i_prodname = UIHelperClasses.LocalSettings.ProductName;
 			MsgBoxResult result = Interaction.MsgBox("Are you sure you want to exit?", MsgBoxStyle.OkCancel | MsgBoxStyle.Question | MsgBoxStyle.DefaultButton2, i_prodname);
 
@@ -147,6 +149,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			{
 				Microsoft.VisualBasic.Interaction.MsgBox("Failed to close all open windows, " + i_prodname + " will continue to exit", MsgBoxStyle.OkOnly, null);
 			}
+			_exiting = true;
 			System.Windows.Forms.Application.Exit();
 
 		}

@@ -71,6 +71,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					objLocalCmd.Tag = objRecentActivity[objRecentActivity.Count - iLoop].Key;
 					objLocalCmd.Text = "&" + Conversions.ToString(iLoop) + " " + objRecentActivity[objRecentActivity.Count - iLoop].Description;
 					objLocalCmd.Visible = Janus.Windows.UI.InheritableBoolean.True;
+					objLocalCmd.Enabled = Janus.Windows.UI.InheritableBoolean.True;
 				}
 			} else {
 				objCmd = objCmd.Commands["mnuRecent1"];

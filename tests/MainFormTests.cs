@@ -1,0 +1,333 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
+using ComponentFactory.Krypton.Toolkit;
+using Janus.Windows.UI.CommandBars;
+using MYOB.AF.UI.Employee;
+using MYOB.CSS;
+using MYOB.CSSInterface;
+using Renladex.VPM.Client.UIHelperClasses;
+using Xunit;
+using WebServices = MYOB.Central.WS.WebServices;
+
+namespace Renladex.VPM.Client.ClientFrameWork.Tests
+{
+    /// <summary>A main-area form of the tests: one side-bar item, refresh/print handlers, a local menu; it logs what the main window asks of it.</summary>
+    public class TabForm : Form, ICSSDisplayMainArea, ICSSMainTabChange
+    {
+        public static readonly List<string> Log = new List<string>();
+        public static bool Refuse;
+        public TabForm(MYOB.CSSInterface.FrameworkForm descriptor) { Text = (string)((TabDescriptor)descriptor).Parameters[0]; }
+        public int CollectionID { get; set; }
+        public SideBarGroups Register()
+        {
+            var groups = new SideBarGroups(Text);
+            groups.Add(Text + " tasks").Add("Do " + Text, 0, (s, e) => Log.Add("do " + Text));
+            groups.RefreshSideBarItem = new SideBarItem((s, e) => Log.Add("refresh " + Text));
+            groups.PrintSideBarItem = new SideBarItem((s, e) => Log.Add("print " + Text));
+            groups.RefreshEnabled = groups.PrintEnabled = true;
+            groups.Menus.Add(new CSSLocalMenu { Key = "mnuLocal" + Text, Text = "Local " + Text }).Add(new CSSLocalMenu { Key = "mnuLocalDo" + Text, Text = "Do " + Text });
+            groups.MenuCallback = (s, e) => Log.Add("menu " + e.Key);
+            return groups;
+        }
+        public void CloseForm(object sender, CSSCancelEventArgs e) { if (Refuse) e.Cancel = true; else if (e.CloseType == CSSCancelEventArgs.FormCloseType.MSIClose) Close(); }
+        public void TabLostFocus() => Log.Add("lost " + Text);
+        public void TabGainFocus() => Log.Add("gain " + Text);
+    }
+
+    public class TabDescriptor : Renladex.VPM.Client.UIHelperClasses.FrameworkForm
+    {
+        public TabDescriptor(string title) : base(typeof(TabForm).FullName, typeof(TabForm).Assembly.GetName().Name, false, title) { }
+    }
+
+    public class MainFormTests : TestBase
+    {
+        public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
+
+        [Fact]
+        public void TheMainWindowOpensWithTitleHomeTabMenusAndToolbar()
+        {
+            var main = Open();
+
+            Assert.Contains("John Smith", main.Text);
+            Assert.Equal(LocalSettings.ProductName, main.Text.Substring(0, LocalSettings.ProductName.Length));
+            Assert.Single(main.tabMain.TabPages.Cast<object>());
+            Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.TabPages[0].Controls[0]);
+            Assert.Equal(new[] { "mnuFile", "mnuView", "mnuMaintenance", "mnuFavourites", "mnuWindow", "mnuHelp" }, main.mnuMain.Commands.Cast<UICommand>().Select(c => c.Key).ToArray());
+            Assert.Contains(LocalSettings.VPMRSForms.GetString("Global.Contacts"), ToolbarLabels(main));
+        }
+
+        [Fact]
+        public void RegisteredFormsGetTabsWithTheirSideBarAndCloseFromTheTab()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            new TabDescriptor("B").Register();
+            Assert.Equal(new[] { "A", "B" }, TabTexts(main).Skip(1));
+            Assert.Contains("B TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
+
+            main.tabMain.SelectedTab = main.tabMain.TabPages[1];
+            Application.DoEvents();
+            Assert.Contains("lost B", TabForm.Log);
+            Assert.Contains("gain A", TabForm.Log);
+            Assert.Contains("A TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
+            Assert.DoesNotContain("B TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
+
+            TabForm.Refuse = true;
+            main.tabMain.CloseTab(main.tabMain.TabPages[1]);
+            Assert.Equal(new[] { "A", "B" }, TabTexts(main).Skip(1));
+
+            TabForm.Refuse = false;
+            main.tabMain.CloseTab(main.tabMain.TabPages[1]);
+            Application.DoEvents();
+            Assert.Equal(new[] { "B" }, TabTexts(main).Skip(1));
+
+            Command(main, "mnuWindow", "mnuCloseAll").PerformClick();
+            Assert.Empty(TabTexts(main));
+        }
+
+        [Fact]
+        public void WindowMenuListsTheTabsAndSelectsOne()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            new TabDescriptor("B").Register();
+            var window = Command(main, "mnuWindow");
+            Popup(window);
+            var entryA = window.Commands.Cast<UICommand>().Single(c => c.Text == "A");
+            entryA.PerformClick();
+            Assert.Equal("A", main.tabMain.SelectedTab.Text);
+        }
+
+        [Fact]
+        public void SideBarItemsButtonsKeysAndLocalMenusReachTheForm()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            new TabDescriptor("B").Register();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[1];
+            main.tabMain.SelectedTab = main.tabMain.TabPages[2];
+            Application.DoEvents();
+
+            var group = main.mainSideBar.TaskBar.Groups.Single(g => g.Text == "B TASKS");
+            Raise(main.mainSideBar.TaskBar, "ItemClick", new Janus.Windows.ExplorerBar.ItemEventArgs(group.Items[0]));
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.F5));
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.Control | Keys.P));
+            Command(main, "mnuLocalB", "mnuLocalDoB").PerformClick();
+            Assert.Equal(new[] { "do B", "refresh B", "print B", "menu mnuLocalDoB" }, TabForm.Log.Where(l => !l.StartsWith("lost") && !l.StartsWith("gain")));
+
+            Command(main, "mnuView", "mnuSideBarItems").PerformClick();
+            Assert.True(main.pnlExplorerBar.Closed);
+            Command(main, "mnuView", "mnuSideBarItems").PerformClick();
+            Assert.False(main.pnlExplorerBar.Closed);
+
+            group.Expanded = false;
+            Assert.False(UIHelperClass.RestoreIsGroupExpanded(group.Key));
+        }
+
+        [Fact]
+        public void ContactsOpenMenuOpensTheFindScreenOfThatType()
+        {
+            var main = Open();
+            MenuItem(main, "Global.Contacts", "DefaultView.FindEmployees").PerformClick();
+            var find = Assert.IsType<frmFind>(main.tabMain.SelectedTab.Controls[0]);
+            Assert.Equal(MYOB.Central.Common.Enums.eFindType.Employees, (MYOB.Central.Common.Enums.eFindType)find.GetType().GetProperty("FindType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(find));
+        }
+
+        [Fact]
+        public void FileNewClientOpensTheUniversalWizardForAClient()
+        {
+            var main = Open();
+            Form shown = null;
+            ThreadExceptionEventHandler ignore = (s, e) => { }; // the wizard's own pages (not this area) may fail to load under Mono
+            Application.ThreadException += ignore;
+            try
+            {
+                using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; f.Close(); return true; }))
+                    Command(main, "mnuFile", "mnuNew", "mnuNewClient").PerformClick();
+            }
+            finally { Application.ThreadException -= ignore; }
+            Assert.NotNull(shown);
+            Assert.Equal(modEnums.eDetailsFormType.eClientSummary, (modEnums.eDetailsFormType)typeof(frmWizard).GetField("wizType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown));
+        }
+
+        [Fact]
+        public void FileNewEmployeeIsRefusedAtTheLicensedMaximum()
+        {
+            var main = Open();
+            LocalSettings.MaxEmployees = WebServices.Core.GetNumberActiveEmployees(LocalSettings.ConnectionStringKey);
+            using (var dialogs = new Dialogs(f => f is frmWizard))
+            {
+                Command(main, "mnuFile", "mnuNew", "mnuNewEmployee").PerformClick();
+                Assert.Equal(LocalSettings.VPMRSForms.GetString("ExclamationTitle") + ": " + LocalSettings.VPMRSErrors.GetString("frmMain.AddNewEmployee.MaxEmployees.Message"), Assert.Single(dialogs.Messages));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmWizard);
+            }
+        }
+
+        [Fact]
+        public void ToolbarContactsButtonOpensTheClientFinder()
+        {
+            var main = Open();
+            ToolbarButton(main, "Global.Contacts").Controls.OfType<Button>().First().PerformClick();
+            Assert.IsType<frmFind>(main.tabMain.SelectedTab.Controls[0]);
+        }
+
+        [Fact]
+        public void RecentlyOpenedPagesListWhatWasOpenedAndReopenItThroughTheHost()
+        {
+            var main = Open();
+            var file = Command(main, "mnuFile");
+            Popup(file);
+            Assert.Equal(Janus.Windows.UI.InheritableBoolean.False, Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1").Enabled);
+
+            new RecentActivity().Add("Client1", "Harbour Holdings", MRUItemType.Client, 1, "");
+            Popup(file);
+            var recent = Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1");
+            Assert.Equal("&1 Client: Harbour Holdings", recent.Text);
+            Assert.NotEqual(Janus.Windows.UI.InheritableBoolean.False, recent.Enabled);
+            using (var dialogs = new Dialogs())
+            {
+                recent.PerformClick();
+                // the client form is a plug-in this program does not hold: the host's own message for that
+                Assert.Contains(dialogs.Messages, m => m.Contains("Renladex.VPM.Client.Client.frmClient cannot be found"));
+            }
+        }
+
+        [Fact]
+        public void LogOffShowsTheSignInAgainAndTheLicenceEndsTheProgram()
+        {
+            var main = Open();
+            bool signInShown = false;
+            using (var dialogs = new Dialogs(form =>
+            {
+                if (!(form is LoginForm login)) return false;
+                signInShown = true;
+                Dialogs.Find<TextBox>(login, t => !t.UseSystemPasswordChar && t.PasswordChar == '\0').Text = "jsmith";
+                Dialogs.Click(login, "OK");
+                return true;
+            }))
+            {
+                Command(main, "mnuFile", "mnuLogout").PerformClick();
+                Assert.True(signInShown);
+                Assert.Contains(dialogs.Messages, m => m.EndsWith(LocalSettings.VPMRSErrors.GetString("Licence.AE.NotLicenced")));
+            }
+            Assert.False(LocalSettings.LoggedIn);
+            Assert.Empty(TabTexts(main));
+        }
+
+        [Fact]
+        public void ExitAsksOnceAndEndsTheProgramOrCancelKeepsTheWindow()
+        {
+            var main = Open();
+            using (var dialogs = new Dialogs(null, DialogResult.Cancel))
+            {
+                main.Close();
+                Assert.Equal(new[] { LocalSettings.ProductName + ": Are you sure you want to exit?" }, dialogs.Messages);
+            }
+            Assert.True(main.Visible);
+
+            using (var dialogs = new Dialogs())
+            {
+                Command(main, "mnuFile", "mnuExit").PerformClick();
+                Assert.Single(dialogs.Messages);
+            }
+            Assert.False(main.Visible);
+            Assert.Empty(TabTexts(main));
+        }
+
+        [Fact]
+        public void OrganiseFavouritesReordersAndSaves()
+        {
+            var main = Open();
+            Popup(Command(main, "mnuFavourites"));
+            Assert.Equal(new[] { "Client List", "Client Contact Details" }, Command(main, "mnuFavourites", "mnuFavouritesReports").Commands.Cast<UICommand>().Select(c => c.Text));
+
+            List<string> listed = null;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmOrganiseFavourites organise)) return false;
+                var grid = Dialogs.Find<Janus.Windows.GridEX.GridEX>(organise, g => true);
+                listed = Enumerable.Range(0, grid.RowCount).Select(i => { grid.Row = i; return Convert.ToString(grid.GetValue("FavouriteName")); }).ToList();
+                grid.Row = 1;
+                var toolbar = Dialogs.Find<ToolBar>(organise, t => true);
+                Call(toolbar, "OnButtonClick", new ToolBarButtonClickEventArgs(toolbar.Buttons[0]));
+                Dialogs.Click(organise, "OK");
+                return true;
+            }))
+                Command(main, "mnuFavourites", "mnuFavouritesOrganise").PerformClick();
+
+            Assert.Equal(new[] { "Client List", "Client Contact Details" }, listed);
+            Assert.Equal(new[] { "Client Contact Details", "Client List" },
+                WebServices.Core.GetReportFavourites(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Title"]));
+        }
+
+        // ---- helpers ----
+
+        private static frmMain Open()
+        {
+            var main = Session.OpenMainForm("jsmith");
+            Application.DoEvents();
+            return main;
+        }
+
+        private static void Popup(UICommand command) => command.GetType().GetMethod("RaisePopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
+
+        private static List<string> TabTexts(frmMain main) => main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>().Select(p => p.Text).ToList();
+
+        private static UICommand Command(frmMain main, params string[] path)
+        {
+            var command = main.mnuMain.Commands[path[0]];
+            foreach (var key in path.Skip(1)) command = command.Commands[key];
+            Assert.NotNull(command);
+            return command;
+        }
+
+        private static IEnumerable<DropdownButton> ToolbarButtons(frmMain main) => main.toolBar.Controls.OfType<DropdownButton>();
+        private static List<string> ToolbarLabels(frmMain main) => ToolbarButtons(main).Select(b => b.Label).ToList();
+        private static DropdownButton ToolbarButton(frmMain main, string labelKey) => ToolbarButtons(main).Single(b => b.Label == LocalSettings.VPMRSForms.GetString(labelKey));
+
+        /// <summary>The drop-down entry of a toolbar button whose tag is the resource text of <paramref name="textKey"/>.</summary>
+        private static Clickable MenuItem(frmMain main, string buttonLabelKey, string textKey)
+        {
+            var text = LocalSettings.VPMRSForms.GetString(textKey);
+            var item = Items(ToolbarButton(main, buttonLabelKey).DropdownMenu).OfType<KryptonContextMenuItem>().First(i => Equals(i.Tag, text));
+            return new Clickable(item);
+        }
+
+        private static IEnumerable<object> Items(object owner)
+        {
+            var collection = owner.GetType().GetProperty("Items")?.GetValue(owner);
+            var items = collection?.GetType().GetField("items", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(collection) as IEnumerable;
+            if (items == null) yield break;
+            foreach (var item in items)
+            {
+                yield return item;
+                foreach (var inner in Items(item)) yield return inner;
+            }
+        }
+
+        private class Clickable
+        {
+            private readonly object _item;
+            public Clickable(object item) { _item = item; }
+            public void PerformClick() => Raise(_item, "Click", EventArgs.Empty);
+        }
+
+        private static void Raise(object target, string eventName, EventArgs args)
+        {
+            var field = target.GetType().GetField(eventName, BindingFlags.Instance | BindingFlags.NonPublic);
+            ((Delegate)field.GetValue(target))?.DynamicInvoke(target, args);
+        }
+
+        private static object Call(object target, string method, params object[] args) =>
+            target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null) is MethodInfo m
+                ? m.Invoke(target, args)
+                : target.GetType().BaseType.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
+    }
+}
