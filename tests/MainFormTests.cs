@@ -50,6 +50,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     {
         public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
 
+        public override void Dispose()
+        {
+            // Application.Exit (exit, log off) leaves a quit message for a loop this host never runs: a short modal loop takes it
+            using (var drain = new Form { ShowInTaskbar = false, Size = new System.Drawing.Size(1, 1) })
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => drain.Close();
+                timer.Start();
+                drain.ShowDialog();
+            }
+            base.Dispose();
+        }
+
         [Fact]
         public void TheMainWindowOpensWithTitleHomeTabMenusAndToolbar()
         {
