@@ -284,6 +284,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
         private static frmMain Open()
         {
+            MainApplication.ProcessParametersOnNextLogin = false; // a start run earlier in this host leaves it set for the test host's own arguments
             var main = Session.OpenMainForm("jsmith");
             Application.DoEvents();
             return main;
