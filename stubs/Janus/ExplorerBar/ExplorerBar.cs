@@ -146,7 +146,7 @@ namespace Janus.Windows.ExplorerBar
                 foreach (var item in g.Items)
                 {
                     if (!item.Visible) continue;
-                    var link = new LinkLabel { Text = item.Text, AutoSize = false, Width = width - 12 * item.Indent, Height = 20, Enabled = item.Enabled && g.Enabled, Margin = new Padding(8 + 12 * item.Indent, 1, 0, 1), Image = item.Image, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft };
+                    var link = new LinkLabel { Text = item.Text, AutoSize = false, Width = width - item.Indent, Height = 20, Enabled = item.Enabled && g.Enabled, Margin = new Padding(8 + item.Indent, 1, 0, 1), Image = item.Image, ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft };
                     if (item.Image != null) link.Padding = new Padding(item.Image.Width + 2, 0, 0, 0);
                     var it = item;
                     link.LinkClicked += (s, e) => ItemClick?.Invoke(this, new ItemEventArgs(it));
