@@ -71,6 +71,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					objLocalCmd.Tag = objRecentActivity[objRecentActivity.Count - iLoop].Key;
 					objLocalCmd.Text = "&" + Conversions.ToString(iLoop) + " " + objRecentActivity[objRecentActivity.Count - iLoop].Description;
 					objLocalCmd.Visible = Janus.Windows.UI.InheritableBoolean.True;
+					objLocalCmd.Enabled = Janus.Windows.UI.InheritableBoolean.True;
 				}
 			} else {
 				objCmd = objCmd.Commands["mnuRecent1"];
@@ -186,6 +187,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					colSideBarGroups.Form.Parent = aTab;
 					colSideBarGroups.Form.Dock = System.Windows.Forms.DockStyle.Fill;
 					colSideBarGroups.Form.FormClosing += this.ChildFormClosing;
+					colSideBarGroups.Form.Visible = true;
 					aTab.Selected = true;
 
 					RegisterChildForm(colSideBarGroups);
