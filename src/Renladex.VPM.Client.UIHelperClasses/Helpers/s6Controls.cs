@@ -133,6 +133,8 @@ namespace Renladex.VPM.Client.UIHelperClasses
         {
             Items = new s6ComboItems(this);
             DropDownStyle = ComboBoxStyle.DropDownList;
+            // each combo keeps its own position, even when two are bound to the same table (partner and manager lists)
+            BindingContext = new BindingContext();
         }
 
         /// <summary>An item added with a text and a value.</summary>
@@ -165,6 +167,13 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         public new s6ComboItems Items { get; }
 
+        /// <summary>The height of an item; 0 (as the designer sets it) leaves the font's height.</summary>
+        public new int ItemHeight
+        {
+            get => base.ItemHeight;
+            set { if (value > 0) base.ItemHeight = value; }
+        }
+
         public Janus.Windows.EditControls.ComboStyle ComboStyle
         {
             get => DropDownStyle == ComboBoxStyle.DropDownList ? Janus.Windows.EditControls.ComboStyle.DropDownList : Janus.Windows.EditControls.ComboStyle.Combo;
@@ -178,7 +187,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         public new object SelectedValue
         {
-            get => DataSource == null ? (SelectedItem as ComboItem)?.Value : base.SelectedValue;
+            get => DataSource == null ? (SelectedItem is ComboItem c ? c.Value : SelectedItem) : base.SelectedValue;
             set
             {
                 if (DataSource != null)
@@ -188,7 +197,8 @@ namespace Renladex.VPM.Client.UIHelperClasses
                 }
                 for (int i = 0; i < Items.Count; i++)
                 {
-                    if (Items[i] is ComboItem item && Equals(Convert.ToString(item.Value), Convert.ToString(value)))
+                    // an item added as plain text is its own value
+                    if (Equals(Convert.ToString(Items[i] is ComboItem item ? item.Value : Items[i]), Convert.ToString(value)))
                     {
                         SelectedIndex = i;
                         return;

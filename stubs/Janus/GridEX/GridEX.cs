@@ -555,11 +555,14 @@ namespace Janus.Windows.GridEX
             return TypeDescriptor.GetProperties(item).Find(name, true);
         }
 
+        // A selector column without a field of its own in the bound item holds the row's check.
+        bool HasField(RowEntry e, GridEXColumn col) => col.Bound && Property(e.Item, string.IsNullOrEmpty(col.DataMember) ? col.Key : col.DataMember) != null;
+
         internal object GetCellValue(RowEntry e, GridEXColumn col)
         {
             if (col == null) return null;
             if (e.Type == RowType.FilterRow) return savedFilter.TryGetValue(col.Key, out var f) ? f : null;
-            if (col.ActAsSelector && !col.Bound) return IsChecked(e);
+            if (col.ActAsSelector && !HasField(e, col)) return IsChecked(e);
             if (e.Cells.TryGetValue(col.Key, out var data) && data.HasValue) return data.Value;
             if (!col.Bound) return null;
             var p = Property(e.Item, string.IsNullOrEmpty(col.DataMember) ? col.Key : col.DataMember);
@@ -583,7 +586,7 @@ namespace Janus.Windows.GridEX
                 if (e.View != null) { int i = IndexOfColumn(col); if (i >= 0) { filling = true; e.View.Cells[i].Value = value; filling = false; } }
                 return;
             }
-            if (col.ActAsSelector && !col.Bound) { SetChecked(e, ToBool(value)); return; }
+            if (col.ActAsSelector && !HasField(e, col)) { SetChecked(e, ToBool(value)); return; }
             var p = col.Bound ? Property(e.Item, string.IsNullOrEmpty(col.DataMember) ? col.Key : col.DataMember) : null;
             if (p != null && !p.IsReadOnly)
             {
@@ -983,7 +986,14 @@ namespace Janus.Windows.GridEX
                 ShowRows();
                 return;
             }
-            if (col.ActAsSelector) { SetChecked(entry, !IsChecked(entry)); return; }
+            if (col.ActAsSelector)
+            {
+                // the user's tick is also a change of the selector cell's value
+                SetChecked(entry, !IsChecked(entry));
+                CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
+                CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+                return;
+            }
             if (col.EditType == EditType.NoEdit || entry.Type == RowType.Record && (allowEdit == InheritableBoolean.False || !rootTable.AllowEdit)) return;
             ApplyUserValue(entry, col, !ToBool(GetCellValue(entry, col)));
         }

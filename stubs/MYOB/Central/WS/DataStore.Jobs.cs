@@ -22,6 +22,7 @@ namespace MYOB.Central.WS
             AddTable(ds, "AssignmentTemplates", "+AssignTemplateId:int", "AID:int", "NameAs", "CodeAs", "AssignmentTypeId:int",
                 "External:bool", "CompanyId:int", "OfficeId:int", "DepartmentId:int", "CentreId:int", "NominalId:int",
                 "ManagerId:int", "PartnerId:int");
+            AddTable(ds, "TimeProcessingCategoryTypes", "+TimeProcessingCategoryTypeId:int", "Description");
             AddTable(ds, "StageTemplates", "+StageTemplateId:int", "AssignTemplateId:int", "Step:int", "StageDescription",
                 "TotalBudgetedTime:decimal", "MaxProjEndDate:date", "MilestoneDescription");
 

@@ -39,9 +39,17 @@ namespace MYOB.Central.WS.WebServices
         }
 
         /// <summary>The assignment templates, their groups and the assignment types, from the job data.</summary>
-        public static DataSet WzdRetrieveAssign(string connKey) =>
-            Set(Copy("ASSIGNMENT_TEMPLATE_GROUP", "ASSIGNMENT_TEMPLATE_GROUP"), Copy("ASSIGNMENT_TEMPLATE_GROUP_TYPES", "ASSIGNMENT_TEMPLATE_GROUP_TYPES"),
-                Copy("ASSIGNMENT_TEMPLATES", "ASSIGNMENT_TEMPLATES"), Copy("ASSIGNMENT_TYPES", "ASSIGNMENT_TYPES"));
+        /// The group list offers AID 0, "(none)", first.
+        public static DataSet WzdRetrieveAssign(string connKey)
+        {
+            var groupTypes = Copy("AssignmentTemplateGroups", "ASSIGNMENT_TEMPLATE_GROUP_TYPES");
+            var none = groupTypes.NewRow();
+            none["AID"] = 0;
+            none["Name"] = "(none)";
+            groupTypes.Rows.InsertAt(none, 0);
+            return Set(Copy("AssignmentTemplateGroups", "ASSIGNMENT_TEMPLATE_GROUP"), groupTypes,
+                Copy("AssignmentTemplates", "ASSIGNMENT_TEMPLATES"), Copy("AssignmentTypes", "ASSIGNMENT_TYPES"));
+        }
 
         /// <summary>The time-processing categories, from the job data.</summary>
         public static DataSet WzdRetrieveTimeProcCatTypes(string connKey) => Set(Copy("TimeProcessingCategoryTypes", "Table"));
