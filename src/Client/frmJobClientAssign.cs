@@ -712,7 +712,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                 if (LocalSettings.IsAOMode)
                 {
-                    iMaxDisplayYear = 2025;
+                    iMaxDisplayYear = iLastValidYear + YearMargin;
                 }
                 else
                 {

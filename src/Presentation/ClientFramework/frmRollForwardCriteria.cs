@@ -55,7 +55,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			if (LocalSettings.IsAOMode)
 			{
 				int iMinYear = Conversions.ToInteger(string.Concat("", DateTime.Now.Year));
-				int iMaxYear = 2025;
+				int iMaxYear = iMinYear + 4;
 				for (int iYearIndex = iMinYear; iYearIndex <= iMaxYear; iYearIndex++)
 				{
 					cboJobName.Items.Add(string.Concat("", iYearIndex));

@@ -377,7 +377,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			resultOK = MessageBox.Show(string.Format(LocalSettings.VPMRSForms.GetString("frmRollForwardJobsWizard.CancelButton.ConfirmCancel.Message"), System.Environment.NewLine), LocalSettings.VPMRSForms.GetString("frmRollForwardJobsWizard.CancelButton.ConfirmCancel.Caption"), MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 			if (resultOK == DialogResult.Yes)
 			{
-				this.CloseAll();
+				this.CloseAll(false);
 			}
         }
 
@@ -453,7 +453,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.StartRollForwardJobs();
         }
 
-		protected void CloseAll()
+		protected void CloseAll(bool rolledForward = true)
 		{
 			Hide();
 
@@ -467,7 +467,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 			//Send the status of the save
 			var CSSEventHandler = CSSFormEventHandler.Instance;
-			CSSEventHandler.FrameWorkEvent(FormQualifiedName, JobsRolledForwardEventName, null);
+			if (rolledForward) CSSEventHandler.FrameWorkEvent(FormQualifiedName, JobsRolledForwardEventName, null);
 
 			Close();
 		}
@@ -511,15 +511,15 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					xml_writer.WriteStartElement(RETAINED_ITEM_TEXT);
 
 					xml_writer.WriteStartElement(ASSIGNED_TO_TAG);
-					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(ASSIGNED_TO_TEXT)) ? YES_TEXT : NO_TEXT));
+					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(LocalSettings.VPMRSForms.GetString("frmRollForwardCriteria.AssignedToCheckBox.Text"))) ? YES_TEXT : NO_TEXT));
 					xml_writer.WriteEndElement();
 
 					xml_writer.WriteStartElement(BUDGET_TEXT);
-					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(BUDGET_TEXT)) ? YES_TEXT : NO_TEXT));
+					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(LocalSettings.VPMRSForms.GetString("frmRollForwardCriteria.BudgetCheckBox.Text"))) ? YES_TEXT : NO_TEXT));
 					xml_writer.WriteEndElement();
 
 					xml_writer.WriteStartElement(NOTES_TEXT);
-					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(NOTES_TEXT)) ? YES_TEXT : NO_TEXT));
+					xml_writer.WriteString((string)(Conversions.ToBoolean(JobsCriteria.SelectedOtherFieldNames.Contains(LocalSettings.VPMRSForms.GetString("frmRollForwardCriteria.NotesCheckBox.Text"))) ? YES_TEXT : NO_TEXT));
 					xml_writer.WriteEndElement();
 
 
@@ -527,7 +527,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
 
 					xml_writer.WriteStartElement(INCREMENT_TEXT);
-					if (JobsCriteria.TargetDateUnit.StartsWith("Week"))
+					if (JobsCriteria.TargetDateUnit.StartsWith(LocalSettings.VPMRSForms.GetString("frmRollForwardCriteria.TargetDateUnit.Week.Text")))
 					{
 						xml_writer.WriteStartElement(WEEKS_TEXT);
 						xml_writer.WriteString(JobsCriteria.TargetDateDelta.ToString());
@@ -682,7 +682,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				this.Cursor = Cursors.Default;
 
 
-                if (f != RollForwardStatus.Duplicates)
+                if (f == RollForwardStatus.Success)
                 {
 					int NumberOfJobs = Math.Max(0, (FormDescriptor.JobIdList.Count - DuplicatesFound));
 

@@ -27,6 +27,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
             this.Load += new System.EventHandler(frmRollForwardConfirmation_Load);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmRollForwardConfirmation_FormClosing);
             InitializeComponent();
+            // Attach to event that is fired when the criteria for roll forward is updated (the wizard fires it before this page is first shown)
+            MYOB.CSSInterface.CSSFormEventHandler.Instance.AddHandle("frmRollForwardConfirmation", "RollForwardJobsCriteriaUpdated", new EventHandler(RollForwardJobsCriteriaUpdated));
         }
 
         #region " Windows Form Designer generated code "
@@ -220,9 +222,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             if (!this.DesignMode)
             {
-                // Attach to event that is fired when the criteria for roll forward is updated
-                MYOB.CSSInterface.CSSFormEventHandler.Instance.AddHandle("frmRollForwardConfirmation", "RollForwardJobsCriteriaUpdated", new EventHandler(RollForwardJobsCriteriaUpdated));
-
                 FormatScreen();
             }
         }

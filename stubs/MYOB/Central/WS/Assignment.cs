@@ -29,11 +29,11 @@ namespace MYOB.Central.WS.WebServices
                 var client = Row("Clients", "ClientId", a["ClientId"]);
                 info.Rows.Add(a["AssignmentId"], a["ClientId"], a["Code"], a["Name"],
                     Lookup("AssignmentTypes", "AssignmentTypeId", a["AssignmentTypeId"], "AssignmentDescription"),
-                    Val(client, "Name"), Val(client, "ClientCode"),
-                    Lookup("Offices", "OfficeID", a["OfficeId"], "OfficeName"),
-                    Lookup("Departments", "DepartmentID", a["DepartmentId"], "DepartmentName"),
-                    Lookup("Companies", "CompanyID", a["CompanyId"], "CompanyName"),
-                    Lookup("Centres", "CentreID", a["CentreId"], "CentreName"), a["AssignmentStatusId"]);
+                    ClientName(client), Val(client, "Code"),
+                    Lookup("Offices", "OfficeId", a["OfficeId"], "OfficeName"),
+                    Lookup("Departments", "DepartmentId", a["DepartmentId"], "DepartmentName"),
+                    Lookup("Companies", "CompanyId", a["CompanyId"], "CompanyName"),
+                    Lookup("Centres", "CentreId", a["CentreId"], "CentreName"), a["AssignmentStatusId"]);
             }
             ds.Tables.Add(JobTable("Jobs", Rows("AssignmentSchedules", "AssignmentId = " + assignmentId, "EndDate")));
             return ds;
@@ -98,7 +98,7 @@ namespace MYOB.Central.WS.WebServices
             foreach (var c in new[] { "NameRight", "CodeRight", "ClientName" }) details.Columns.Add(c);
             foreach (var c in new[] { "AssignTemplateId", "CompanyId", "DepartmentId", "OfficeId", "ManagerId", "PartnerId", "CentreId", "NominalId" })
                 details.Columns.Add(c, typeof(int));
-            var d = details.Rows.Add(a["Name"], a["Code"], Lookup("Clients", "ClientId", a["ClientId"], "Name"), a["AssignTemplateId"]);
+            var d = details.Rows.Add(a["Name"], a["Code"], ClientName(Row("Clients", "ClientId", a["ClientId"])), a["AssignTemplateId"]);
             foreach (var c in new[] { "CompanyId", "DepartmentId", "OfficeId", "ManagerId", "PartnerId", "CentreId", "NominalId" })
                 d[c] = Val(job, c) != DBNull.Value ? job[c] : a[c];
             ds.Tables.Add(StageTable("StageDetails", job == null ? new DataRow[0] : Rows("ScheduleStages", "AssignmentScheduleId = " + assignmentScheduleId, "Step")));
@@ -229,7 +229,7 @@ namespace MYOB.Central.WS.WebServices
                     if (duplicate)
                     {
                         var client = Row("Clients", "ClientId", a["ClientId"]);
-                        duplicates.Rows.Add(job["AssignmentScheduleId"], newName, Val(client, "ClientCode"), Val(client, "Name") + "/" + a["Name"]);
+                        duplicates.Rows.Add(job["AssignmentScheduleId"], newName, Val(client, "Code"), ClientName(client) + "/" + a["Name"]);
                     }
                     if (action == CheckNameAction || (duplicate && action == PartialRollForwardAction)) continue;
                     var copy = RollForward(job, newName, spec);
@@ -277,6 +277,9 @@ namespace MYOB.Central.WS.WebServices
         }
 
         // ---- helpers
+
+        /// <summary>A client's name: the name of its contact.</summary>
+        private static string ClientName(DataRow client) => client == null ? null : Db.ContactName(Int(client["ContactId"]));
 
         /// <summary>The template of the new assignment a JobDetails element belongs to (Stationed/@JobAssignTemplate).</summary>
         private static int JobTemplate(XmlElement jobDetails) => Int(jobDetails["Stationed"]?.GetAttribute("JobAssignTemplate"), -1);

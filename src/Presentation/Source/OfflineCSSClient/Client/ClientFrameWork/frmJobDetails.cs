@@ -90,7 +90,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 int max;
                 if(LocalSettings.IsAOMode)
                 {
-                    max = 2025;
+                    max = i + 4;
                 }
                 else
                 {
@@ -161,7 +161,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 int max;
                 if(LocalSettings.IsAOMode)
                 {
-                    max = 2025;
+                    max = i + 4;
                 }
                 else
                 {
@@ -867,8 +867,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 case modEnums.JobMode.AssignModePriorSave:
                 case modEnums.JobMode.AssignModeBeforeSave:
                     dr["Description"] =cboJobName.Text;
-                    dr["StartDate"] = Conversions.ToDate("01/01/" + Strings.Format(DateAndTime.Now.Year,"") );
-                    dr["EndDate"] =Conversions.ToDate("31/12/" + Strings.Format(DateAndTime.Now.Year,"") );
+                    dr["StartDate"] = new DateTime(DateAndTime.Now.Year, 1, 1);
+                    dr["EndDate"] =new DateTime(DateAndTime.Now.Year, 12, 31);
                     break;
                 case modEnums.JobMode.AssignModeAfterSave:
                 default:
@@ -883,8 +883,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     else
                     {
                         dr["Description"] =cboJobName.Text;
-                        dr["StartDate"] = Conversions.ToDate("01/01/" + Strings.Format(DateAndTime.Now.Year,"") );
-                        dr["EndDate"] = Conversions.ToDate("31/12/" + Strings.Format(DateAndTime.Now.Year,"") );
+                        dr["StartDate"] = new DateTime(DateAndTime.Now.Year, 1, 1);
+                        dr["EndDate"] = new DateTime(DateAndTime.Now.Year, 12, 31);
                     }
                     break;
             }
