@@ -636,7 +636,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				}
 				else
 				{
-					utWizard.SelectedIndex = 0;	// when user cancelled the action after gettong prompted for duplicated names
+					Invoke((Action)(() => utWizard.SelectedIndex = 0));	// when user cancelled the action after gettong prompted for duplicated names
 					e.Result = RollForwardStatus.Duplicates;
 				}
 			}
