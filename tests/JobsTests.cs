@@ -77,6 +77,22 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void TheAssignTemplateWizardShowsThePlugInStepsAndSavesThemOnFinish()
+        {
+            JobsTemplateStep.Saved = 0;
+            RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w =>
+            {
+                var tabs = Find<UITab>(w);
+                Assert.Equal(1, tabs.TabPages.Count);
+                Assert.Equal("Schedules", tabs.TabPages[0].Text);
+                Assert.Contains("Roll schedules", w.lblTitle.Text);
+                Dialogs.Click(w, "Finish");
+            });
+            Assert.Equal(1, JobsTemplateStep.Saved);
+            Assert.Equal(1, JobsTemplateStep.ClientId);
+        }
+
+        [Fact]
         public void RollingForwardByOneMonthKeepsMonthEndsAndOnlyTheTickedFields()
         {
             var announced = 0;
@@ -220,5 +236,26 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             DataStore.Table("Assignments").Select("ClientId = " + clientId)
                 .SelectMany(a => DataStore.Table("AssignmentSchedules").Select("AssignmentId = " + a["AssignmentId"]).Select(j => (code: (string)a["Code"], job: j)))
                 .ToLookup(x => x.code, x => x.job);
+    }
+
+    /// <summary>A plug-in step of the assign-template wizard: installed as plug-ins are, by being a public class in an
+    /// assembly of the program's folder.</summary>
+    public class JobsTemplateStep : Form, ICSSCreationWizardStep
+    {
+        public static int Saved, ClientId;
+        private PropertyBag _bag;
+        public WizardArea Area => WizardArea.AssignTemplateWizard;
+        public void WizardProperties(PropertyBag properties) => _bag = properties;
+        public bool HasSecurityAccess() => true;
+        public string TabTitle => "Schedules";
+        public string Title => "Roll schedules";
+        public string SubTitle => "Choose the schedules.";
+        public int Position => 1;
+        public bool CanProceed() => true;
+        public void RefreshAppletData() { }
+        public bool ValidateStep() => true;
+        public void Save() { Saved++; ClientId = _bag.ClientId; }
+        public void Cancelled() { }
+        public WizardButtons EnabledButtons() => WizardButtons.Finish | WizardButtons.Cancel;
     }
 }
