@@ -210,13 +210,6 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         /// <summary>The text of the selected item ("" when none).</summary>
         public new string SelectedText => SelectedIndex < 0 ? "" : GetItemText(SelectedItem);
-
-        /// <summary>0 (as the designer writes it) keeps the font's height.</summary>
-        public new int ItemHeight
-        {
-            get => base.ItemHeight;
-            set { if (value > 0) base.ItemHeight = value; }
-        }
     }
 
     public class s6SmallFlatCombo : s6MediumFlatCombo
