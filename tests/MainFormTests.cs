@@ -72,7 +72,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal(LocalSettings.ProductName, main.Text.Substring(0, LocalSettings.ProductName.Length));
             Assert.Single(main.tabMain.TabPages.Cast<object>());
             Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.TabPages[0].Controls[0]);
-            Assert.Equal(new[] { "mnuFile", "mnuView", "mnuMaintenance", "mnuFavourites", "mnuWindow", "mnuHelp" }, main.mnuMain.Commands.Cast<UICommand>().Select(c => c.Key).ToArray());
+            // mnuBudgets is the menu of the plug-in that HostTests supplies in this assembly
+            Assert.Equal(new[] { "mnuFile", "mnuView", "mnuMaintenance", "mnuFavourites", "mnuWindow", "mnuHelp" }, main.mnuMain.Commands.Cast<UICommand>().Select(c => c.Key).Where(k => k != "mnuBudgets").ToArray());
             Assert.Contains(LocalSettings.VPMRSForms.GetString("Global.Contacts"), ToolbarLabels(main));
         }
 
@@ -204,12 +205,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var recent = Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1");
             Assert.Equal("&1 Client: Harbour Holdings", recent.Text);
             Assert.NotEqual(Janus.Windows.UI.InheritableBoolean.False, recent.Enabled);
-            using (var dialogs = new Dialogs())
-            {
-                recent.PerformClick();
-                // the client form is a plug-in this program does not hold: the host's own message for that
-                Assert.Contains(dialogs.Messages, m => m.Contains("Renladex.VPM.Client.Client.frmClient cannot be found"));
-            }
+            recent.PerformClick();
+            // the host opens the client's form: the plug-in frmClient that HostTests supplies in this assembly
+            Assert.Contains(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.Cast<Control>().Any(c => c.GetType().Name == "frmClient"));
         }
 
         [Fact]
