@@ -51,6 +51,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             {
                 case eFindType.FindClient:
                 case eFindType.FindContact:
+                case eFindType.FindSupplier:
                 case eFindType.FindClientOrEmployee:
                 case eFindType.FindAssignmentByEmployee:
                 case eFindType.FindAssignment:
@@ -1051,7 +1052,17 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     break;
 
                 case eFindType.FindContact:
-
+                case eFindType.FindSupplier:
+                    foreach (string key in new[] { "ID", "ClientId", "ClientSupplierType", "Code", "Name", "Email", "MailingName", "CopyName", "Closed" })
+                    {
+                        colGroup = table.Columns.Add(key);
+                        colGroup.DataMember = key;
+                        colGroup.Caption = res.GetString("Global." + key);
+                        colGroup.EditType = Janus.Windows.GridEX.EditType.NoEdit;
+                        colGroup.Visible = key == "Code" || key == "Name" || key == "Email";
+                        colGroup.ShowInFieldChooser = !key.EndsWith("Id") && key != "ID" && key != "ClientSupplierType";
+                    }
+                    table.Columns["Email"].CellStyle = GridEX1.FormatStyles["Hyperlink"];
                     break;
 
                 case eFindType.FindEmployee:

@@ -321,7 +321,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							else
 								ds = Find.Search(LocalSettings.ConnectionStringKey, _FindType, searchString.Trim(), LocalSettings.EmployeeID);
 						break;
-					case Enums.eFindType.ClientPersonalCodes:
 					case Enums.eFindType.ClientPersonalNames:
 						{
 							//Get Inactive

@@ -51,9 +51,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					this.Text = this.Text + " " + LocalSettings.VPMRSForms.GetString("frmFind.Text.Contacts");
 					break;
 
-				case eFindType.Clients:
-					this.Text = this.Text + " " + LocalSettings.VPMRSForms.GetString("Global.Clients");
-					break;
 				case eFindType.ExternalConsultants:
 				case eFindType.InternalConsultants:
 					chkIncludeInactive.Visible = true;
@@ -371,7 +368,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					case eFindType.Suppliers:
 						_pb = shelper.AppendPlugInTabItems(sg, AvailableArea.Supplier, RefreshPropertyBagDelegate);
 						break;
-					case eFindType.Clients:
 					case eFindType.Partners:
 					case eFindType.Offices:
 					case eFindType.Departments:
@@ -411,7 +407,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			switch (_FindType)
 			{
 			    case eFindType.Prospects:
-			    case eFindType.Clients:
 			    case eFindType.Contacts:
                 case eFindType.Suppliers:
 					if (UIHelperClasses.Security.SecForm("[Client] [Open List]"))
@@ -444,7 +439,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			switch (_FindType)
 			{
 			    case eFindType.Prospects:
-			    case eFindType.Clients:
 			    case eFindType.Contacts:
 			    case eFindType.Suppliers:
 					if (UIHelperClasses.Security.SecForm("[Client] [Save List]"))

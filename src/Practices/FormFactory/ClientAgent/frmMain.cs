@@ -185,6 +185,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					colSideBarGroups.Form.TopLevel = false;
 					colSideBarGroups.Form.Parent = aTab;
 					colSideBarGroups.Form.Dock = System.Windows.Forms.DockStyle.Fill;
+					colSideBarGroups.Form.Show();
 					colSideBarGroups.Form.FormClosing += this.ChildFormClosing;
 					aTab.Selected = true;
 

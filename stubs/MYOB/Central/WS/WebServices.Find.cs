@@ -136,7 +136,7 @@ namespace MYOB.Central.WS.WebServices
                 case "FindContact": case "FindStandardContact": case "Contact": case "Contacts": case "ClientPersonalNames":
                 case "ClientPersonalCodes": case "Touch":
                     return Set(Searches.Contacts(text, inactive, 0, true));
-                case "FindAssignment": case "FindClientAssignment": case "Assignment": case "Assignments": case "Task":
+                case "FindAssignment": case "FindClientAssignment": case "Assignment": case "Assignments": case "Task": case "AttachToTask":
                 case "FindAssignmentByEmployee":
                     return Set(Assignments(text, employeeId, options, type.ToString() == "FindAssignmentByEmployee"));
                 case "FindOffice": case "Offices": case "Office":
