@@ -1,0 +1,118 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Janus.Windows.GridEX;
+using MYOB.Central.Common.Enums;
+using MYOB.Central.WS;
+using MYOB.CSSInterface;
+using Renladex.VPM.Client.UIHelperClasses;
+using Xunit;
+using Find = Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork.Find;
+
+namespace Renladex.VPM.Client.ClientFrameWork.Tests
+{
+    public class FindTests : TestBase
+    {
+        [Fact]
+        public void AClientSearchByPartOfANameReturnsThoseClientsOnly()
+        {
+            var find = OpenTab(eFindType.Clients);
+
+            Search(find, "rown", anyPart: true);
+
+            Assert.Equal(new[] { "BROW01", "BROW02" }, Rows(find).Select(r => (string)r["Code"]).OrderBy(c => c));
+            Assert.Contains("2", Control<Label>(find, "lblResultCount").Text);
+        }
+
+        [Theory]
+        [InlineData(eFindType.FindStandardContact, "Name")]
+        [InlineData(eFindType.FindSupplier, "Code")]
+        [InlineData(eFindType.FindEmployee, "Code")]
+        [InlineData(eFindType.FindClientAssignment, "Code")]
+        public void EachTypeTheMainWindowOpensFillsItsColumns(eFindType type, string key)
+        {
+            var find = OpenTab(type);
+
+            Search(find, "", anyPart: true);
+
+            var grid = Grid(find);
+            var table = Rows(find).First().Table;
+            Assert.NotEmpty(Rows(find));
+            foreach (GridEXColumn column in grid.RootTable.Columns)
+                if (!column.ActAsSelector && !string.IsNullOrEmpty(column.DataMember) && column.Bound) Assert.True(table.Columns.Contains(column.DataMember), type + " lacks " + column.DataMember);
+            Assert.True(grid.RootTable.Columns[key].Visible);
+            Assert.All(Rows(find), r => Assert.NotEqual("", r[grid.RootTable.Columns[key].DataMember].ToString()));
+        }
+
+        [Fact]
+        public void AModalPickReturnsTheChosenId()
+        {
+            Main = Session.OpenMainForm("jsmith");
+            PropertyBag bag;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmFind find)) return false;
+                Search(find, "Acme", anyPart: false);
+                Control<Button>(find, "btnOK").PerformClick();
+                return true;
+            }))
+                bag = LocalSettings.Host.RegisterModalForm(new Find(eFindType.Clients));
+
+            Assert.Equal(1, Convert.ToInt32(bag["Id"]));
+            Assert.Equal("ACME01", bag["Code"]);
+        }
+
+        [Fact]
+        public void RemoveTickedLeavesTheOthers()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            var ticked = Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW01");
+            ticked.IsChecked = true;
+
+            Session.Call(find, "OnRemovedTickedItemsFromListClicked", find, null);
+
+            Assert.Equal(new[] { "BROW02" }, Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        // ---- helpers
+
+        private frmMain Main;
+
+        public override void Dispose()
+        {
+            using (new Dialogs()) base.Dispose();
+        }
+
+        private frmFind OpenTab(eFindType type)
+        {
+            Main = Session.OpenMainForm("jsmith");
+            new Find(type).Register(0, false);
+            Application.DoEvents();
+            return FindIn(Main.tabMain.SelectedTab);
+        }
+
+        private static frmFind FindIn(Control c) =>
+            c as frmFind ?? c.Controls.Cast<Control>().Select(FindIn).FirstOrDefault(f => f != null);
+
+        private static void Search(frmFind find, string text, bool anyPart)
+        {
+            Control<CheckBox>(find, "chkSearchAnyPart").Checked = anyPart;
+            Control<CheckBox>(find, "chkHide").Checked = false;
+            Control<Control>(find, "txtSearchFor").Text = text;
+            Control<Button>(find, "btnGo").PerformClick();
+        }
+
+        private static T Control<T>(Form form, string name) where T : Control =>
+            (T)form.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+
+        private static GridEX Grid(Form form) => Control<GridEX>(form, "GridEX1");
+
+        private static DataRow[] Rows(frmFind find) =>
+            Grid(find).GetRows().Select(r => ((DataRowView)r.DataRow).Row).ToArray();
+
+
+    }
+}
