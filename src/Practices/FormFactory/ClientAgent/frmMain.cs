@@ -186,7 +186,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					colSideBarGroups.Form.TopLevel = false;
 					colSideBarGroups.Form.Parent = aTab;
 					colSideBarGroups.Form.Dock = System.Windows.Forms.DockStyle.Fill;
-					colSideBarGroups.Form.Show();
 					colSideBarGroups.Form.FormClosing += this.ChildFormClosing;
 					colSideBarGroups.Form.Visible = true;
 					aTab.Selected = true;
