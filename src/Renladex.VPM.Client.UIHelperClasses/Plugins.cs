@@ -62,8 +62,7 @@ namespace Renladex.VPM.Client.UIHelperClasses.Plugins
     /// The plug-in registry: every public, concrete class in the assemblies of the program's folder (the program
     /// included) that implements an interface or derives from a class of the framework's plug-in namespaces
     /// (MYOB.CSSInterface, MYOB.CSS, MYOB.CSSTaskManagement) declared in another assembly. Looked up by the
-    /// interface's or base class's full name; the "VALNEVIK." and "MYOB." prefixes name the same type, and a name
-    /// with no plug-ins gives an empty collection. Discovery runs on a background thread; look-ups wait for it.
+    /// interface's or base class's full name; a name with no plug-ins gives an empty collection. Discovery runs on a background thread; look-ups wait for it.
     /// </summary>
     public class HomePageApplets
     {
@@ -99,7 +98,7 @@ namespace Renladex.VPM.Client.UIHelperClasses.Plugins
             get
             {
                 BlockUntilSearchComplete();
-                return _byInterface.TryGetValue(Normalise(interfaceName), out var plugIns) ? plugIns : new PlugIns();
+                return _byInterface.TryGetValue(interfaceName ?? string.Empty, out var plugIns) ? plugIns : new PlugIns();
             }
         }
 
@@ -110,12 +109,6 @@ namespace Renladex.VPM.Client.UIHelperClasses.Plugins
             foreach (var entry in _byInterface.OrderBy(e => e.Key))
                 foreach (DictionaryEntry plugIn in entry.Value)
                     yield return entry.Key + ": " + plugIn.Key + " (" + ((PlugIn)plugIn.Value).AssemblyPath + ")";
-        }
-
-        private static string Normalise(string typeName)
-        {
-            typeName = typeName ?? string.Empty;
-            return typeName.StartsWith("VALNEVIK.", StringComparison.Ordinal) ? "MYOB." + typeName.Substring("VALNEVIK.".Length) : typeName;
         }
 
         private void Search()
@@ -129,7 +122,7 @@ namespace Renladex.VPM.Client.UIHelperClasses.Plugins
                         continue;
                     foreach (var pluginPoint in PluginPoints(type))
                     {
-                        var key = Normalise(pluginPoint.FullName);
+                        var key = pluginPoint.FullName;
                         if (!found.TryGetValue(key, out var plugIns))
                             found[key] = plugIns = new PlugIns();
                         if (!plugIns.Contains(type.FullName))

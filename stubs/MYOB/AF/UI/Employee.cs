@@ -133,9 +133,9 @@ namespace MYOB.AF.UI.Employee
                 return;
             }
 
-            if (employee == null)
+            if (employee == null || (employee.Table.Columns.Contains("Active") && !Convert.ToBoolean(employee["Active"])))
             {
-                _message.Text = "There is no user '" + name + "'.";
+                _message.Text = "There is no active user '" + name + "'.";
                 _userName.SelectAll();
                 _userName.Focus();
                 return;
@@ -239,7 +239,7 @@ namespace MYOB.AF.UI.Maintenance
 
 namespace MYOB.AF.UI.PracticeOnline
 {
-    /// <summary>Downloads a portal file: practice online can't be reached, so the download fails with that error.</summary>
+    /// <summary>Downloads a portal file: practice online can't be reached here, so every download fails with that error.</summary>
     public class DownloadFileForm : Form
     {
         public string SaveAsFileName { get; set; }
@@ -259,20 +259,7 @@ namespace MYOB.AF.UI.PracticeOnline
         protected override void OnShown(EventArgs e)
         {
             base.OnShown(e);
-            if (string.IsNullOrEmpty(DownloadUrl))
-                ErrorException = new InvalidOperationException(MYOB.AF.BusinessLogic.Resources.OnlineServiceNotAvailable);
-            else
-            {
-                try
-                {
-                    using (var client = new System.Net.WebClient())
-                        client.DownloadFile(DownloadUrl, SaveAsFileName);
-                }
-                catch (Exception ex)
-                {
-                    ErrorException = ex;
-                }
-            }
+            ErrorException = new InvalidOperationException(MYOB.AF.BusinessLogic.Resources.OnlineServiceNotAvailable);
             Close();
         }
     }
