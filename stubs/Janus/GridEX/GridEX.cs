@@ -384,7 +384,7 @@ namespace Janus.Windows.GridEX
                     try { view.CurrentCell = view.CurrentCell.OwningRow.Cells[oldCol]; } catch (InvalidOperationException) { }
             }
             if (shown.Count != lastRowCount) { lastRowCount = shown.Count; RowCountChanged?.Invoke(this, EventArgs.Empty); }
-            SelectionChanged?.Invoke(this, EventArgs.Empty);
+            if (Row >= 0 || oldPos >= 0) SelectionChanged?.Invoke(this, EventArgs.Empty); // no current row before or after: no selection change
         }
 
         readonly Dictionary<string, object> savedFilter = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
