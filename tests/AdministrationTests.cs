@@ -60,7 +60,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     public class RefusingTab : Form, ICSSDisplayMainArea
     {
         public static bool Refuse;
-        public RefusingTab(MYOB.CSSInterface.FrameworkForm frameworkForm) { Text = "Refusing tab"; }
+        public static RefusingTab Last;
+        public RefusingTab(MYOB.CSSInterface.FrameworkForm frameworkForm) { Text = "Refusing tab"; Last = this; }
         public int CollectionID { get; set; }
         public SideBarGroups Register() => new SideBarGroups(Text) { Form = this };
         public void CloseForm(object sender, CSSCancelEventArgs e) { e.Cancel = Refuse; }
@@ -122,7 +123,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(file, "update A set B = 1\nGO\nupdate C set D = 2\n");
-            var sent = RunScript(file, out var screen, out var messages);
+            var sent = RunScript(new[] { file }, out var screen, out var messages);
 
             Assert.Equal(new[] { "1 batch(es)", "1 batch(es)" }, sent.Select(s => s.Substring(0, 11)));
             var history = DataStore.Table("ScriptHistory").Select("FileName = '" + file + "'");
@@ -137,28 +138,31 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(file, "");
-            Assert.Empty(RunScript(file, out _, out _));
-            Assert.Single(DataStore.Table("ScriptHistory").Select("FileName = '" + file + "'"));
+            Assert.Empty(RunScript(new[] { file, file + ".missing" }, out _, out var messages));
 
-            RunScript(file + ".missing", out _, out var messages);
+            Assert.Single(DataStore.Table("ScriptHistory").Select("FileName = '" + file + "'"));
             Assert.Contains("File Not Found: Cannot find the script file entered.", messages);
         }
 
-        /// <summary>Opens Run Script from About, gives the file and the password, runs it (no backup, stay open) and
+        /// <summary>Opens Run Script from About, gives each file and the password, runs it (no backup, stay open) and
         /// returns the outputs of the batches sent, in order.</summary>
-        private static List<string> RunScript(string file, out string screenOutput, out List<string> messages)
+        private static List<string> RunScript(string[] files, out string screenOutput, out List<string> messages)
         {
             var before = DataStore.Table("ScriptHistory").Rows.Count;
             string output = null;
             using (var dialogs = Answer(f =>
             {
-                var text = Dialogs.MessageText(f);
-                if (text != null) { Dialogs.Click(f, "No"); return true; }
+                if (Dialogs.MessageText(f) != null)
+                    return Dialogs.Find<Button>(f, b => b.Text.Replace("&", "") == "No") != null && Later(f, () => Dialogs.Click(f, "No"));
                 if (f is frmHelpAbout about) return Later(about, () => { Dialogs.Click(about, "Run Script"); about.Close(); });
                 if (!(f is frmRunScript run)) return false;
-                run.txtFileName.Text = file;
                 run.txtAdminPassword.Text = "Central#2026";
-                return Later(run, () => { run.cmdRunScript.PerformClick(); output = run.txtScriptOutput.Text; run.Close(); });
+                return Later(run, () =>
+                {
+                    foreach (var file in files) { run.txtFileName.Text = file; run.cmdRunScript.PerformClick(); }
+                    output = run.txtScriptOutput.Text;
+                    run.Close();
+                });
             }))
             {
                 Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
@@ -184,13 +188,13 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
         /// <summary>Answers the test's dialogs, and closes the my.MYOB activation offer the main window makes to an
         /// administrator when it is shown (the online service can't be reached).</summary>
-        private static Dialogs Answer(Func<Form, bool> handler) =>
+        internal static Dialogs Answer(Func<Form, bool> handler) =>
             new Dialogs(f => f is MYOB.AF.UI.OnlineServiceNotAvailableForm ? Close(f) : handler(f));
 
         private static bool Close(Form form) { form.Close(); return true; }
 
         /// <summary>Does what opens a further dialog from the form's own message loop, so the dialog gets answered too.</summary>
-        private static bool Later(Form form, Action action) { form.BeginInvoke(action); return true; }
+        internal static bool Later(Form form, Action action) { form.BeginInvoke(action); return true; }
 
         // ---- Deleting a contact, as a plug-in would ----
 

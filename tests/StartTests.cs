@@ -1,5 +1,11 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Data;
 using System.Linq;
+using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
+using MYOB.CSS;
+using MYOB.Central.WS;
 using MYOB.AF.UI.Employee;
 using Renladex.VPM.Client.UIHelperClasses;
 using Xunit;
@@ -25,6 +31,117 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
             Assert.False(LocalSettings.LoggedIn);
             Assert.Equal(0, LocalSettings.EmployeeID);
+        }
+        [Fact]
+        public void TheCommandLineOpensTheClientFinderInTheInstanceRunningForTheServerAndDatabase()
+        {
+            frmMain main;
+            using (AdministrationTests.Answer(f => false)) main = Session.OpenMainForm();
+            var server = "TEST-" + Guid.NewGuid().ToString("N");
+            var channels = new[] { new Remote().RegisterNamedChannel(server, LocalSettings.DatabaseName), new Remote().RegisterNamedChannel(server, LocalSettings.DatabaseName) };
+            try
+            {
+                Assert.Equal(CssContext.GetChannelName(server, LocalSettings.DatabaseName, 1), channels[1]); // the next free one
+                var args = new ReadOnlyCollection<string>(new[] { "-Server=" + server, "-Database=" + LocalSettings.DatabaseName, "-ClientFinder" });
+                var tabs = main.tabMain.TabPages.Count;
+                Assert.True(MainApplication.ProcessParameters(args, true));
+                Application.DoEvents();
+                Assert.Equal(tabs + 1, main.tabMain.TabPages.Count);
+                var finder = main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>().Last();
+                Assert.Equal("Find Clients", finder.Text);
+                Assert.IsType<frmFind>(finder.Controls[0]);
+            }
+            finally
+            {
+                foreach (var channel in channels) Remote.UnRegisterNamedChannel(channel);
+            }
+            Assert.DoesNotContain(ChannelServices.RegisteredChannels, c => channels.Contains(c.ChannelName));
+            Assert.False(MainApplication.ProcessParameters(new ReadOnlyCollection<string>(new[] { "-Server=" + server, "-Database=None", "-ClientFinder" }), true));
+        }
+
+        [Fact]
+        public void TheDefaultChannelIsUnregisteredAtTheEnd()
+        {
+            new Remote().RegisterChannel();
+            Assert.Contains(ChannelServices.RegisteredChannels, c => c.ChannelName == CssContext.DefaultChannelName);
+            Remote.UnRegisterChannel();
+            Assert.DoesNotContain(ChannelServices.RegisteredChannels, c => c.ChannelName == CssContext.DefaultChannelName);
+        }
+
+        [Fact]
+        public void TheUpgradeCheckRunsThePlugInsInVersionOrderAndRecordsTheVersion()
+        {
+            var product = AddTestProduct();
+            Assert.True(CheckForUpgrades());
+
+            Assert.Equal(new[] { "1.1.0.0", "1.2.0.0" }, TestUpgradeBase.Ran);
+            Assert.Equal(new object[] { 1, 2, 0, 0 }, new[] { "Major", "Minor", "Build", "Revision" }.Select(c => (object)Convert.ToInt32(product[c])));
+            Assert.Equal(new[] { "Upgrade_1.1.0.0.sql", "Upgrade_1.2.0.0.sql" },
+                DataStore.Table("ScriptHistory").Rows.Cast<DataRow>().Select(r => (string)r["FileName"]).Where(n => n.StartsWith("Upgrade_")));
+            Assert.True(LocalSettings.LoggedIn);
+        }
+
+        [Fact]
+        public void ACancelledUpgradeStopsTheLogIn()
+        {
+            var product = AddTestProduct();
+            TestUpgradeBase.Cancel = true;
+            Assert.False(CheckForUpgrades());
+
+            Assert.Equal(new[] { "1.1.0.0" }, TestUpgradeBase.Ran);
+            Assert.Equal(0, Convert.ToInt32(product["Minor"]));
+            Assert.False(LocalSettings.LoggedIn);
+        }
+
+        [Fact]
+        public void ExitAsksEveryTabAndATabCanRefuse()
+        {
+            frmMain main;
+            using (AdministrationTests.Answer(f => false)) main = Session.OpenMainForm();
+            LocalSettings.Host.Register(new MYOB.CSSInterface.FrameworkForm { FullyQualifiedName = typeof(RefusingTab).FullName });
+            var tab = RefusingTab.Last;
+            Assert.NotNull(tab);
+
+            RefusingTab.Refuse = true;
+            using (new Dialogs()) FrameWork.ExitApp();
+            Assert.True(main.Visible && !tab.IsDisposed);
+
+            RefusingTab.Refuse = false;
+            using (new Dialogs()) { FrameWork.ExitApp(); Application.DoEvents(); }
+            Assert.True(tab.IsDisposed);
+            Assert.False(main.Visible);
+        }
+
+        /// <summary>The test assembly's product, stored at version 1.0.0.0; its upgrade plug-ins bring it to 1.1 and 1.2.</summary>
+        private static DataRow AddTestProduct()
+        {
+            var products = DataStore.Table("Products");
+            var row = products.NewRow();
+            row["ProductId"] = 100;
+            row["ProductName"] = typeof(StartTests).Assembly.GetName().Name;
+            row["Major"] = 1; row["Minor"] = 0; row["Build"] = 0; row["Revision"] = 0;
+            products.Rows.Add(row);
+            return row;
+        }
+
+        /// <summary>Signs in and runs the post-login database-upgrade check as LoginService does, saying Yes to frmUpgrade
+        /// and No to the backup.</summary>
+        private static bool CheckForUpgrades()
+        {
+            Session.SignIn();
+            using (new Dialogs(f =>
+                f is frmUpgrade u ? AdministrationTests.Later(u, () => ((Button)u.AcceptButton).PerformClick())
+                : Dialogs.MessageText(f)?.StartsWith("It is recommended") == true && AdministrationTests.Later(f, () => Dialogs.Click(f, "No"))))
+                return (bool)Session.Call(new LoginService(), "DoDatabaseUpgradeCheck");
+        }
+
+        public override void Dispose()
+        {
+            TestUpgradeBase.Ran.Clear();
+            TestUpgradeBase.Cancel = false;
+            RefusingTab.Refuse = false;
+            RefusingTab.Last = null;
+            base.Dispose();
         }
     }
 }

@@ -28,6 +28,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                 Hashtable props = new Hashtable();
                 props["portName"] = CssContext.DefaultChannelName;
+                props["name"] = CssContext.DefaultChannelName;
                 props["exclusiveAddressUse"] = true;
 
                 IpcChannel channel = new IpcChannel(props, null, serverProv);
@@ -66,8 +67,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 {
                     channel = new IpcChannel(props, null, serverProv);
                 }
-                catch (RemotingException)
+                catch (Exception ex) when (ex is RemotingException || ex is System.Reflection.TargetInvocationException)
                 {
+                    serverProv = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full }; // Mono: a failed channel spoils the provider
                     counter += 1;
                     channelName = CssContext.GetChannelName(serverName, database, counter);
                     props["portName"] = channelName;
