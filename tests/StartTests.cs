@@ -102,12 +102,15 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var tab = RefusingTab.Last;
             Assert.NotNull(tab);
 
+            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "A\n");
             RefusingTab.Refuse = true;
             using (new Dialogs()) FrameWork.ExitApp();
+            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "B\n");
             Assert.True(main.Visible && !tab.IsDisposed);
 
             RefusingTab.Refuse = false;
             using (new Dialogs()) { FrameWork.ExitApp(); Application.DoEvents(); }
+            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "D\n");
             Assert.True(tab.IsDisposed);
             Assert.False(main.Visible);
         }

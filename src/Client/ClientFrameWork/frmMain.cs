@@ -116,8 +116,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 		}
 
+		private bool mExiting; // Mono's Application.Exit closes this form again from inside its own Closing
+
 		private void frmMain_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
+			if (mExiting) return;
 			string i_prodname = UIHelperClasses.LocalSettings.ProductName;
 			MsgBoxResult result = Interaction.MsgBox("Are you sure you want to exit?", MsgBoxStyle.OkCancel | MsgBoxStyle.Question | MsgBoxStyle.DefaultButton2, i_prodname);
 
@@ -147,6 +150,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			{
 				Microsoft.VisualBasic.Interaction.MsgBox("Failed to close all open windows, " + i_prodname + " will continue to exit", MsgBoxStyle.OkOnly, null);
 			}
+			mExiting = true;
 			System.Windows.Forms.Application.Exit();
 
 		}
