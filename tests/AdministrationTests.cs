@@ -71,6 +71,20 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     {
         private static readonly string ProductName = typeof(AdministrationTests).Assembly.GetName().Name;
 
+        public AdministrationTests() => EndPendingExit();
+
+        /// <summary>Mono keeps each quit that an earlier Application.Exit posted (the program's end, FrameWork.ExitApp) until a
+        /// message loop takes it, which would end this test's first dialog at once: passing dialogs take them now.</summary>
+        internal static void EndPendingExit()
+        {
+            for (var shown = false; !shown;)
+                using (var form = new Form { ShowInTaskbar = false, Size = new System.Drawing.Size(1, 1) })
+                {
+                    form.Shown += (s, e) => { shown = true; form.Close(); };
+                    form.ShowDialog();
+                }
+        }
+
         public override void Dispose()
         {
             TestDeletePlugIn.Refusal = null;

@@ -14,6 +14,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 {
     public class StartTests : TestBase
     {
+        public StartTests() => AdministrationTests.EndPendingExit();
+
         [Fact]
         public void TheStartSignsInAndEndsAtTheLicenceRefusal()
         {
@@ -102,15 +104,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var tab = RefusingTab.Last;
             Assert.NotNull(tab);
 
-            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "A\n");
             RefusingTab.Refuse = true;
             using (new Dialogs()) FrameWork.ExitApp();
-            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "B\n");
             Assert.True(main.Visible && !tab.IsDisposed);
 
             RefusingTab.Refuse = false;
-            using (new Dialogs()) { FrameWork.ExitApp(); Application.DoEvents(); }
-            System.IO.File.AppendAllText("/tmp/w7-dbg.txt", "D\n");
+            using (new Dialogs()) FrameWork.ExitApp();
             Assert.True(tab.IsDisposed);
             Assert.False(main.Visible);
         }
