@@ -77,7 +77,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         /// message loop takes it, which would end this test's first dialog at once: passing dialogs take them now.</summary>
         internal static void EndPendingExit()
         {
-            for (var shown = false; !shown;)
+            var shown = false;
+            for (var i = 0; i < 3 && !shown; i++)
                 using (var form = new Form { ShowInTaskbar = false, Size = new System.Drawing.Size(1, 1) })
                 {
                     form.Shown += (s, e) => { shown = true; form.Close(); };
@@ -191,7 +192,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public void SystemInformationCountsTheStoredEmployees()
         {
             using (Answer(f => false)) Session.OpenMainForm();
-            LocalSettings.Host.Register(new MYOB.CSSInterface.FrameworkForm { FullyQualifiedName = typeof(frmHelp_SysInfo).FullName });
+            using (new Dialogs()) LocalSettings.Host.Register(new MYOB.CSSInterface.FrameworkForm { FullyQualifiedName = typeof(frmHelp_SysInfo).FullName });
             var info = Application.OpenForms.OfType<frmHelp_SysInfo>().Single();
 
             var employees = DataStore.Table("Employees").Rows.Cast<DataRow>();

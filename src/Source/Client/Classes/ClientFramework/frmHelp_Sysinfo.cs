@@ -44,6 +44,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			this.Close();
 		}
 
+		public frmHelp_SysInfo(MYOB.CSSInterface.FrameworkForm frameworkform) : this()
+		{
+		}
+
 		public frmHelp_SysInfo()
 		{
 			this.Load += this.frmHelp_SysInfo_Load;
