@@ -112,6 +112,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             using (new Dialogs()) FrameWork.ExitApp();
             Assert.True(tab.IsDisposed);
             Assert.False(main.Visible);
+            Application.DoEvents();
+            AdministrationTests.EndPendingExit();
         }
 
         /// <summary>The test assembly's product, stored at version 1.0.0.0; its upgrade plug-ins bring it to 1.1 and 1.2.</summary>
