@@ -134,6 +134,27 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ReorganiseDatabaseRunsUpToTheConnectionAndShowsItsOwnError()
+        {
+            // SQL Server is not to be had here: the stored server is this machine, where no server listens
+            List<string> messages;
+            using (var dialogs = Answer(f =>
+            {
+                if (f is frmHelpAbout about) return Later(about, () => { Dialogs.Click(about, "Reorganise Database"); about.Close(); });
+                if (Dialogs.MessageText(f)?.StartsWith("Are you sure you want to continue?") != true) return false;
+                f.DialogResult = DialogResult.Yes;
+                f.Close();
+                return true;
+            }))
+            {
+                Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
+                messages = dialogs.Messages;
+            }
+
+            Assert.Contains(messages, m => m.StartsWith("Logon failed: The admin password supplied isn't correct"));
+        }
+
+        [Fact]
         public void RunScriptSendsEachBatchAndWritesOneHistoryEntry()
         {
             var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
