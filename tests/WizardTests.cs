@@ -134,6 +134,46 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Single(DataStore.Table("Clients").Select("Code = 'TFN01'"));
         }
 
+        [Fact]
+        public void TheExtraFieldsPageOfANewClientAndSupplierShowsItsFieldsAndStoresTheValues()
+        {
+            string[] clientFields = null;
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "EXF01", "Ella", "Extrafield");
+                Dialogs.Click(w, "Next");   // Extra fields
+                clientFields = ExtraFieldCaptions(w);
+                ExtraFieldBox(w, "NZBN").Text = "9429041234567";
+                Dialogs.Click(w, "Finish");
+            });
+            RunWizard(Kind.SUPPLIER, w =>
+            {
+                FillMain(w, "EXF02", "", "Extrafield Supplies");
+                Dialogs.Click(w, "Next");
+                ExtraFieldBox(w, "Supplier account number").Text = "ACC-77";
+                Dialogs.Click(w, "Finish");
+            });
+            Assert.Contains("NZBN", clientFields);
+            Assert.DoesNotContain("Interests", clientFields);   // a contact field
+            Assert.Equal("9429041234567", ExtraValueOf("EXF01", 10));
+            Assert.Equal("ACC-77", ExtraValueOf("EXF02", 11));
+        }
+
+        private static string[] ExtraFieldCaptions(Form wizard) =>
+            Dialogs.Find<frmExtraFields>(wizard, f => f.Visible).Controls[0].Controls.OfType<Label>().Select(l => l.Text.TrimEnd(' ', '*')).ToArray();
+
+        private static TextBox ExtraFieldBox(Form wizard, string caption)
+        {
+            var controls = Dialogs.Find<frmExtraFields>(wizard, f => f.Visible).Controls[0].Controls.Cast<Control>().ToList();
+            return (TextBox)controls[controls.FindIndex(c => c is Label && c.Text.TrimEnd(' ', '*') == caption) + 1];
+        }
+
+        private static string ExtraValueOf(string code, int extraFieldId)
+        {
+            var clientId = DataStore.Table("Clients").Select("Code = '" + code + "'").Single()["ClientId"];
+            return (string)DataStore.Table("ExtraValues").Select("ExtraFieldID = " + extraFieldId + " AND EntityId = " + clientId).Single()["Value"];
+        }
+
         private static int Found(MYOB.Central.Common.Enums.eFindType type, string text) =>
             WebServices.Find.Search(LocalSettings.ConnectionStringKey, type, text).Tables[0].Rows.Count;
 

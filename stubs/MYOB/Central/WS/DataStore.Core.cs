@@ -56,7 +56,7 @@ namespace MYOB.Central.WS
             AddTable(ds, "Associations", "+AssociationId:int", "ContactId:int", "RelatedContactId:int", "RelationshipId:int",
                 "StartDate:date", "EndDate:date");
 
-            // Notes and extra fields (EntityType 1 client, 2 contact, 3 employee, 4 supplier).
+            // Notes and extra fields (EntityType 2 contact, 3 employee, 4 client, 5 supplier, as the wizard asks).
             AddTable(ds, "Notes", "+NoteId:int", "ContactId:int", "NoteDate:date", "NoteTitle", "NoteText");
             AddTable(ds, "ExtraFields", "+ExtraFieldID:int", "EntityType:int", "ExtraGroupId:int", "Description",
                 "ExtraFieldSystemTypeCode", "AllowMultiple:bool", "IsCategory:bool");

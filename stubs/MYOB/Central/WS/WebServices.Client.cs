@@ -81,7 +81,7 @@ namespace MYOB.Central.WS.WebServices
             if (client != null)
             {
                 var clientId = Int(client["ClientId"]);
-                var entityType = Int(client["ClientSupplierType"]) == 1 ? 1 : 4;
+                var entityType = Int(client["ClientSupplierType"]) == 1 ? 4 : 5;
                 foreach (var r in Where("ExtraValues", v => Int(v["EntityId"]) == clientId && Int(Get("ExtraFields", v["ExtraFieldID"])?["EntityType"]) == entityType).ToList()) r.Delete();
                 foreach (var r in Where("ClientTeams", t => Int(t["ClientId"]) == clientId).ToList()) r.Delete();
                 client.Delete();

@@ -111,7 +111,7 @@ namespace MYOB.Central.WS.WebServices
                 IdOrNull(main, "CompanyId"), IdOrNull(main, "OfficeId"), IdOrNull(main, "DepartmentId"), IdOrNull(main, "CentreID"),
                 IdOrNull(main, "ClientVatTypeId"), Flag(main, "IsInternal"), Flag(main, "IsTaxClient"), null, DateTime.Now, null, false, null);
             var clientId = Int(client["ClientId"]);
-            StoreExtraFields(entity, clientSupplierType == 1 ? 1 : 4, clientId);
+            StoreExtraFields(entity, clientSupplierType == 1 ? 4 : 5, clientId);
             DataStore.Save();
             return (clientId, contactId);
         }

@@ -51,7 +51,7 @@ namespace MYOB.Central.WS
                 if (contact == null) continue;
                 if (!string.IsNullOrEmpty(idType))
                 {
-                    var number = ExtraValue(kind == 1 ? 1 : 4, clientId, idType.ToUpperInvariant()).Replace(" ", "");
+                    var number = ExtraValue(kind == 1 ? 4 : 5, clientId, idType.ToUpperInvariant()).Replace(" ", "");
                     if (number == "" || !Matches(text.Replace(" ", ""), number)) continue;
                 }
                 else if (!Matches(text, ContactName(contact), c["Code"])) continue;
@@ -65,10 +65,10 @@ namespace MYOB.Central.WS
                     Name("Departments", c["DepartmentId"], "DepartmentName"), Phone(contactId, "PrimaryTel"), Phone(contactId, "PrimaryFax"),
                     Phone(contactId, "PrimaryMobile"), Phone(contactId, "PrimaryEmail"), contact["MailingName"], c["Closed"],
                     ContactName(contact), EmployeeName(c["ManagerId"]), Name("FamilyGroups", contact["FamilyGroupId"], "FamilyGroupDesc"),
-                    ExtraValue(1, clientId, "TFN"), ExtraValue(1, clientId, "IRD"), ExtraValue(1, clientId, "ABN"),
-                    ExtraValue(2, contactId, "DOB"), ExtraValue(1, clientId, "ACN"), ExtraValue(1, clientId, "BALMTH"), contactTypes,
+                    ExtraValue(4, clientId, "TFN"), ExtraValue(4, clientId, "IRD"), ExtraValue(4, clientId, "ABN"),
+                    ExtraValue(2, contactId, "DOB"), ExtraValue(4, clientId, "ACN"), ExtraValue(4, clientId, "BALMTH"), contactTypes,
                     PhoneOfType(contactId, "Invoice Email"), c["IsTaxClient"] is bool tax && tax ? "Yes" : "No",
-                    c["AMLComplete"], c["AML_CDD_Date"], c["AMLStatus"], ExtraValue(1, clientId, "NZBN"), PhoneOfType(contactId, "Tax Email"),
+                    c["AMLComplete"], c["AML_CDD_Date"], c["AMLStatus"], ExtraValue(4, clientId, "NZBN"), PhoneOfType(contactId, "Tax Email"),
                     c["ClientSupplierType"]);
             }
             return table;
