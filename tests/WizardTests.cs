@@ -174,6 +174,173 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             return (string)DataStore.Table("ExtraValues").Select("ExtraFieldID = " + extraFieldId + " AND EntityId = " + clientId).Single()["Value"];
         }
 
+        [Fact]
+        public void AnAssociateFoundWithTheFindPickerIsRelatedAndStored()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "ASC01", "Ann", "Associate");
+                for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");   // Extra fields, Address, Notes, Associated
+                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddAssociation_Click", null, EventArgs.Empty);
+                Dialogs.Click(w, "Finish");
+            }, f =>
+            {
+                if (f is frmFind find)
+                {
+                    find.BeginInvoke(new Action(() => Pick(find, "Nguyen Bakery")));
+                    return true;
+                }
+                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
+                f.BeginInvoke(new Action(() =>
+                {
+                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();   // the find picker
+                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
+                    relationship.SelectedIndex = relationship.FindStringExact("Director");
+                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
+                }));
+                return true;
+            });
+            var contactId = DataStore.Table("Clients").Select("Code = 'ASC01'").Single()["ContactId"];
+            var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
+            Assert.Equal(10, association["RelatedContactId"]);
+            Assert.Equal(1, association["RelationshipId"]);
+        }
+
+        [Fact]
+        public void AnAddressTypedEditedAndRemovedReachesTheStoreAsLeft()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "ADR01", "Adam", "Address");
+                Dialogs.Click(w, "Next");
+                Dialogs.Click(w, "Next");   // Address, first type
+                Type(w, "txtLine1", "1 Old Street");
+                Type(w, "txtTown", "Oldtown");
+                Type(w, "txtPostCode", "2000");
+                Type(w, "txtLine1", "2 New Street");   // edited
+                Control<Control>(w, "txtPhone").Focus();
+                var types = Control<Janus.Windows.GridEX.GridEX>(w, "grdAddressTypes");
+                types.Row = 1;   // the second type: typed, then removed
+                Type(w, "txtLine1", "PO Box 5");
+                Control<Control>(w, "txtTown").Focus();
+                Control<Button>(w, "cmdClear").PerformClick();
+                Dialogs.Click(w, "Finish");
+            }, f => { if (Dialogs.MessageText(f) == null || !f.Text.Contains("Clear")) return false; f.DialogResult = DialogResult.Yes; f.Close(); return true; });
+            var contactId = DataStore.Table("Clients").Select("Code = 'ADR01'").Single()["ContactId"];
+            var address = DataStore.Table("Addresses").Select("ContactId = " + contactId).Single();
+            Assert.Equal("2 New Street", address["Line1"]);
+            Assert.Equal("Oldtown", address["Town"]);
+            Assert.Equal("2000", address["PostCode"]);
+        }
+
+        [Fact]
+        public void CancelConfirmedClosesTheWizardAfterARefusedTaxNumberIsCleared()
+        {
+            bool closing = false;
+            var messages = RunWizard(Kind.CLIENT, w =>
+            {
+                w.FormClosing += (s, e) => closing = !e.Cancel;
+                FillMain(w, "CAN01", "Carol", "Cancelled");
+                Type(w, "txtTFN", "123456789");
+                Control<Control>(w, "txtFirstName").Focus();   // refused: the focus stays
+                Application.DoEvents();
+                Control<Control>(w, "txtTFN").Text = "";
+                Dialogs.Click(w, LocalSettings.VPMRSForms.GetString("Cancel.Text"));
+                Application.DoEvents();
+                if (!closing) w.Dispose();
+            }, answer: DialogResult.OK);
+            Assert.True(closing);
+            Assert.Empty(DataStore.Table("Clients").Select("Code = 'CAN01'"));
+        }
+
+        [Fact]
+        public void ANewContactAddedFromTheAssociatedGridIsSavedAndRelated()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "ASN01", "Nina", "Newassoc");
+                for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");
+                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddNew_Click", null, EventArgs.Empty);
+                Dialogs.Click(w, "Finish");
+            }, f =>
+            {
+                if (f is frmWizard inner)   // the one-page contact wizard
+                {
+                    inner.BeginInvoke(new Action(() => { FillMain(inner, null, "Sam", "Spousenew"); Dialogs.Click(inner, "Finish"); }));
+                    return true;
+                }
+                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
+                f.BeginInvoke(new Action(() =>
+                {
+                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();
+                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
+                    relationship.SelectedIndex = relationship.FindStringExact("Spouse");
+                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
+                }));
+                return true;
+            });
+            var spouse = DataStore.Table("Contacts").Select("LastName = 'Spousenew' AND FirstName = 'Sam'").Single();
+            var contactId = DataStore.Table("Clients").Select("Code = 'ASN01'").Single()["ContactId"];
+            Assert.Equal(spouse["ContactId"], DataStore.Table("Associations").Select("ContactId = " + contactId).Single()["RelatedContactId"]);
+            Assert.Empty(DataStore.Table("Clients").Select("ContactId = " + spouse["ContactId"]));
+        }
+
+        [Fact]
+        public void SecurityGroupsAddedAndRemovedForANewEmployeeReachTheStore()
+        {
+            RunWizard(Kind.EMPLOYEE, w =>
+            {
+                FillMain(w, "ESG", "Sid", "Groupwiz");
+                Type(w, "txtUserName", "sgroup");
+                for (int i = 0; i < 3; i++) Dialogs.Click(w, "Next");   // Security groups: the default Staff group is listed
+                var page = Dialogs.Find<frmSecurityGroups>(w, f => f.Visible);
+                Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnRemove.Text"));
+                Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text"));
+                Dialogs.Click(w, "Finish");
+            }, f =>
+            {
+                if (!(f is frmFind find)) return false;
+                find.BeginInvoke(new Action(() => Pick(find, "Partners")));
+                return true;
+            });
+            var employeeId = DataStore.Table("Employees").Select("UserName = 'sgroup'").Single()["EmployeeId"];
+            Assert.Equal(new[] { 2 }, DataStore.Table("EmployeeGroups").Select("EmployeeId = " + employeeId).Select(r => Convert.ToInt32(r["GroupId"])).ToArray());
+        }
+
+        [Fact]
+        public void TheStationedListPicksItsCentreFromTheModalFindScreenOfCentres()
+        {
+            using (new Dialogs(f => { if (f.GetType().Name != "ActivateMyDotByAdminForm") return false; f.Close(); return true; }))
+                Session.OpenMainForm();
+            using (var stationed = new frmStationed(1, "Sydney", 1, "Tax", 1, "Staff", 1, "Business Services", 1, "Main company"))
+            {
+                stationed.Show();
+                var grid = Control<Janus.Windows.GridEX.GridEX>(stationed, "grdStationed");
+                grid.Col = grid.RootTable.Columns["CentreName"].Index;
+                string listed = null;
+                using (new Dialogs(f =>
+                {
+                    if (!(f is frmFind find)) return false;
+                    Control<Control>(find, "txtSearchFor").Text = "Individuals";
+                    Control<Button>(find, "btnGo").PerformClick();
+                    listed = find.Text;
+                    Control<Button>(find, "btnOK").PerformClick();
+                    return true;
+                }))
+                    Session.Call(stationed, "grdStationed_ColumnButtonClick", grid, null);
+                Assert.Equal(2, Convert.ToInt32(grid.GetValue("CentreId")));
+                Assert.Equal("Individuals", grid.GetValue("CentreName"));
+            }
+        }
+
+        /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>
+        private static void Pick(frmFind find, string text)
+        {
+            Control<Control>(find, "txtSearchFor").Text = text;
+            Control<Button>(find, "btnGo").PerformClick();
+            Control<Button>(find, "btnOK").PerformClick();
+        }
+
         private static int Found(MYOB.Central.Common.Enums.eFindType type, string text) =>
             WebServices.Find.Search(LocalSettings.ConnectionStringKey, type, text).Tables[0].Rows.Count;
 
@@ -208,9 +375,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Exception failure = null;
             using (var dialogs = new Dialogs(f =>
             {
-                if (f is frmWizard)
+                if (f is frmWizard && !started)
                 {
-                    if (started) return true;
                     started = true;
                     f.BeginInvoke(new Action(() =>   // outside the timer's tick, so that it keeps answering
                     {
@@ -220,6 +386,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     return true;
                 }
                 if (other != null && other(f)) return true;
+                if (f is frmWizard) return true;
                 if (!f.Modal) return false;
                 f.Close();   // the windows that follow a finish (the online-account dialog ...) are closed unanswered
                 return true;

@@ -602,7 +602,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
             else if (string.Compare(gridColumn, "CentreName", false) == 0)
             {
-                var findCentre = new Find(MYOB.Central.Common.Enums.eFindType.Department);
+                var findCentre = new Find(MYOB.Central.Common.Enums.eFindType.FindCentre);
                 PropBag = LocalSettings.Host.RegisterModalForm(findCentre);
                 if (ToInteger(PropBag["Id"]) != -1 & ToInteger(PropBag["Id"]) != 0)
                 {
