@@ -296,6 +296,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 var page = Dialogs.Find<frmSecurityGroups>(w, f => f.Visible);
                 Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnRemove.Text"));
                 Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text"));
+                w.Enabled = true;   // Mono leaves the wizard disabled after the nested modal picker, and a disabled form ignores Close
                 Dialogs.Click(w, "Finish");
             }, f =>
             {
@@ -317,13 +318,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 stationed.Show();
                 var grid = Control<Janus.Windows.GridEX.GridEX>(stationed, "grdStationed");
                 grid.Col = grid.RootTable.Columns["CentreName"].Index;
-                string listed = null;
                 using (new Dialogs(f =>
                 {
                     if (!(f is frmFind find)) return false;
                     Control<Control>(find, "txtSearchFor").Text = "Individuals";
                     Control<Button>(find, "btnGo").PerformClick();
-                    listed = find.Text;
                     Control<Button>(find, "btnOK").PerformClick();
                     return true;
                 }))

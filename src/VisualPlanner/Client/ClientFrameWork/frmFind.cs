@@ -260,6 +260,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 case MYOB.Central.Common.Enums.eFindType.Contacts:
                 case MYOB.Central.Common.Enums.eFindType.PlacementEmployee:
                 case MYOB.Central.Common.Enums.eFindType.PayRuns:
+                case MYOB.Central.Common.Enums.eFindType.Offices: case MYOB.Central.Common.Enums.eFindType.Departments: case MYOB.Central.Common.Enums.eFindType.Companies: case MYOB.Central.Common.Enums.eFindType.Centres: case MYOB.Central.Common.Enums.eFindType.EmployeeCategories: case MYOB.Central.Common.Enums.eFindType.SecurityGroups:
                     B.Add("Id", itmp);
                     B.Add("Code", "");
                     B.Add("Name", GridEX1.GetValue("Name"));
