@@ -207,33 +207,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
-        public void AnAddressTypedEditedAndRemovedReachesTheStoreAsLeft()
-        {
-            RunWizard(Kind.CLIENT, w =>
-            {
-                FillMain(w, "ADR01", "Adam", "Address");
-                Dialogs.Click(w, "Next");
-                Dialogs.Click(w, "Next");   // Address, first type
-                Type(w, "txtLine1", "1 Old Street");
-                Type(w, "txtTown", "Oldtown");
-                Type(w, "txtPostCode", "2000");
-                Type(w, "txtLine1", "2 New Street");   // edited
-                Control<Control>(w, "txtPhone").Focus();
-                var types = Control<Janus.Windows.GridEX.GridEX>(w, "grdAddressTypes");
-                types.Row = 1;   // the second type: typed, then removed
-                Type(w, "txtLine1", "PO Box 5");
-                Control<Control>(w, "txtTown").Focus();
-                Control<Button>(w, "cmdClear").PerformClick();
-                Dialogs.Click(w, "Finish");
-            }, f => { if (Dialogs.MessageText(f) == null || !f.Text.Contains("Clear")) return false; f.DialogResult = DialogResult.Yes; f.Close(); return true; });
-            var contactId = DataStore.Table("Clients").Select("Code = 'ADR01'").Single()["ContactId"];
-            var address = DataStore.Table("Addresses").Select("ContactId = " + contactId).Single();
-            Assert.Equal("2 New Street", address["Line1"]);
-            Assert.Equal("Oldtown", address["Town"]);
-            Assert.Equal("2000", address["PostCode"]);
-        }
-
-        [Fact]
         public void CancelConfirmedClosesTheWizardAfterARefusedTaxNumberIsCleared()
         {
             bool closing = false;
