@@ -77,6 +77,48 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal(new[] { "BROW02" }, Rows(find).Select(r => (string)r["Code"]));
         }
 
+        [Fact]
+        public void ASavedListComesBackThroughOpenListAndADeletedListIsGone()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW02").IsChecked = true;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmListSave save)) return false;
+                Dialogs.Find<TextBox>(save, t => t.Name == "txtTitle").Text = "Browns";
+                Dialogs.Click(save, "Save");
+                return true;
+            }))
+                Session.Call(find, "OnSaveListClicked", find, null);
+            Search(find, "Acme", anyPart: false);
+
+            OpenList(find, "Browns", pick: true);
+            Assert.Equal(new[] { "BROW02" }, Rows(find).Select(r => (string)r["Code"]));
+            Assert.True(Main.Visible);
+
+            OpenList(find, "Browns", pick: false);
+            Assert.DoesNotContain(List.ReturnLists(modEnums.SmartReportOptions.ListTypes.GeneralSearch).Tables[0].Rows.Cast<DataRow>(), r => (string)r["Title"] == "Browns");
+        }
+
+        // Open List: picks the list titled so, or deletes it (Delete key, confirmed) and cancels.
+        private static void OpenList(frmFind find, string title, bool pick)
+        {
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmSelectReportList lists)) return false;
+                Assert.True(lists.GridEX1.MoveTo(lists.GridEX1.GetRows().First(r => (string)((DataRowView)r.DataRow)["Title"] == title)));
+                if (pick) { Session.Call(lists, "btnOK_Click", lists, EventArgs.Empty); return true; }
+                lists.BeginInvoke((Action)(() =>
+                {
+                    Session.Call(lists, "GridEX1_KeyDown", lists.GridEX1, new KeyEventArgs(Keys.Delete));
+                    lists.DialogResult = DialogResult.Cancel;
+                }));
+                return true;
+            }))
+                Session.Call(find, "OnOpenListClicked", find, null);
+        }
+
         // ---- helpers
 
         private frmMain Main;

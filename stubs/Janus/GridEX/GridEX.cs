@@ -474,7 +474,10 @@ namespace Janus.Windows.GridEX
             if (!formatting && e.Type == RowType.Record)
             {
                 formatting = true;
+                // GridEX formats a row when it paints it, after the caller has built its columns; a row made while they
+                // are still being built (a handler reading a column added next) stays plain until the next fill
                 try { FormattingRow?.Invoke(this, new RowLoadEventArgs(new GridEXRow(this, e))); }
+                catch (NullReferenceException) { }
                 finally { formatting = false; }
             }
             PaintRow(e);

@@ -12,8 +12,8 @@ namespace MYOB.Central.WS.WebServices
     public static class List
     {
         /// <summary>The list type (SmartReportOptions.ListTypes) that means assignment lists and reports; any other value
-        /// means contact and client lists.</summary>
-        public const int AssignmentListType = 1;
+        /// means contact and client lists (ListTypes: Clients = 1, Assignments = 2).</summary>
+        public const int AssignmentListType = 2;
 
         // ---- saved lists
 
@@ -135,8 +135,8 @@ namespace MYOB.Central.WS.WebServices
                 var p = Person.OfContact(id);
                 if (p == null) continue;
                 var clientId = Val(p.Client, "ClientId");
-                t.Rows.Add(clientFirst ? clientId : p.ContactId, clientFirst ? p.ContactId : clientId, Val(p.Client, "ClientCode"),
-                    p.Client != null ? p.Client["Name"] : p.FullName, p.FirstName, p.LastName, p.Email,
+                t.Rows.Add(clientFirst ? clientId : p.ContactId, clientFirst ? p.ContactId : clientId, Val(p.Client, "Code"),
+                    Db.ContactName(p.Contact), p.FirstName, p.LastName, p.Email,
                     Lookup("Offices", "OfficeID", Val(p.Client, "OfficeId"), "OfficeName"),
                     Lookup("Departments", "DepartmentID", Val(p.Client, "DepartmentId"), "DepartmentName"),
                     Val(p.Client, "ClientSupplierType"), Val(p.Client, "Closed"));
@@ -160,10 +160,10 @@ namespace MYOB.Central.WS.WebServices
                 var a = Row("Assignments", "AssignmentId", id);
                 if (a == null) continue;
                 var client = Row("Clients", "ClientId", a["ClientId"]);
-                t.Rows.Add(id, Val(client, "ClientCode") + "/" + a["Code"], a["Name"],
+                t.Rows.Add(id, Val(client, "Code") + "/" + a["Code"], a["Name"],
                     Lookup("Companies", "CompanyID", a["CompanyId"], "CompanyName"), Lookup("Offices", "OfficeID", a["OfficeId"], "OfficeName"),
                     Lookup("Departments", "DepartmentID", a["DepartmentId"], "DepartmentName"), Lookup("Centres", "CentreID", a["CentreId"], "CentreName"),
-                    a["ClientId"], Val(client, "Name"), Lookup("AssignmentTemplates", "AssignTemplateId", a["AssignTemplateId"], "NameAs"),
+                    a["ClientId"], client == null ? null : Db.ContactName(Int(client["ContactId"])), Lookup("AssignmentTemplates", "AssignTemplateId", a["AssignTemplateId"], "NameAs"),
                     a["AssignmentStatusId"], a["Closed"]);
             }
             return ds;
