@@ -119,6 +119,44 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Session.Call(find, "OnOpenListClicked", find, null);
         }
 
+        [Fact]
+        public void CreateClosesWithTheNewClientFoundByARerun()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Exception failure = null;
+            using (new Dialogs(f =>
+            {
+                if (f is frmWizard w)
+                {
+                    w.BeginInvoke((Action)(() =>   // outside the timer's tick, so that it keeps answering
+                    {
+                        try
+                        {
+                            foreach (var (name, text) in new[] { ("txtCode", "BROW09"), ("txtFirstName", "Ann"), ("txtLastName", "Brownlow") })
+                            {
+                                var box = Dialogs.Find<Control>(w, c => c.Name == name);
+                                box.Focus();
+                                box.Text = text;
+                            }
+                            Dialogs.Find<Control>(w, c => c.Name == "txtLastName").Select();
+                            Application.DoEvents();
+                            Dialogs.Click(w, "Finish");
+                        }
+                        catch (Exception e) { failure = e; w.Dispose(); }
+                    }));
+                    return true;
+                }
+                if (!f.Modal || Dialogs.MessageText(f) != null) return false;
+                f.Close();
+                return true;
+            }, DialogResult.No))
+                Session.Call(find, "OnCreateClientClicked", find, null);
+
+            Assert.Null(failure);
+            Assert.Contains("BROW09", Rows(find).Select(r => (string)r["Code"]));
+        }
+
         // ---- helpers
 
         private frmMain Main;

@@ -1657,6 +1657,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
 						
 						//Flush the form - removes all the elements from memory
                       this.Close();
+						MYOB.CSSInterface.CSSFormEventHandler.Instance.FrameWorkEvent("Renladex.VPM.Client.ClientFrameWork.frmFind", "WizardClosed", null);
 						
 						//AssignmentJob prompt: prompt to create new assignment or job after client has been created.
 						if (wizType == UIHelperClasses.modEnums.eDetailsFormType.CLIENT & LocalSettings.IsJobManagerOn)
@@ -2165,6 +2166,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
                     }
                     //Flush the form - removes all the elements from memory
                     this.Close();
+                    MYOB.CSSInterface.CSSFormEventHandler.Instance.FrameWorkEvent("Renladex.VPM.Client.ClientFrameWork.frmFind", "WizardClosed", null);
 
                     //AssignmentJob prompt: prompt to create new assignment or job after client has been created.
                     if (entryModeOption == 0 & LocalSettings.IsJobManagerOn)
