@@ -9,6 +9,7 @@ using MYOB.Central.WS;
 using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 using Xunit;
+using FormFactory = Renladex.VPM.Client.UIHelperClasses.FormFactory;
 using Find = Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork.Find;
 
 namespace Renladex.VPM.Client.ClientFrameWork.Tests
@@ -155,6 +156,31 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             Assert.Null(failure);
             Assert.Contains("BROW09", Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        [Fact]
+        public void EnterOnAResultOpensItInATab()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "Acme", anyPart: false);
+
+            Session.Call(find, "GridEX1_KeyDown", Grid(find), new KeyEventArgs(Keys.Enter));
+
+            var client = Main.tabMain.SelectedTab.Controls.OfType<Renladex.VPM.Client.Client.frmClient>().Single();
+            Assert.Equal(1, ((FormFactory.Client.Client)client.Descriptor).ClientId);
+        }
+
+        [Fact]
+        public void AnEmptySearchListsAllAndOneThatFindsNothingCountsNone()
+        {
+            var find = OpenTab(eFindType.Clients);
+
+            Search(find, "", anyPart: false);
+            Assert.Equal(DataStore.Table("Clients").Select("ClientSupplierType = 1 AND Closed IS NULL").Length, Rows(find).Length);
+
+            Search(find, "no such client", anyPart: true);
+            Assert.Empty(Rows(find));
+            Assert.StartsWith("Total 0", Control<Label>(find, "lblResultCount").Text);
         }
 
         // ---- helpers
