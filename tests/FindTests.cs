@@ -183,6 +183,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.StartsWith("Total 0", Control<Label>(find, "lblResultCount").Text);
         }
 
+        [Fact]
+        public void MailMergeFromTheSideBarOpensTheWizardWithTheTickedIds()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            var ticked = Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW02");
+            ticked.IsChecked = true;
+            var item = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>())
+                .Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"));
+            System.Collections.ArrayList merged = null;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmMailMerge merge)) return false;
+                merged = merge.MergeArray;
+                merge.Close();
+                return true;
+            }))
+                item.CallBack(find, new SideBarEventArgs(item.Key, item.Name, EventArgs.Empty));
+
+            Assert.Equal(new object[] { ((DataRowView)ticked.DataRow)["ClientID"] }, merged.Cast<object>());
+        }
+
         // ---- helpers
 
         private frmMain Main;

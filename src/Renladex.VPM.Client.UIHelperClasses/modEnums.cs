@@ -31,7 +31,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
         public enum FavouriteType { Reports = 0, Assignments = 1 }
 
         /// <summary>Images of the side bar.</summary>
-        public enum eSideBarImages { NEW, NEWEMPLOYEE, DELETE, CASE, SAVECASE, MENUREFRESH, TICK }
+        public enum eSideBarImages { NEW, NEWEMPLOYEE, DELETE, CASE, SAVECASE, MENUREFRESH, TICK, MAILMERGE }
 
         /// <summary>Third-party applications that can be launched for a client.</summary>
         public enum MYOBApp { VAP, TrustAccounting, PerTax, Taxpack, Compad, CorTAX, SecTAX }

@@ -287,7 +287,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					if (!LocalSettings.IsAOMode)
 					{
 						clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.OpenList"), (int) UIHelperClasses.modEnums.eSideBarImages.CASE, OnOpenListClicked);
-						clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked);
+						clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked); clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"), (int) UIHelperClasses.modEnums.eSideBarImages.MAILMERGE, OnMailMergeClicked);
                         clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.ClearSearch"), (int) UIHelperClasses.modEnums.eSideBarImages.MENUREFRESH, OnClearSearchClicked);
 						clientSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.RemoveTicked"), (int) UIHelperClasses.modEnums.eSideBarImages.TICK, OnRemovedTickedItemsFromListClicked);
 
@@ -312,7 +312,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					if (!LocalSettings.IsAOMode)
 					{
 						contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.OpenList"), (int) UIHelperClasses.modEnums.eSideBarImages.CASE, OnOpenListClicked);
-						contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked);
+						contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked); contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"), (int) UIHelperClasses.modEnums.eSideBarImages.MAILMERGE, OnMailMergeClicked);
 					}
 					contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.ClearSearch"), (int) UIHelperClasses.modEnums.eSideBarImages.MENUREFRESH, OnClearSearchClicked);
 					contactSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.RemoveTicked"), (int) UIHelperClasses.modEnums.eSideBarImages.TICK, OnRemovedTickedItemsFromListClicked);
@@ -324,7 +324,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 						SideBarGroup supplierSearch = sg.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.Supplier"));
 						supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.CreateSupplier"), (int) UIHelperClasses.modEnums.eSideBarImages.NEW, OnCreateSupplierClicked);
 						supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.OpenList"), (int) UIHelperClasses.modEnums.eSideBarImages.CASE, OnOpenListClicked);
-						supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked);
+						supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.SaveList"), (int) UIHelperClasses.modEnums.eSideBarImages.SAVECASE, OnSaveListClicked); supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"), (int) UIHelperClasses.modEnums.eSideBarImages.MAILMERGE, OnMailMergeClicked);
                         supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.ClearSearch"), (int) UIHelperClasses.modEnums.eSideBarImages.MENUREFRESH, OnClearSearchClicked);
                         supplierSearch.Add(LocalSettings.VPMRSForms.GetString("frmFind.SideBar.RemoveTicked"), (int)UIHelperClasses.modEnums.eSideBarImages.TICK, OnRemovedTickedItemsFromListClicked);
 					}

@@ -240,6 +240,8 @@ public partial class frmFind : Renladex.VPM.Client.UIHelperClasses.frmBase, ICSS
                 {
                     pfrmMailMerge.ReportData = mReportData.Copy();
                     pfrmMailMerge.ReportId = mCurrentReportId;
+                    pfrmMailMerge.ReportStartDate = _reportSearchStartDate;
+                    pfrmMailMerge.ReportEndDate = _reportSearchEndDate;
                     pfrmMailMerge.ReportTitle = lblReport.Text;
                 }
                 else
