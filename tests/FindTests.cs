@@ -9,6 +9,7 @@ using MYOB.Central.WS;
 using MYOB.CSSInterface;
 using Renladex.VPM.Client.UIHelperClasses;
 using Xunit;
+using FormFactory = Renladex.VPM.Client.UIHelperClasses.FormFactory;
 using Find = Renladex.VPM.Client.UIHelperClasses.FormFactory.ClientFrameWork.Find;
 
 namespace Renladex.VPM.Client.ClientFrameWork.Tests
@@ -75,6 +76,133 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Session.Call(find, "OnRemovedTickedItemsFromListClicked", find, null);
 
             Assert.Equal(new[] { "BROW02" }, Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        [Fact]
+        public void ASavedListComesBackThroughOpenListAndADeletedListIsGone()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW02").IsChecked = true;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmListSave save)) return false;
+                Dialogs.Find<TextBox>(save, t => t.Name == "txtTitle").Text = "Browns";
+                Dialogs.Click(save, "Save");
+                return true;
+            }))
+                Session.Call(find, "OnSaveListClicked", find, null);
+            Search(find, "Acme", anyPart: false);
+
+            OpenList(find, "Browns", pick: true);
+            Assert.Equal(new[] { "BROW02" }, Rows(find).Select(r => (string)r["Code"]));
+            Assert.True(Main.Visible);
+
+            OpenList(find, "Browns", pick: false);
+            Assert.DoesNotContain(List.ReturnLists(modEnums.SmartReportOptions.ListTypes.GeneralSearch).Tables[0].Rows.Cast<DataRow>(), r => (string)r["Title"] == "Browns");
+        }
+
+        // Open List: picks the list titled so, or deletes it (Delete key, confirmed) and cancels.
+        private static void OpenList(frmFind find, string title, bool pick)
+        {
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmSelectReportList lists)) return false;
+                Assert.True(lists.GridEX1.MoveTo(lists.GridEX1.GetRows().First(r => (string)((DataRowView)r.DataRow)["Title"] == title)));
+                if (pick) { Session.Call(lists, "btnOK_Click", lists, EventArgs.Empty); return true; }
+                lists.BeginInvoke((Action)(() =>
+                {
+                    Session.Call(lists, "GridEX1_KeyDown", lists.GridEX1, new KeyEventArgs(Keys.Delete));
+                    lists.DialogResult = DialogResult.Cancel;
+                }));
+                return true;
+            }))
+                Session.Call(find, "OnOpenListClicked", find, null);
+        }
+
+        [Fact]
+        public void CreateClosesWithTheNewClientFoundByARerun()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Exception failure = null;
+            using (new Dialogs(f =>
+            {
+                if (f is frmWizard w)
+                {
+                    w.BeginInvoke((Action)(() =>   // outside the timer's tick, so that it keeps answering
+                    {
+                        try
+                        {
+                            foreach (var (name, text) in new[] { ("txtCode", "BROW09"), ("txtFirstName", "Ann"), ("txtLastName", "Brownlow") })
+                            {
+                                var box = Dialogs.Find<Control>(w, c => c.Name == name);
+                                box.Focus();
+                                box.Text = text;
+                            }
+                            Dialogs.Find<Control>(w, c => c.Name == "txtLastName").Select();
+                            Application.DoEvents();
+                            Dialogs.Click(w, "Finish");
+                        }
+                        catch (Exception e) { failure = e; w.Dispose(); }
+                    }));
+                    return true;
+                }
+                if (!f.Modal || Dialogs.MessageText(f) != null) return false;
+                f.Close();
+                return true;
+            }, DialogResult.No))
+                Session.Call(find, "OnCreateClientClicked", find, null);
+
+            Assert.Null(failure);
+            Assert.Contains("BROW09", Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        [Fact]
+        public void EnterOnAResultOpensItInATab()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "Acme", anyPart: false);
+
+            Session.Call(find, "GridEX1_KeyDown", Grid(find), new KeyEventArgs(Keys.Enter));
+
+            var client = Main.tabMain.SelectedTab.Controls.OfType<Renladex.VPM.Client.Client.frmClient>().Single();
+            Assert.Equal(1, ((FormFactory.Client.Client)client.Descriptor).ClientId);
+        }
+
+        [Fact]
+        public void AnEmptySearchListsAllAndOneThatFindsNothingCountsNone()
+        {
+            var find = OpenTab(eFindType.Clients);
+
+            Search(find, "", anyPart: false);
+            Assert.Equal(DataStore.Table("Clients").Select("ClientSupplierType = 1 AND Closed IS NULL").Length, Rows(find).Length);
+
+            Search(find, "no such client", anyPart: true);
+            Assert.Empty(Rows(find));
+            Assert.StartsWith("Total 0", Control<Label>(find, "lblResultCount").Text);
+        }
+
+        [Fact]
+        public void MailMergeFromTheSideBarOpensTheWizardWithTheTickedIds()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            var ticked = Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW02");
+            ticked.IsChecked = true;
+            var item = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>())
+                .Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"));
+            System.Collections.ArrayList merged = null;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmMailMerge merge)) return false;
+                merged = merge.MergeArray;
+                merge.Close();
+                return true;
+            }))
+                item.CallBack(find, new SideBarEventArgs(item.Key, item.Name, EventArgs.Empty));
+
+            Assert.Equal(new object[] { ((DataRowView)ticked.DataRow)["ClientID"] }, merged.Cast<object>());
         }
 
         // ---- helpers
