@@ -158,16 +158,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public void FileNewClientOpensTheUniversalWizardForAClient()
         {
             var main = Open();
-            Form shown = null;
-            ThreadExceptionEventHandler ignore = (s, e) => { }; // the wizard's own pages (not this area) may fail to load under Mono
-            Application.ThreadException += ignore;
+            Form shown = null, details = null;
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
             try
             {
-                using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; f.Close(); return true; }))
+                using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; details = Dialogs.Find<frmMainDetails>(f, d => true); f.Close(); return true; }))
                     Command(main, "mnuFile", "mnuNew", "mnuNewClient").PerformClick();
             }
-            finally { Application.ThreadException -= ignore; }
+            finally { Application.ThreadException -= record; }
+            Assert.Empty(errors);
             Assert.NotNull(shown);
+            Assert.NotNull(details); // the client's main page was loaded
             Assert.Equal(modEnums.eDetailsFormType.eClientSummary, (modEnums.eDetailsFormType)typeof(frmWizard).GetField("wizType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown));
         }
 
