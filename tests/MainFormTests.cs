@@ -196,6 +196,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void HomeButtonsViewPickerSwitchesTheHomeTabOrOpensItOnThePickedView()
+        {
+            var jsmith = (int)MYOB.Central.WS.DataStore.Table("Employees").Select("UserName = 'jsmith'").Single()["EmployeeId"];
+            WebServices.Core.EmployeeCacheWrite(LoginForm.DefaultConnectionStringKey, jsmith, "HomepageDisplayOptions",
+                "<HomepageDisplayOptions><View Id=\"0\" Name=\"Standard\" /><View Id=\"7\" Name=\"Partners\" /></HomepageDisplayOptions>");
+            var main = Open();
+            var home = Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.TabPages[0].Controls[0]);
+            Assert.Equal(0, home.ViewId);
+            var views = Items(ToolbarButton(main, "Global.Home").DropdownMenu).OfType<KryptonContextMenuItem>().ToList();
+            Assert.Equal(new[] { "Standard", "Partners" }, views.Select(v => v.Text));
+
+            new Clickable(views[1]).PerformClick();
+            Assert.Equal(7, home.ViewId);
+            Assert.Single(main.tabMain.TabPages.Cast<object>());
+
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            new Clickable(views[1]).PerformClick();
+            Assert.Equal(7, Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.SelectedTab.Controls[0]).ViewId);
+        }
+
+        [Fact]
         public void RecentlyOpenedPagesListWhatWasOpenedAndReopenItThroughTheHost()
         {
             var main = Open();
