@@ -218,6 +218,34 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void MaintenanceCustomFieldsOpensAfterItsSecurityCheckAndSavesAnEditedField()
+        {
+            var main = Open();
+            Command(main, "mnuMaintenance", "UserDefined", "UserDefined-CustomFields").PerformClick();
+            var form = Assert.IsType<Renladex.VPM.Client.Maintenance.frmCustomFields>(main.tabMain.SelectedTab.Controls[0]);
+            var grid = Dialogs.Find<DataGridView>(form, g => true);
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells["Description"].Value, "ABN"));
+            grid.CurrentCell = row.Cells["Description"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Business number";
+            Dialogs.Click(form, "Save");
+            Assert.Equal("Business number", WebServices.Maintenance.RetrieveCustomFields(LocalSettings.ConnectionStringKey).Tables[0].Select("ExtraFieldID = 2").Single()["Description"]);
+        }
+
+        [Fact]
+        public void AMaintenanceEntryIsRefusedWithoutItsPermission()
+        {
+            MainApplication.ProcessParametersOnNextLogin = false;
+            var main = Session.OpenMainForm("pwalsh"); // staff: no [Maintenance] [Custom Fields]
+            using (var dialogs = new Dialogs())
+            {
+                Command(main, "mnuMaintenance", "UserDefined", "UserDefined-CustomFields").PerformClick();
+                Assert.Equal(LocalSettings.VPMRSErrors.GetString("Security.PermissionDenied.Message") + ": " + LocalSettings.VPMRSErrors.GetString("frmMaintenance.PermissionsDenied"), Assert.Single(dialogs.Messages));
+            }
+            Assert.DoesNotContain(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.OfType<Renladex.VPM.Client.Maintenance.frmCustomFields>().Any());
+        }
+
+        [Fact]
         public void RecentlyOpenedPagesListWhatWasOpenedAndReopenItThroughTheHost()
         {
             var main = Open();
