@@ -46,6 +46,21 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public TabDescriptor(string title) : base(typeof(TabForm).FullName, typeof(TabForm).Assembly.GetName().Name, false, title) { }
     }
 
+    /// <summary>A plug-in's toolbar button with a drop-down: an entry and a pop-up with an entry of its own.</summary>
+    public class BudgetToolBar : MainToolBarItems
+    {
+        public static readonly List<string> Clicked = new List<string>();
+
+        public BudgetToolBar()
+        {
+            var item = Add(new MainToolBarItem { Name = "Budget tools", Tag = "itmBudgetTools", ImageIndex = 0, Position = 6, MenuClicked = (s, e) => Clicked.Add(e.Key) });
+            item.ToolBarItemMenus.Add(new CSSMenuItem { Key = "mnuBudgetNew", Caption = "New budget" });
+            var reports = new CSSMenuItem { Key = "mnuBudgetReports", Caption = "Budget reports", Type = CSSMenuItem.MenuItemType.miPopUp };
+            reports.Add(new CSSMenuItem { Key = "mnuBudgetVsActual", Caption = "Budget against actual" });
+            item.ToolBarItemMenus.Add(reports);
+        }
+    }
+
     public class MainFormTests : TestBase
     {
         public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
@@ -243,6 +258,20 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Assert.Equal(LocalSettings.VPMRSErrors.GetString("Security.PermissionDenied.Message") + ": " + LocalSettings.VPMRSErrors.GetString("frmMaintenance.PermissionsDenied"), Assert.Single(dialogs.Messages));
             }
             Assert.DoesNotContain(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.OfType<Renladex.VPM.Client.Maintenance.frmCustomFields>().Any());
+        }
+
+        [Fact]
+        public void APlugInToolbarItemsDropDownEntriesReachThePlugIn()
+        {
+            BudgetToolBar.Clicked.Clear();
+            var main = Open();
+            var button = ToolbarButtons(main).Single(b => b.Label == "Budget tools");
+            var entries = Items(button.DropdownMenu).OfType<KryptonContextMenuItem>().ToList();
+            Assert.Equal(new[] { "New budget", "Budget reports", "Budget against actual" }, entries.Select(i => i.Text));
+
+            new Clickable(entries[0]).PerformClick();
+            new Clickable(entries[2]).PerformClick();
+            Assert.Equal(new[] { "mnuBudgetNew", "mnuBudgetVsActual" }, BudgetToolBar.Clicked);
         }
 
         [Fact]
