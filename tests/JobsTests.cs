@@ -49,7 +49,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 var details = Find<frmJobDetails>(w);
                 Assert.Equal("2025", Find<s6MediumFlatCombo>(details, "cboJobName").Text);
                 Find<s6MediumCurrTextBox>(details, "txtBudget").Value = 3150m;
-                Dialogs.Click(w, LocalSettings.VPMRSForms.GetString("btnOK.Text"));
+                Dialogs.Click(w, LocalSettings.VPMRSForms.GetString("btnOK.Text")); // edit mode: the wizard's Finish reads OK
+                Assert.False(w.Visible); // saved and closed
             });
 
             var job = DataStore.Table("AssignmentSchedules").Rows.Find(1);
