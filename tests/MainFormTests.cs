@@ -122,6 +122,17 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ATabWhoseFormClosesItselfClosesFromItsXAndLeavesTheOthers()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]); // the home tab: frmMyHome closes itself when asked
+            Application.DoEvents();
+            Assert.Equal(new[] { "A" }, TabTexts(main));
+            Assert.False(Assert.IsType<TabForm>(main.tabMain.TabPages[0].Controls[0]).IsDisposed);
+        }
+
+        [Fact]
         public void WindowMenuListsTheTabsAndSelectsOne()
         {
             var main = Open();
@@ -230,6 +241,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Application.DoEvents();
             new Clickable(views[1]).PerformClick();
             Assert.Equal(7, Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.SelectedTab.Controls[0]).ViewId);
+
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            Assert.Empty(TabTexts(main));
+            ToolbarButton(main, "Global.Home").Controls.OfType<Button>().First().PerformClick(); // the button itself: the default view
+            Assert.Equal(0, Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.SelectedTab.Controls[0]).ViewId);
         }
 
         [Fact]

@@ -344,7 +344,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                         {
                             _CloseTabClicked = true;
                             CSSCancelEventArgs Cancel = new CSSCancelEventArgs(CSSCancelEventArgs.FormCloseType.CloseTab);
-                            ((ICSSDisplayMainArea)this._ColSideBarGroups[i].Form).CloseForm(RuntimeHelpers.GetObjectValue(sender), Cancel);
+                            Form tabForm = this._ColSideBarGroups[i].Form; // a form that closes itself leaves the collection: i is then another tab's
+                            ((ICSSDisplayMainArea)tabForm).CloseForm(RuntimeHelpers.GetObjectValue(sender), Cancel);
                             if (Cancel.Cancel)
                             {
                                 e.Page.Visible = IsVisible;
@@ -353,7 +354,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                             }
                             else
                             {
-                                if (_ColSideBarGroups[i].Form != null) { _ColSideBarGroups[i].Form.Close(); }
+                                if (tabForm != null) { tabForm.Close(); }
                             }
                         }
                         catch (Exception exp)
