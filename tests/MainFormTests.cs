@@ -126,10 +126,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var main = Open();
             new TabDescriptor("A").Register();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0]; // a click on its X selects it first
             main.tabMain.CloseTab(main.tabMain.TabPages[0]); // the home tab: frmMyHome closes itself when asked
             Application.DoEvents();
             Assert.Equal(new[] { "A" }, TabTexts(main));
             Assert.False(Assert.IsType<TabForm>(main.tabMain.TabPages[0].Controls[0]).IsDisposed);
+            Assert.True(main.tabMain.TabPages[0].Visible);
         }
 
         [Fact]

@@ -155,6 +155,8 @@ namespace Janus.Windows.UI.Tab
             try { Strip.TabPages.Remove(page); } finally { quiet = false; }
             if (page == current) current = null;
             Strip.Visible = Strip.TabPages.Count > 0;
+            var next = Strip.SelectedIndex; // Mono's TabControl leaves the page it selects next hidden: select it again
+            if (next >= 0) { quiet = true; try { Strip.SelectedIndex = -1; Strip.SelectedIndex = next; } finally { quiet = false; } }
             if (wasSelected) Changed();
         }
 
