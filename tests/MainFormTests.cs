@@ -132,6 +132,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal(new[] { "A" }, TabTexts(main));
             Assert.False(Assert.IsType<TabForm>(main.tabMain.TabPages[0].Controls[0]).IsDisposed);
             Assert.True(main.tabMain.TabPages[0].Visible);
+            Assert.Contains("A TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
         }
 
         [Fact]

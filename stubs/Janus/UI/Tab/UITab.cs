@@ -157,6 +157,7 @@ namespace Janus.Windows.UI.Tab
             Strip.Visible = Strip.TabPages.Count > 0;
             var next = Strip.SelectedIndex; // Mono's TabControl leaves the page it selects next hidden: select it again
             if (next >= 0) { quiet = true; try { Strip.SelectedIndex = -1; Strip.SelectedIndex = next; } finally { quiet = false; } }
+            if (wasSelected && SelectedTab != null) ChangingSelectedTab?.Invoke(this, new TabCancelEventArgs(SelectedTab, page)); // the page selected in its place
             if (wasSelected) Changed();
         }
 
