@@ -46,6 +46,21 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public TabDescriptor(string title) : base(typeof(TabForm).FullName, typeof(TabForm).Assembly.GetName().Name, false, title) { }
     }
 
+    /// <summary>A plug-in's toolbar button with a drop-down: an entry and a pop-up with an entry of its own.</summary>
+    public class BudgetToolBar : MainToolBarItems
+    {
+        public static readonly List<string> Clicked = new List<string>();
+
+        public BudgetToolBar()
+        {
+            var item = Add(new MainToolBarItem { Name = "Budget tools", Tag = "itmBudgetTools", ImageIndex = 0, Position = 6, MenuClicked = (s, e) => Clicked.Add(e.Key) });
+            item.ToolBarItemMenus.Add(new CSSMenuItem { Key = "mnuBudgetNew", Caption = "New budget" });
+            var reports = new CSSMenuItem { Key = "mnuBudgetReports", Caption = "Budget reports", Type = CSSMenuItem.MenuItemType.miPopUp };
+            reports.Add(new CSSMenuItem { Key = "mnuBudgetVsActual", Caption = "Budget against actual" });
+            item.ToolBarItemMenus.Add(reports);
+        }
+    }
+
     public class MainFormTests : TestBase
     {
         public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
@@ -107,6 +122,20 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ATabWhoseFormClosesItselfClosesFromItsXAndLeavesTheOthers()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0]; // a click on its X selects it first
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]); // the home tab: frmMyHome closes itself when asked
+            Application.DoEvents();
+            Assert.Equal(new[] { "A" }, TabTexts(main));
+            Assert.False(Assert.IsType<TabForm>(main.tabMain.TabPages[0].Controls[0]).IsDisposed);
+            Assert.True(main.tabMain.TabPages[0].Visible);
+            Assert.Contains("A TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
+        }
+
+        [Fact]
         public void WindowMenuListsTheTabsAndSelectsOne()
         {
             var main = Open();
@@ -158,16 +187,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public void FileNewClientOpensTheUniversalWizardForAClient()
         {
             var main = Open();
-            Form shown = null;
-            ThreadExceptionEventHandler ignore = (s, e) => { }; // the wizard's own pages (not this area) may fail to load under Mono
-            Application.ThreadException += ignore;
+            Form shown = null, details = null;
+            var errors = new List<Exception>();
+            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
             try
             {
-                using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; f.Close(); return true; }))
+                using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; details = Dialogs.Find<frmMainDetails>(f, d => true); f.Close(); return true; }))
                     Command(main, "mnuFile", "mnuNew", "mnuNewClient").PerformClick();
             }
-            finally { Application.ThreadException -= ignore; }
+            finally { Application.ThreadException -= record; }
+            Assert.Empty(errors);
             Assert.NotNull(shown);
+            Assert.NotNull(details); // the client's main page was loaded
             Assert.Equal(modEnums.eDetailsFormType.eClientSummary, (modEnums.eDetailsFormType)typeof(frmWizard).GetField("wizType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(shown));
         }
 
@@ -190,6 +222,76 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var main = Open();
             ToolbarButton(main, "Global.Contacts").Controls.OfType<Button>().First().PerformClick();
             Assert.IsType<frmFind>(main.tabMain.SelectedTab.Controls[0]);
+        }
+
+        [Fact]
+        public void HomeButtonsViewPickerSwitchesTheHomeTabOrOpensItOnThePickedView()
+        {
+            var jsmith = (int)MYOB.Central.WS.DataStore.Table("Employees").Select("UserName = 'jsmith'").Single()["EmployeeId"];
+            WebServices.Core.EmployeeCacheWrite(LoginForm.DefaultConnectionStringKey, jsmith, "HomepageDisplayOptions",
+                "<HomepageDisplayOptions><View Id=\"0\" Name=\"Standard\" /><View Id=\"7\" Name=\"Partners\" /></HomepageDisplayOptions>");
+            var main = Open();
+            var home = Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.TabPages[0].Controls[0]);
+            Assert.Equal(0, home.ViewId);
+            var views = Items(ToolbarButton(main, "Global.Home").DropdownMenu).OfType<KryptonContextMenuItem>().ToList();
+            Assert.Equal(new[] { "Standard", "Partners" }, views.Select(v => v.Text));
+
+            new Clickable(views[1]).PerformClick();
+            Assert.Equal(7, home.ViewId);
+            Assert.Single(main.tabMain.TabPages.Cast<object>());
+
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            new Clickable(views[1]).PerformClick();
+            Assert.Equal(7, Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.SelectedTab.Controls[0]).ViewId);
+
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            Assert.Empty(TabTexts(main));
+            ToolbarButton(main, "Global.Home").Controls.OfType<Button>().First().PerformClick(); // the button itself: the default view
+            Assert.Equal(0, Assert.IsType<Renladex.VPM.Client.HomePage.frmMyHome>(main.tabMain.SelectedTab.Controls[0]).ViewId);
+        }
+
+        [Fact]
+        public void MaintenanceCustomFieldsOpensAfterItsSecurityCheckAndSavesAnEditedField()
+        {
+            var main = Open();
+            Command(main, "mnuMaintenance", "UserDefined", "UserDefined-CustomFields").PerformClick();
+            var form = Assert.IsType<Renladex.VPM.Client.Maintenance.frmCustomFields>(main.tabMain.SelectedTab.Controls[0]);
+            var grid = Dialogs.Find<DataGridView>(form, g => true);
+            var row = grid.Rows.Cast<DataGridViewRow>().First(r => Equals(r.Cells["Description"].Value, "ABN"));
+            grid.CurrentCell = row.Cells["Description"];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = "Business number";
+            Dialogs.Click(form, "Save");
+            Assert.Equal("Business number", WebServices.Maintenance.RetrieveCustomFields(LocalSettings.ConnectionStringKey).Tables[0].Select("ExtraFieldID = 2").Single()["Description"]);
+        }
+
+        [Fact]
+        public void AMaintenanceEntryIsRefusedWithoutItsPermission()
+        {
+            MainApplication.ProcessParametersOnNextLogin = false;
+            var main = Session.OpenMainForm("pwalsh"); // staff: no [Maintenance] [Custom Fields]
+            using (var dialogs = new Dialogs())
+            {
+                Command(main, "mnuMaintenance", "UserDefined", "UserDefined-CustomFields").PerformClick();
+                Assert.Equal(LocalSettings.VPMRSErrors.GetString("Security.PermissionDenied.Message") + ": " + LocalSettings.VPMRSErrors.GetString("frmMaintenance.PermissionsDenied"), Assert.Single(dialogs.Messages));
+            }
+            Assert.DoesNotContain(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.OfType<Renladex.VPM.Client.Maintenance.frmCustomFields>().Any());
+        }
+
+        [Fact]
+        public void APlugInToolbarItemsDropDownEntriesReachThePlugIn()
+        {
+            BudgetToolBar.Clicked.Clear();
+            var main = Open();
+            var button = ToolbarButtons(main).Single(b => b.Label == "Budget tools");
+            var entries = Items(button.DropdownMenu).OfType<KryptonContextMenuItem>().ToList();
+            Assert.Equal(new[] { "New budget", "Budget reports", "Budget against actual" }, entries.Select(i => i.Text));
+
+            new Clickable(entries[0]).PerformClick();
+            new Clickable(entries[2]).PerformClick();
+            Assert.Equal(new[] { "mnuBudgetNew", "mnuBudgetVsActual" }, BudgetToolBar.Clicked);
         }
 
         [Fact]
