@@ -23,6 +23,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             LoginSession.SignIn((int)employee["EmployeeId"], userName, employee["FirstName"] + " " + employee["LastName"], LoginForm.DefaultConnectionStringKey);
 
             // CentralApplicationContext, before and after the login screen
+            // the test host's own arguments are not the program's command line: nothing to hand on after log-in
+            MainApplication.ProcessParametersOnNextLogin = false;
             LocalSettings.Connected = WebServices.Core.Ping();
             LocalSettings.Host = new Host();
             CssContext.Instance.Host = LocalSettings.Host;
