@@ -41,6 +41,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     {
                         _handled.Add(form);
                     }
+                    else if (form is MYOB.AF.UI.OnlineServiceNotAvailableForm)
+                    {
+                        // the online services' "can't be reached" answer (e.g. the activation an administrator is
+                        // offered when the main window is first shown) is read and closed, as a message box is
+                        _handled.Add(form);
+                        Messages.Add(form.Text);
+                        form.Close();
+                    }
                 }
             };
             _timer.Start();
