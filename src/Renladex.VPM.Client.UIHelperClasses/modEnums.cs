@@ -36,9 +36,6 @@ namespace Renladex.VPM.Client.UIHelperClasses
         /// <summary>Third-party applications that can be launched for a client.</summary>
         public enum MYOBApp { VAP, TrustAccounting, PerTax, Taxpack, Compad, CorTAX, SecTAX }
 
-        /// <summary>Kinds of CRM activity.</summary>
-        public enum CRMType { Email }
-
         /// <summary>What the job wizard and its pages are doing.</summary>
         public enum JobMode
         {

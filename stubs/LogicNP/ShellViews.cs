@@ -17,9 +17,6 @@ namespace LogicNP.FolderViewControl
                 Nodes.Add(CreateNode(drive.Name, drive.RootDirectory.FullName));
         }
 
-        /// <summary>The full path of the selected folder, or null.</summary>
-        public string SelectedFolder => SelectedNode?.Tag as string;
-
         protected override void OnBeforeExpand(TreeViewCancelEventArgs e)
         {
             if (e.Node.Nodes.Count == 1 && e.Node.Nodes[0].Text == Placeholder)

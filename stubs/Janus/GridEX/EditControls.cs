@@ -23,7 +23,6 @@ namespace Janus.Windows.GridEX.EditControls
     public class MaskedEditBox : EditBox
     {
         public bool Numeric { get; set; }
-        public string Mask { get; set; } = "";
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             if (Numeric && !char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar)) e.Handled = true;

@@ -845,47 +845,6 @@ namespace Janus.Windows.GridEX
             }
         }
 
-        // ---- layouts: one line per column, "key<TAB>visible<TAB>width<TAB>position" ----
-        public void SaveLayout(Stream stream)
-        {
-            var w = new StreamWriter(stream);
-            if (rootTable != null)
-                foreach (var c in rootTable.Columns)
-                {
-                    int i = IndexOfColumn(c);
-                    int pos = i >= 0 ? view.Columns[i].DisplayIndex : c.Position;
-                    w.WriteLine(string.Join("\t", c.Key, c.Visible ? "1" : "0", c.Width.ToString(), pos.ToString()));
-                }
-            w.Flush();
-        }
-
-        public void LoadLayout(Stream stream)
-        {
-            if (rootTable == null) return;
-            var r = new StreamReader(stream);
-            var order = new List<KeyValuePair<GridEXColumn, int>>();
-            string line;
-            bool was = initializing;
-            initializing = true;
-            try
-            {
-                while ((line = r.ReadLine()) != null)
-                {
-                    var parts = line.Split('\t');
-                    if (parts.Length < 4) continue;
-                    var c = rootTable.Columns[parts[0]];
-                    if (c == null) continue;
-                    c.Visible = parts[1] == "1";
-                    if (int.TryParse(parts[2], out int width)) c.Width = width;
-                    if (int.TryParse(parts[3], out int pos)) order.Add(new KeyValuePair<GridEXColumn, int>(c, pos));
-                }
-                foreach (var kv in order) kv.Key.Position = kv.Value;
-            }
-            finally { initializing = was; }
-            columnsDirty = true;
-            ShowRows();
-        }
-
         // ---- DataGridView events ----
         void View_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {

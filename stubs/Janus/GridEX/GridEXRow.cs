@@ -152,13 +152,6 @@ namespace Janus.Windows.GridEX
     }
     public delegate void ColumnActionEventHandler(object sender, ColumnActionEventArgs e);
 
-    public class ColumnActionCancelEventArgs : CancelEventArgs
-    {
-        public ColumnActionCancelEventArgs(GridEXColumn column) { Column = column; }
-        public GridEXColumn Column { get; }
-    }
-    public delegate void ColumnActionCancelEventHandler(object sender, ColumnActionCancelEventArgs e);
-
     public class UpdatingCellEventArgs : CancelEventArgs
     {
         public UpdatingCellEventArgs(GridEXColumn column, object initialValue, object value) { Column = column; InitialValue = initialValue; Value = value; }
@@ -173,7 +166,6 @@ namespace Janus.Windows.GridEX
         public EditingCellEventArgs(GridEXColumn column, object value) { Column = column; Value = value; }
         public GridEXColumn Column { get; }
         public object Value { get; }
-        public System.Windows.Forms.Control EditControl => null;
     }
     public delegate void EditingCellEventHandler(object sender, EditingCellEventArgs e);
 }

@@ -15,7 +15,6 @@ namespace Janus.Windows.UI
         public Color BackColorGradient { get; set; } = Color.Empty;
         public BackgroundGradientMode BackgroundGradientMode { get; set; }
         public Color ForeColor { get; set; } = Color.Empty;
-        public Color BorderColor { get; set; } = Color.Empty;
         public Font Font { get; set; }
         public TriState FontBold { get; set; }
         public TriState FontUnderline { get; set; }

@@ -48,8 +48,6 @@ namespace MYOB.Central.Common.AppServices
             Show(owner, message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        public static void ShowInformation(string message, string caption) { ShowMessage(null, message, caption); }
-
         public static void ShowWarning(string message) { ShowWarning(null, message, null); }
         public static void ShowWarning(string message, string caption) { ShowWarning(null, message, caption); }
         public static void ShowWarning(IWin32Window owner, string message, string caption)
@@ -75,59 +73,36 @@ namespace MYOB.Central.Common.AppServices
     }
 
     /// <summary>
-    /// Named resource sets (branding pictures, icons, strings). A set is registered from a ResourceManager, or read from
-    /// image files under the resource folder ("&lt;folder&gt;/&lt;set&gt;/&lt;name&gt;.png" or "&lt;folder&gt;/&lt;set&gt;.&lt;name&gt;.png").
+    /// Named resource sets (branding pictures, icons), read from image files under the resource folder
+    /// ("&lt;folder&gt;/&lt;set&gt;/&lt;name&gt;.png" or "&lt;folder&gt;/&lt;set&gt;.&lt;name&gt;.png").
     /// A picture nobody supplies is a plain generated placeholder, never null.
     /// </summary>
     public static class ResourceService
     {
         private static readonly string[] ImageExtensions = { ".png", ".bmp", ".jpg", ".jpeg", ".gif" };
-        private static readonly Dictionary<string, ResourceManager> _sets = new Dictionary<string, ResourceManager>(StringComparer.OrdinalIgnoreCase);
         private static readonly Dictionary<string, Bitmap> _bitmaps = new Dictionary<string, Bitmap>(StringComparer.OrdinalIgnoreCase);
         private static string _folder;
 
         /// <summary>Remembers the folder of local resource files; a missing folder just means there are none.</summary>
         public static void InitializeService(string resourceFolder)
         {
-            lock (_sets)
+            lock (_bitmaps)
             {
                 _folder = resourceFolder;
                 _bitmaps.Clear();
             }
         }
 
-        public static void RegisterResourceSet(string setName, ResourceManager resources)
-        {
-            lock (_sets)
-            {
-                _sets[setName] = resources;
-                _bitmaps.Clear();
-            }
-        }
-
-        public static string GetString(string setName, string name)
-        {
-            ResourceManager resources;
-            lock (_sets) _sets.TryGetValue(setName, out resources);
-            string text = null;
-            if (resources != null)
-            {
-                try { text = resources.GetString(name, CultureInfo.CurrentUICulture); }
-                catch (MissingManifestResourceException) { }
-            }
-            return text ?? name;
-        }
-
         /// <summary>A copy of the picture (callers change and dispose what they get; the loaded original stays cached).</summary>
         public static Bitmap GetCustomBitmap(string setName, string name)
         {
             string key = setName + "/" + name;
-            lock (_sets)
+            lock (_bitmaps)
             {
                 Bitmap bitmap;
                 if (!_bitmaps.TryGetValue(key, out bitmap))
                 {
-                    bitmap = FromResourceSet(setName, name) ?? FromFolder(setName, name) ?? Placeholder(name);
+                    bitmap = FromFolder(setName, name) ?? Placeholder(name);
                     _bitmaps[key] = bitmap;
                 }
                 return new Bitmap(bitmap);
@@ -136,17 +111,6 @@ namespace MYOB.Central.Common.AppServices
 
         public static Icon GetCustomIcon(string setName, string name)
         {
-            ResourceManager resources;
-            lock (_sets) _sets.TryGetValue(setName, out resources);
-            if (resources != null)
-            {
-                try
-                {
-                    object value = resources.GetObject(name);
-                    if (value is Icon icon) return icon;
-                }
-                catch (MissingManifestResourceException) { }
-            }
             string file = FindFile(setName, name, new[] { ".ico" });
             if (file != null)
             {
@@ -154,21 +118,6 @@ namespace MYOB.Central.Common.AppServices
             }
             using (var bitmap = new Bitmap(GetCustomBitmap(setName, name), new Size(32, 32)))
                 return Icon.FromHandle(bitmap.GetHicon());
-        }
-
-        private static Bitmap FromResourceSet(string setName, string name)
-        {
-            ResourceManager resources;
-            if (!_sets.TryGetValue(setName, out resources)) return null;
-            try
-            {
-                object value = resources.GetObject(name);
-                if (value is Bitmap bitmap) return bitmap;
-                if (value is Image image) return new Bitmap(image);
-                if (value is Icon icon) return icon.ToBitmap();
-            }
-            catch (MissingManifestResourceException) { }
-            return null;
         }
 
         private static Bitmap FromFolder(string setName, string name)

@@ -21,8 +21,6 @@ namespace MYOB.Central.WS
 
         public static string Str(object v) => v == null || v == DBNull.Value ? "" : v.ToString();
 
-        public static object NullIfZero(int v) => v == 0 ? (object)DBNull.Value : v;
-
         /// <summary>A look-up column (CompanyName, OfficeName ...) of a row given by id, or DBNull.</summary>
         public static object Name(string table, object id, string column)
         {
