@@ -369,5 +369,46 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 return dialogs.Messages;
             }
         }
+
+        [Fact]
+        public void AddressesTypedAddedEditedAndClearedOnTheAddressPageReachTheStore()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "ADR01", "Adam", "Addresses");
+                Dialogs.Click(w, "Next");   // Extra fields
+                Dialogs.Click(w, "Next");   // Address: the first type (Postal) is current
+                var page = Dialogs.Find<frmAddAddress>(w, f => f.Visible);
+                var types = Control<Janus.Windows.GridEX.GridEX>(page, "grdAddressTypes");
+                void Address(string line1, string town, string postCode)
+                {
+                    Type(page, "txtLine1", line1);
+                    Type(page, "txtTown", town);
+                    Type(page, "txtPostCode", postCode);
+                    types.Focus();   // leaving the box stores it for the type
+                }
+                Address("1 First Street", "Firsttown", "1111");
+                Type(page, "txtPhone", "02 1111 1111");
+                types.Row = 1;   // Business
+                Address("2 Second Road", "Secondville", "2222");
+                types.Row = 0;
+                Type(page, "txtTown", "Edited Town");
+                types.Focus();
+                types.Row = 1;
+                Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("btnClear.Text"));   // confirmed
+                types.Row = 0;
+                Assert.Equal("Edited Town", Control<Control>(page, "txtTown").Text);
+                Dialogs.Click(w, "Finish");
+            }, f =>
+            {
+                if (f.Text != LocalSettings.VPMRSForms.GetString("frmAddAddress.ClearAddress.Caption")) return false;
+                f.DialogResult = DialogResult.Yes;   // clear the address
+                return true;
+            });
+            var contactId = DataStore.Table("Clients").Select("Code = 'ADR01'").Single()["ContactId"];
+            var address = DataStore.Table("Addresses").Select("ContactId = " + contactId).Single();
+            Assert.Equal(new object[] { 1, "1 First Street", "Edited Town", "1111" }, new[] { address["AddressTypeId"], address["Line1"], address["Town"], address["PostCode"] });
+            Assert.Equal("02 1111 1111", DataStore.Table("PhoneNumbers").Select("ContactId = " + contactId).Single()["PhoneNumber"]);
+        }
     }
 }

@@ -62,7 +62,7 @@ namespace Janus.Windows.GridEX
             view.Click += (s, e) => OnClick(e);
             view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.LostFocus += (s, e) => OnLostFocus(e);
-            view.SelectionChanged += (s, e) => { if (!filling) SelectionChanged?.Invoke(this, EventArgs.Empty); };
+            view.SelectionChanged += (s, e) => { if (!filling && !restoring) SelectionChanged?.Invoke(this, EventArgs.Empty); };
             view.CurrentCellChanged += (s, e) => { if (!filling) CurrentCellChanged?.Invoke(this, EventArgs.Empty); };
             view.CellDoubleClick += (s, e) => { var r = RowAt(e.RowIndex); if (r != null && r.RowType != RowType.FilterRow) RowDoubleClick?.Invoke(this, new RowActionEventArgs(r)); };
             view.ColumnHeaderMouseClick += View_ColumnHeaderMouseClick;
@@ -324,6 +324,7 @@ namespace Janus.Windows.GridEX
 
         void Fill()
         {
+            object before = CurrentRecord();
             if (columnsDirty) SyncColumns();
             int oldPos = Row;
             int oldCol = view.CurrentCell?.ColumnIndex ?? -1;
@@ -377,14 +378,29 @@ namespace Janus.Windows.GridEX
             finally { filling = false; }
             int pos = Math.Min(oldPos < 0 ? 0 : oldPos, shown.Count - 1);
             if (oldPos == filterRowPosition && filterEntry != null) pos = filterRowPosition;
-            if (pos >= 0 || pos == filterRowPosition)
+            restoring = true;
+            try
             {
-                Row = pos;
-                if (oldCol >= 0 && oldCol < view.Columns.Count && view.Columns[oldCol].Visible && view.CurrentCell != null)
-                    try { view.CurrentCell = view.CurrentCell.OwningRow.Cells[oldCol]; } catch (InvalidOperationException) { }
+                if (pos >= 0 || pos == filterRowPosition)
+                {
+                    Row = pos;
+                    if (oldCol >= 0 && oldCol < view.Columns.Count && view.Columns[oldCol].Visible && view.CurrentCell != null)
+                        try { view.CurrentCell = view.CurrentCell.OwningRow.Cells[oldCol]; } catch (InvalidOperationException) { }
+                }
             }
+            finally { restoring = false; }
             if (shown.Count != lastRowCount) { lastRowCount = shown.Count; RowCountChanged?.Invoke(this, EventArgs.Empty); }
-            if (Row >= 0 || oldPos >= 0) SelectionChanged?.Invoke(this, EventArgs.Empty); // no current row before or after: no selection change
+            // rows read again with the same record current (or none before and after): the selection has not changed
+            if (!Equals(before, CurrentRecord())) SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        bool restoring;
+
+        // The record (its DataRow for a DataRowView), or the kind of the special row, that is current; null if none.
+        object CurrentRecord()
+        {
+            var cur = view.CurrentCell?.OwningRow ?? (view.SelectedRows.Count > 0 ? view.SelectedRows[0] : null);
+            return !(cur?.Tag is RowEntry e) ? null : e.Type == RowType.Record ? CheckKey(e) : (object)e.Type;
         }
 
         readonly Dictionary<string, object> savedFilter = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
@@ -683,7 +699,7 @@ namespace Janus.Windows.GridEX
                 int col = view.CurrentCell?.ColumnIndex ?? FirstVisibleColumn();
                 if (col < 0) return;
                 try { view.CurrentCell = view.Rows[vi].Cells[col]; view.Rows[vi].Selected = true; } catch (InvalidOperationException) { }
-                if (!view.IsHandleCreated) rowBeforeHandle = value;
+                rowBeforeHandle = view.IsHandleCreated ? -1 : value;   // a row chosen once the grid is shown is not put back
             }
         }
 

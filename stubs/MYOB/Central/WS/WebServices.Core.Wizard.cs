@@ -116,7 +116,7 @@ namespace MYOB.Central.WS.WebServices
             return (clientId, contactId);
         }
 
-        /// <summary>Stores the contact of a &lt;NewEntity&gt; with its addresses, phone numbers, notes, associations and
+        /// <summary>Stores the contact of a &lt;NewEntity&gt; with its addresses (typed or linked), phone numbers, notes, associations and
         /// contact extra fields; saves when asked.</summary>
         internal static int CreateContact(XmlElement entity, Dictionary<string, string> main, bool save = true)
         {
@@ -127,6 +127,11 @@ namespace MYOB.Central.WS.WebServices
                 DateOrNull(Value(main, "DateOfBirth")), IdOrNull(main, "FamilyGroupID"), null, DateTime.Now, null);
             var contactId = Int(contact["ContactId"]);
 
+            // a stored address linked from the address book is kept for this contact as well, under the type it was linked to
+            foreach (XmlNode l in entity.SelectNodes("AddressIds/Table"))
+                if (Get("Addresses", AttrInt(l, "AddressId")) is DataRow linked)
+                    T("Addresses").Rows.Add(null, contactId, AttrInt(l, "AddressTypeId"), linked["Line1"], linked["Line2"], linked["Line3"],
+                        linked["Town"], linked["County"], linked["PostCode"], linked["Country"]);
             foreach (XmlNode a in entity.SelectNodes("Addresses/Table"))
                 T("Addresses").Rows.Add(null, contactId, AttrInt(a, "AddressTypeId"), Attr(a, "Line1"), Attr(a, "Line2"), Attr(a, "Line3"),
                     Attr(a, "Town"), Attr(a, "County"), Attr(a, "PostCode"), Attr(a, "Country"));
