@@ -24,7 +24,7 @@ namespace Renladex.VPM.Client.Client
 
         private readonly AddressMaintenance _descriptor;
         private readonly TextBox txtSearch = new TextBox { Width = 300 };
-        private readonly ComboBox cboSearchBy = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140 };
+        private readonly ComboBox cboSearchBy = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 140, FormattingEnabled = true };
         private readonly DataGridView grdAddresses = new DataGridView
         {
             Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false,

@@ -21,28 +21,29 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             ClientSize = new Size(496, 300);
             int top = 8;
-            AddRow("frmAddEmpAddress.lblAddress.Text", txtLine1, ref top);
+            Label lblAddress = AddRow("", txtLine1, ref top);
             AddRow(null, txtLine2, ref top);
             AddRow(null, txtLine3, ref top);
-            AddRow("frmAddEmpAddress.lblTown.Text", txtTown, ref top);
-            AddRow("frmAddEmpAddress.lblCounty.Text", txtCounty, ref top);
-            AddRow("frmAddEmpAddress.lblPostCode.Text", txtPostCode, ref top);
-            AddRow("frmAddEmpAddress.lblCountry.Text", txtCountry, ref top);
+            Label lblTown = AddRow("", txtTown, ref top), lblCounty = AddRow("", txtCounty, ref top),
+                  lblPostCode = AddRow("", txtPostCode, ref top), lblCountry = AddRow("", txtCountry, ref top);
+            ComplianceRegions.SetAddressLabels(lblAddress, lblTown, lblCounty, lblPostCode, lblCountry);   // as the contact address page
             top += 8;
-            AddRow("frmAddEmpAddress.lblPhone.Text", txtPhone, ref top);
-            AddRow("frmAddEmpAddress.lblMobile.Text", txtMobile, ref top);
-            AddRow("frmAddEmpAddress.lblEmail.Text", txtEmail, ref top);
+            AddRow(LocalSettings.VPMRSForms.GetString("lblPhone.Text"), txtPhone, ref top);
+            AddRow(LocalSettings.VPMRSForms.GetString("lblMobile.Text"), txtMobile, ref top);
+            AddRow(LocalSettings.VPMRSForms.GetString("lblEMail.Text"), txtEmail, ref top);
         }
 
-        private void AddRow(string captionKey, TextBox box, ref int top)
+        private Label AddRow(string caption, TextBox box, ref int top)
         {
-            if (captionKey != null)
-                Controls.Add(new Label { Text = LocalSettings.VPMRSForms.GetString(captionKey), Location = new Point(8, top + 3), AutoSize = true });
+            Label label = null;
+            if (caption != null)
+                Controls.Add(label = new Label { Text = caption, Location = new Point(8, top + 3), Size = new Size(128, 20) });
             box.Location = new Point(140, top);
             box.Width = 340;
             box.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             Controls.Add(box);
             top += 26;
+            return label;
         }
 
         public void GetAddressXml(XmlTextWriter xw)
