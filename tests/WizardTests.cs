@@ -305,6 +305,10 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
         }
 
+        static void X(string args) { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, EnvironmentVariables = { ["DISPLAY"] = ":57" } }).WaitForExit(); for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } }
+        static void ClickOn(Control c) { var p = c.PointToScreen(new System.Drawing.Point(c.Width / 3, c.Height / 2)); X("mousemove " + p.X + " " + p.Y); X("click 1"); }
+        static void Shot(string name) { Application.DoEvents(); System.Diagnostics.Process.Start("import", "-window root -display :57 /tmp/w14-" + name + ".png").WaitForExit(); }
+
         /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>
         private static void Pick(frmFind find, string text)
         {
@@ -409,6 +413,31 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var address = DataStore.Table("Addresses").Select("ContactId = " + contactId).Single();
             Assert.Equal(new object[] { 1, "1 First Street", "Edited Town", "1111" }, new[] { address["AddressTypeId"], address["Line1"], address["Town"], address["PostCode"] });
             Assert.Equal("02 1111 1111", DataStore.Table("PhoneNumbers").Select("ContactId = " + contactId).Single()["PhoneNumber"]);
+        }
+
+        [Fact]
+        public void AnAddressLinkedFromTheAddressBookIsStoredUnderItsType()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "ADR02", "Lena", "Linked");
+                Dialogs.Click(w, "Next");
+                Dialogs.Click(w, "Next");
+                var page = Dialogs.Find<frmAddAddress>(w, f => f.Visible);
+                Control<Janus.Windows.GridEX.GridEX>(page, "grdAddressTypes").Row = 2;   // Home
+                Type(page, "txtTown", "Manly");
+                Dialogs.Find<Button>(Control<Control>(page, "txtTown"), b => true).PerformClick();   // the address book, searching by town
+                Assert.False(Control<Control>(page, "txtLine1").Enabled);   // a linked address is not typed over
+                Dialogs.Click(w, "Finish");
+            }, f =>
+            {
+                if (!(f is Renladex.VPM.Client.Client.frmAddressMaintenance book)) return false;
+                book.BeginInvoke(new Action(() => Dialogs.Click(book, LocalSettings.VPMRSForms.GetString("frmAddressMaintenance.btnLink.Text"))));
+                return true;
+            });
+            var contactId = DataStore.Table("Clients").Select("Code = 'ADR02'").Single()["ContactId"];
+            var address = DataStore.Table("Addresses").Select("ContactId = " + contactId).Single();
+            Assert.Equal(new object[] { 3, "22 Beach Road", "Manly", "2095" }, new[] { address["AddressTypeId"], address["Line1"], address["Town"], address["PostCode"] });
         }
     }
 }
