@@ -305,10 +305,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
         }
 
-        static void X(string args) { System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, EnvironmentVariables = { ["DISPLAY"] = ":57" } }).WaitForExit(); for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); } }
-        static void ClickOn(Control c) { var p = c.PointToScreen(new System.Drawing.Point(c.Width / 3, c.Height / 2)); X("mousemove " + p.X + " " + p.Y); X("click 1"); }
-        static void Shot(string name) { Application.DoEvents(); System.Diagnostics.Process.Start("import", "-window root -display :57 /tmp/w14-" + name + ".png").WaitForExit(); }
-
         /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>
         private static void Pick(frmFind find, string text)
         {
