@@ -13,7 +13,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
         public frmAddNotes(modEnums.eDetailsFormType detailsType)
         {
             DetailsType = detailsType;
-            lblNotes = new Label { Location = new Point(8, 8), AutoSize = true, Text = LocalSettings.VPMRSForms.GetString("frmAddNotes.lblNotes.Text") };
+            lblNotes = new Label { Location = new Point(8, 8), AutoSize = true, Text = LocalSettings.VPMRSForms.GetString("lblNotes.Text") };
             txtNotes = new RichTextBox
             {
                 Location = new Point(8, 28), Size = new Size(480, 240), AcceptsTab = true,
