@@ -41,8 +41,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
             //Call Refine
             frmVizReportsRefine refine = new frmVizReportsRefine(refineObj);
             resultData = refine.ResultData;
-            DateTime EndDate = (DateTime)refine.EndDate;
-            DateTime StartDate = (DateTime)refine.StartDate;
+            DateTime? EndDate = refine.EndDate;
+            DateTime? StartDate = refine.StartDate;
             refine = null;
             if (resultData != null)
             {

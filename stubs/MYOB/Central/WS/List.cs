@@ -121,27 +121,24 @@ namespace MYOB.Central.WS.WebServices
         private static List<int> Members(int listId) =>
             Rows("ListMembers", "ListID = " + listId, "Position").Select(m => Int(m["MemberId"])).ToList();
 
+        /// <summary>The contacts' rows in the client-find shape (Searches.ClientColumns, with FName and LName): a contact
+        /// with a client row (the client before the supplier) gets that client's row; clientFirst false swaps ID and ClientID.</summary>
         private static DataSet ContactSet(IEnumerable<int> contactIds, bool clientFirst)
         {
-            var ds = new DataSet("Contacts");
-            var t = ds.Tables.Add("Contacts");
-            t.Columns.Add("ID", typeof(int));
-            t.Columns.Add("ClientID", typeof(int));
-            foreach (var c in new[] { "Code", "Name", "FName", "LName", "Email", "OfficeName", "DepartmentName" }) t.Columns.Add(c);
-            t.Columns.Add("ClientSupplierType", typeof(int));
-            t.Columns.Add("Closed", typeof(DateTime));
+            var t = Db.NewTable("Contacts", Searches.ClientColumns.Concat(new[] { "FName", "LName" }).ToArray());
             foreach (var id in contactIds.Distinct())
             {
                 var p = Person.OfContact(id);
                 if (p == null) continue;
-                var clientId = Val(p.Client, "ClientId");
-                t.Rows.Add(clientFirst ? clientId : p.ContactId, clientFirst ? p.ContactId : clientId, Val(p.Client, "Code"),
-                    Db.ContactName(p.Contact), p.FirstName, p.LastName, p.Email,
-                    Lookup("Offices", "OfficeID", Val(p.Client, "OfficeId"), "OfficeName"),
-                    Lookup("Departments", "DepartmentID", Val(p.Client, "DepartmentId"), "DepartmentName"),
-                    Val(p.Client, "ClientSupplierType"), Val(p.Client, "Closed"));
+                var r = p.Client != null ? Searches.AddClientRow(t, p.Client, p.Contact)
+                    : t.Rows.Add(null, id, null, Db.ContactName(p.Contact), null, null, null, null, null, null, null, null, p.Email,
+                                 p.Contact["MailingName"], p.Contact["Inactive"], Db.ContactName(p.Contact));
+                r["FName"] = p.FirstName;
+                r["LName"] = p.LastName;
+                if (r["ClientSupplierType"] == DBNull.Value) r["ClientSupplierType"] = 0;
+                if (!clientFirst) (r["ID"], r["ClientID"]) = (r["ClientID"], r["ID"]);
             }
-            return ds;
+            return Db.Set(t);
         }
 
         private static DataSet AssignmentSet(IEnumerable<int> assignmentIds)

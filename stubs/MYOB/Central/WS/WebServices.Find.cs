@@ -56,22 +56,30 @@ namespace MYOB.Central.WS
                 }
                 else if (!Matches(text, ContactName(contact), c["Code"])) continue;
                 if (teamSecurity && !WebServices.Client.CanOpenContact(null, contactId, employeeId)) continue;
-                var contactTypes = string.Join(", ", Where("Associations", a => Int(a["ContactId"]) == contactId)
-                    .Select(a => Str(Get("Relationships", a["RelationshipId"])?["Relationship"])).Distinct());
-                table.Rows.Add(clientId, contactId, c["Code"], ContactName(contact),
-                    Where("Associations", a => Int(a["RelatedContactId"]) == contactId && Int(a["RelationshipId"]) == 1)
-                        .Select(a => ContactName(Int(a["ContactId"]))).FirstOrDefault(),
-                    EmployeeName(c["PartnerId"]), Name("Companies", c["CompanyId"], "CompanyName"), Name("Offices", c["OfficeId"], "OfficeName"),
-                    Name("Departments", c["DepartmentId"], "DepartmentName"), Phone(contactId, "PrimaryTel"), Phone(contactId, "PrimaryFax"),
-                    Phone(contactId, "PrimaryMobile"), Phone(contactId, "PrimaryEmail"), contact["MailingName"], c["Closed"],
-                    ContactName(contact), EmployeeName(c["ManagerId"]), Name("FamilyGroups", contact["FamilyGroupId"], "FamilyGroupDesc"),
-                    ExtraValue(4, clientId, "TFN"), ExtraValue(4, clientId, "IRD"), ExtraValue(4, clientId, "ABN"),
-                    ExtraValue(2, contactId, "DOB"), ExtraValue(4, clientId, "ACN"), ExtraValue(4, clientId, "BALMTH"), contactTypes,
-                    PhoneOfType(contactId, "Invoice Email"), c["IsTaxClient"] is bool tax && tax ? "Yes" : "No",
-                    c["AMLComplete"], c["AML_CDD_Date"], c["AMLStatus"], ExtraValue(4, clientId, "NZBN"), PhoneOfType(contactId, "Tax Email"),
-                    c["ClientSupplierType"]);
+                AddClientRow(table, c, contact);
             }
             return table;
+        }
+
+        /// <summary>Adds the row of client c (its contact row given) to a table of ClientColumns.</summary>
+        public static DataRow AddClientRow(DataTable table, DataRow c, DataRow contact)
+        {
+            var clientId = Int(c["ClientId"]);
+            var contactId = Int(c["ContactId"]);
+            var contactTypes = string.Join(", ", Where("Associations", a => Int(a["ContactId"]) == contactId)
+                .Select(a => Str(Get("Relationships", a["RelationshipId"])?["Relationship"])).Distinct());
+            return table.Rows.Add(clientId, contactId, c["Code"], ContactName(contact),
+                Where("Associations", a => Int(a["RelatedContactId"]) == contactId && Int(a["RelationshipId"]) == 1)
+                    .Select(a => ContactName(Int(a["ContactId"]))).FirstOrDefault(),
+                EmployeeName(c["PartnerId"]), Name("Companies", c["CompanyId"], "CompanyName"), Name("Offices", c["OfficeId"], "OfficeName"),
+                Name("Departments", c["DepartmentId"], "DepartmentName"), Phone(contactId, "PrimaryTel"), Phone(contactId, "PrimaryFax"),
+                Phone(contactId, "PrimaryMobile"), Phone(contactId, "PrimaryEmail"), contact["MailingName"], c["Closed"],
+                ContactName(contact), EmployeeName(c["ManagerId"]), Name("FamilyGroups", contact["FamilyGroupId"], "FamilyGroupDesc"),
+                ExtraValue(4, clientId, "TFN"), ExtraValue(4, clientId, "IRD"), ExtraValue(4, clientId, "ABN"),
+                ExtraValue(2, contactId, "DOB"), ExtraValue(4, clientId, "ACN"), ExtraValue(4, clientId, "BALMTH"), contactTypes,
+                PhoneOfType(contactId, "Invoice Email"), c["IsTaxClient"] is bool tax && tax ? "Yes" : "No",
+                c["AMLComplete"], c["AML_CDD_Date"], c["AMLStatus"], ExtraValue(4, clientId, "NZBN"), PhoneOfType(contactId, "Tax Email"),
+                c["ClientSupplierType"]);
         }
 
         /// <summary>Contacts (anyone, with their client if any) matching the text; a family group other than 0 narrows them.
