@@ -241,6 +241,71 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static DataRow[] Rows(frmFind find) =>
             Grid(find).GetRows().Select(r => ((DataRowView)r.DataRow).Row).ToArray();
 
+        // ---- searches from reports and lists, and appending to a search
 
+        [Fact]
+        public void ASearchFromAReportListsTheClientsTheReportFinds()
+        {
+            var find = OpenTab(eFindType.Clients);
+            using (new Dialogs(f =>
+            {
+                if (f is frmSelectReportList reports) return Pick(reports, "Client Details");
+                if (!(f is Renladex.VPM.Client.Reports.frmVizReportsRefine refine)) return false;
+                var dates = refine.Controls.OfType<DateTimePicker>().ToArray();
+                dates[0].Value = new DateTime(2024, 8, 1);   // clients created in August 2024
+                dates[1].Value = new DateTime(2024, 8, 31);
+                refine.AcceptButton.PerformClick();
+                return true;
+            }))
+                Go(find, List.EnumSearchMode.Reports);
+
+            Assert.Equal(new[] { "ACME01", "BROW01", "BROW02" }, Rows(find).Select(r => (string)r["Code"]).OrderBy(c => c));
+        }
+
+        [Fact]
+        public void AReportThatTakesNoDatesListsItsContacts()
+        {
+            var find = OpenTab(eFindType.Contacts);
+            using (new Dialogs(f => f is frmSelectReportList reports && Pick(reports, "Contact Details")))
+                Go(find, List.EnumSearchMode.Reports);
+
+            Assert.Equal(DataStore.Table("Contacts").Rows.Cast<DataRow>().Select(c => (int)c["ContactId"]).OrderBy(i => i),
+                         Rows(find).Select(r => (int)r["ID"]).OrderBy(i => i));
+        }
+
+        [Fact]
+        public void AppendToSearchAddsThePickedClientToTheOpenedList()
+        {
+            var find = OpenTab(eFindType.Clients);
+            using (new Dialogs(f => f is frmSelectReportList lists && Pick(lists, "Christmas cards")))
+                Go(find, List.EnumSearchMode.Lists);
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmFind picker) || picker == find) return false;
+                Search(picker, "Nguyen", anyPart: true);
+                Assert.True(Grid(picker).MoveTo(Grid(picker).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "NGUY01")));
+                Control<Button>(picker, "btnOK").PerformClick();
+                return true;
+            }))
+                Go(find, List.EnumSearchMode.Append);
+
+            Assert.Equal(new[] { "ACME01", "BROW01", "BROW02", "COAS01", "NGUY01" }, Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        // Picks the search mode in the drop-down and presses Go.
+        private static void Go(frmFind find, List.EnumSearchMode mode)
+        {
+            var modes = Control<ComboBox>(find, "cmbSearchType");
+            modes.SelectedItem = modes.Items.Cast<List.MyListItem>().First(i => i.Value == (int)mode);
+            Control<Button>(find, "btnGo").PerformClick();
+        }
+
+        // Chooses the report or list titled so in the report/list picker.
+        private static bool Pick(frmSelectReportList picker, string title)
+        {
+            Assert.True(picker.GridEX1.MoveTo(picker.GridEX1.GetRows().First(r => (string)((DataRowView)r.DataRow)["Title"] == title)));
+            Session.Call(picker, "btnOK_Click", picker, EventArgs.Empty);
+            return true;
+        }
     }
 }
