@@ -220,9 +220,9 @@ namespace MYOB.Central.WS.WebServices
                 var client = Get("Clients", a["ClientId"]);
                 var clientName = client == null ? "" : ContactName(Int(client["ContactId"]));
                 if (!Searches.Matches(text, ACode(a), AName(a), clientName)) continue;
-                var template = DataStore.Data.Tables["ASSIGNMENT_TEMPLATES"]?.Rows.Cast<DataRow>()
+                var template = DataStore.Data.Tables["AssignmentTemplates"]?.Rows.Cast<DataRow>()
                     .FirstOrDefault(t => Int(t["AssignTemplateId"]) == Int(Col(a, "AssignTemplateId")));
-                table.Rows.Add(AId(a), ACode(a), AName(a), Name("Companies", Col(a, "CompanyId"), "CompanyName"),
+                table.Rows.Add(AId(a), Str(client?["Code"]) + "/" + ACode(a), AName(a), Name("Companies", Col(a, "CompanyId"), "CompanyName"),
                     Name("Offices", Col(a, "OfficeId"), "OfficeName"), Name("Departments", Col(a, "DepartmentId"), "DepartmentName"),
                     Name("Centres", Col(a, "CentreId"), "CentreName"), a["ClientId"], clientName,
                     template == null ? DBNull.Value : template["NameAs"], Col(a, "AssignmentStatusId"), Col(a, "Closed"));
