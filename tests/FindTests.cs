@@ -205,6 +205,78 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal(new object[] { ((DataRowView)ticked.DataRow)["ClientID"] }, merged.Cast<object>());
         }
 
+        [Fact]
+        public void TheSearchTypesInATabAreListedOnce()
+        {
+            var find = OpenTab(eFindType.FindClient);
+
+            var items = Control<ComboBox>(find, "cmbSearchType").Items.Cast<object>().Select(i => i.ToString()).ToList();
+            Assert.Equal(items.Distinct(), items);
+        }
+
+        [Fact]
+        public void ADoubleClickOnAResultOpensItInATab()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "Acme", anyPart: false);
+            var grid = Grid(find);
+            var cell = Enumerable.Range(0, grid.Height).Select(y => new System.Drawing.Point(grid.Width / 2, y))
+                .First(p => grid.RowPositionFromPoint(p.X, p.Y) == 0 && grid.ColumnFromPoint(p.X, p.Y)?.Key != "selected");
+
+            Cursor.Position = grid.PointToScreen(cell);   // the handler reads the pointer, as the user's double click leaves it
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { EventArgs.Empty });
+
+            var client = Main.tabMain.SelectedTab.Controls.OfType<Renladex.VPM.Client.Client.frmClient>().Single();
+            Assert.Equal(1, ((FormFactory.Client.Client)client.Descriptor).ClientId);
+        }
+
+        [Fact]
+        public void AssignmentsSortByTheClickedHeaderThenByCodeDescending()
+        {
+            var find = OpenTab(eFindType.FindClientAssignment);
+            Search(find, "", anyPart: true);
+            var office = Grid(find).RootTable.Columns["Office"];
+            var byOffice = Rows(find).OrderBy(r => r["OfficeName"].ToString(), StringComparer.CurrentCultureIgnoreCase);
+            var ascending = byOffice.ThenByDescending(r => (string)r["Code"]).Select(r => (string)r["Code"]).ToArray();
+            var descending = Rows(find).OrderByDescending(r => r["OfficeName"].ToString(), StringComparer.CurrentCultureIgnoreCase)
+                .ThenByDescending(r => (string)r["Code"]).Select(r => (string)r["Code"]).ToArray();
+
+            Session.Call(find, "GridEX1_ColumnHeaderClick", Grid(find), new ColumnActionEventArgs(office));
+            Assert.Equal(ascending, Rows(find).Select(r => (string)r["Code"]));
+
+            Session.Call(find, "GridEX1_ColumnHeaderClick", Grid(find), new ColumnActionEventArgs(office));
+            Assert.Equal(descending, Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        [Theory]
+        [InlineData(eFindType.Offices)]
+        [InlineData(eFindType.Departments)]
+        [InlineData(eFindType.Companies)]
+        [InlineData(eFindType.Centres)]
+        [InlineData(eFindType.EmployeeCategories)]
+        [InlineData(eFindType.SecurityGroups)]
+        public void APickerOfAReferenceListReturnsTheChosenRowsIdNameAndCode(eFindType type)
+        {
+            Main = Session.OpenMainForm("jsmith");
+            DataRow chosen = null;
+            PropertyBag bag;
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmFind find)) return false;
+                Search(find, "", anyPart: true);
+                var row = Grid(find).GetRows()[1];
+                Grid(find).MoveTo(row);
+                chosen = ((DataRowView)row.DataRow).Row;
+                Control<Button>(find, "btnOK").PerformClick();
+                return true;
+            }))
+                bag = LocalSettings.Host.RegisterModalForm(new Find(type));
+
+            Assert.Equal(chosen["ID"], bag["Id"]);
+            Assert.Equal(chosen["Name"], bag["Name"]);
+            Assert.Equal(chosen.Table.Columns.Contains("Code") ? chosen["Code"] : "", bag["Code"]);
+        }
+
         // ---- helpers
 
         private frmMain Main;

@@ -579,7 +579,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							GridEXSortKey key2;
 							if (e.Column.SortOrder != Janus.Windows.GridEX.SortOrder.Ascending)
 							{
-								columnKey = "Sort" + e.Column.Key;
+								columnKey = "Sort" + e.Column.DataMember;
 								sortKey = new GridEXSortKey(GridEX1.RootTable.Columns[columnKey], Janus.Windows.GridEX.SortOrder.Ascending);
 								key1 = new GridEXSortKey(GridEX1.RootTable.Columns["Code"], Janus.Windows.GridEX.SortOrder.Descending);
 
@@ -593,7 +593,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							}
 							else
 							{
-								columnKey = "Sort" + e.Column.Key;
+								columnKey = "Sort" + e.Column.DataMember;
 								sortKey = new GridEXSortKey(GridEX1.RootTable.Columns[columnKey], Janus.Windows.GridEX.SortOrder.Descending);
 								key1 = new GridEXSortKey(GridEX1.RootTable.Columns["Code"], Janus.Windows.GridEX.SortOrder.Descending);
 

@@ -46,7 +46,8 @@ namespace Janus.Windows.GridEX
         public ColumnCompareTarget CompareTarget { get; set; }
         public GroupInterval DefaultGroupInterval { get; set; }
         public IComparer SortComparer { get; set; }
-        public SortOrder SortOrder { get; set; }
+        // The order of the table's sort key on this column; None when the table is not sorted by it.
+        public SortOrder SortOrder { get { if (Table != null) foreach (var k in Table.SortKeys) if (k.Column == this) return k.SortOrder; return SortOrder.None; } }
         public GridEXFormatStyle CellStyle { get => cellStyle; set { cellStyle = value ?? new GridEXFormatStyle(); Cosmetic(); } }
         GridEXFormatStyle cellStyle = new GridEXFormatStyle();
         public TextAlignment TextAlignment { get; set; }

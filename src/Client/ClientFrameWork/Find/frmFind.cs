@@ -389,7 +389,6 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			}
 
 			sg.Form = this;
-			Show();
 
 			return sg;
 		}

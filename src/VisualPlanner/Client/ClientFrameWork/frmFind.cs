@@ -249,6 +249,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 case MYOB.Central.Common.Enums.eFindType.Preferences:
                 case MYOB.Central.Common.Enums.eFindType.StateList:
                 case MYOB.Central.Common.Enums.eFindType.Countries:
+                case MYOB.Central.Common.Enums.eFindType.Offices: case MYOB.Central.Common.Enums.eFindType.Departments: case MYOB.Central.Common.Enums.eFindType.Companies: case MYOB.Central.Common.Enums.eFindType.Centres:
                     B.Add("Id", itmp);
                     B.Add("Code", GridEX1.GetValue("Code"));
                     B.Add("Name", GridEX1.GetValue("Name"));
@@ -260,7 +261,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 case MYOB.Central.Common.Enums.eFindType.Contacts:
                 case MYOB.Central.Common.Enums.eFindType.PlacementEmployee:
                 case MYOB.Central.Common.Enums.eFindType.PayRuns:
-                case MYOB.Central.Common.Enums.eFindType.Offices: case MYOB.Central.Common.Enums.eFindType.Departments: case MYOB.Central.Common.Enums.eFindType.Companies: case MYOB.Central.Common.Enums.eFindType.Centres: case MYOB.Central.Common.Enums.eFindType.EmployeeCategories: case MYOB.Central.Common.Enums.eFindType.SecurityGroups:
+                case MYOB.Central.Common.Enums.eFindType.EmployeeCategories: case MYOB.Central.Common.Enums.eFindType.SecurityGroups:
                     B.Add("Id", itmp);
                     B.Add("Code", "");
                     B.Add("Name", GridEX1.GetValue("Name"));
