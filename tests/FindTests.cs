@@ -286,9 +286,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             using (new Dialogs()) base.Dispose();
         }
 
-        private frmFind OpenTab(eFindType type)
+        [Fact]
+        public void TheEmployeeSideBarDeletesTheSelectedEmployee()
         {
-            Main = Session.OpenMainForm("jsmith");
+            using (new Dialogs(messageAnswer: DialogResult.Yes))   // admin may delete employees; the activation offer is closed
+            {
+                var find = OpenTab(eFindType.FindEmployee, "admin");
+                Search(find, "Walsh", anyPart: true);
+                var items = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>()).ToList();
+                Assert.Contains(items, i => i.Name == LocalSettings.VPMRSForms.GetString("frmEmployeeDetails.SideBarGroup.CreateEmployee"));
+                var delete = items.Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmEmployeeDetails.SideBarGroup.DeleteEmployee"));
+                Grid(find).Row = 0;
+
+                delete.CallBack(find, new SideBarEventArgs(delete.Key, delete.Name, EventArgs.Empty));
+
+                Assert.Empty(DataStore.Table("Employees").Select("UserName = 'pwalsh'"));
+                Assert.Empty(Rows(find));
+            }
+        }
+
+        private frmFind OpenTab(eFindType type, string userName = "jsmith")
+        {
+            Main = Session.OpenMainForm(userName);
             new Find(type).Register(0, false);
             Application.DoEvents();
             return FindIn(Main.tabMain.SelectedTab);

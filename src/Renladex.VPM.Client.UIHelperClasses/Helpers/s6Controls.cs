@@ -220,10 +220,12 @@ namespace Renladex.VPM.Client.UIHelperClasses
     {
     }
 
-    /// <summary>A command button.</summary>
+    /// <summary>A command button, drawn in its visual style (a back colour set on it is not shown).</summary>
     public class s6MediumCmdBtn : Button
     {
         public Janus.Windows.UI.VisualStyle VisualStyle { get; set; }
+
+        public override Color BackColor { get => base.BackColor; set { } }
     }
 
     /// <summary>An e-mail address box.</summary>

@@ -2,13 +2,13 @@
 // ways (see the gaps docs), the spellings are aliases with the same value.
 namespace MYOB.Central.Common.Enums
 {
-    /// <summary>What a find screen looks for. Clients=1, Contacts=3, Suppliers=4, Employees=6 are fixed (F4 passes the number on).</summary>
+    /// <summary>What a find screen looks for. Clients=1, Contacts=3, Suppliers=4, Employees=6 (InternalConsultants in one piece) are fixed (F4 passes the number on).</summary>
     public enum eFindType
     {
         Clients = 1, Client = Clients, FindClient = Clients, ClientSupplierNames = Clients, Prospects = Clients,
         Contacts = 3, Contact = Contacts, FindContact = Contacts, FindStandardContact = Contacts, ClientPersonalNames = Contacts, ClientPersonalCodes = Contacts,
         Suppliers = 4, Supplier = Suppliers, FindSupplier = Suppliers, ClientSupplierCodes = Suppliers,
-        Employees = 6, Employee = Employees, FindEmployee = Employees, EmployeeCodes = Employees,
+        Employees = 6, Employee = Employees, FindEmployee = Employees, EmployeeCodes = Employees, InternalConsultants = Employees,
         Assignments = 7, Assignment = Assignments, FindAssignment = Assignments, FindClientAssignment = Assignments, Task = Assignments, AttachToTask = Assignments,
         Reports = 8,
         Touch = 10,
@@ -18,7 +18,7 @@ namespace MYOB.Central.Common.Enums
         Jobs = 15,
         EmployeeFilteredOnPreferences = 16,
         Lead = 21, ContactCodes,
-        Contractor, ExternalConsultants, InternalConsultants, Partners, TimesheetEmployee, PayrollEmployee,
+        Contractor, ExternalConsultants, Partners, TimesheetEmployee, PayrollEmployee,
         PlacementEmployee, FindPartnerEmployee, FindEmployeeNoAdmin, FindClientOrEmployee, FindAssignmentByEmployee,
         AssignmentTypes, FindAcType = AssignmentTypes, Offices, Office = Offices, FindOffice = Offices, Departments,
         Department = Departments, FindDepartment = Departments, Companies, Company = Companies, FindCompany = Companies, Centres,
