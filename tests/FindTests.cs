@@ -305,6 +305,24 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
         }
 
+        [Fact]
+        public void ExportWritesTheFoundRowsToAFileForExcel()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            var before = DateTime.Now.AddSeconds(-1);
+
+            using (new Dialogs())   // the desktop's opener is not on this machine: the program says so
+                Main.mainSideBar.ExportButton.InvokeOnClick();
+
+            var file = new System.IO.DirectoryInfo(System.IO.Path.GetTempPath()).GetFiles("Export_*.csv").Single(f => f.LastWriteTime >= before);
+            var lines = System.IO.File.ReadAllLines(file.FullName);
+            file.Delete();
+            Assert.Equal(3, lines.Length);
+            Assert.Contains("Code", lines[0]);
+            Assert.Contains(lines, l => l.Contains("BROW01"));
+        }
+
         private frmFind OpenTab(eFindType type, string userName = "jsmith")
         {
             Main = Session.OpenMainForm(userName);

@@ -116,9 +116,11 @@ namespace MYOB.CSSInterface
         public SideBarItem PrintSideBarItem { get; set; }
         public SideBarItem ExportSideBarItem { get; set; }
         public SideBarItem RefreshSideBarItem { get; set; }
-        public bool PrintEnabled { get; set; }
-        public bool ExportEnabled { get; set; }
-        public bool RefreshEnabled { get; set; }
+        // a screen offers Print / Export / Refresh by handing over the item; unless set, the button follows the item
+        private bool? _printEnabled, _exportEnabled, _refreshEnabled;
+        public bool PrintEnabled { get => _printEnabled ?? PrintSideBarItem?.Enabled == true; set => _printEnabled = value; }
+        public bool ExportEnabled { get => _exportEnabled ?? ExportSideBarItem?.Enabled == true; set => _exportEnabled = value; }
+        public bool RefreshEnabled { get => _refreshEnabled ?? RefreshSideBarItem?.Enabled == true; set => _refreshEnabled = value; }
 
         public int Count { get { return _groups.Count; } }
         public SideBarGroup this[int index] { get { return _groups[index]; } }
