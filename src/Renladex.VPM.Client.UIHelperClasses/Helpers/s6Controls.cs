@@ -236,7 +236,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
     /// <summary>A text box with an ellipsis button at its right; the button raises ButtonClick.</summary>
     public class s6TextBoxwithButton : s6MediumTextBox
     {
-        private readonly Button _button = new Button { Text = "…", Width = 22, Dock = DockStyle.Right, Cursor = Cursors.Default, TabStop = false };
+        private readonly Button _button = new Button { Text = "...", Font = new Font(FontFamily.GenericSansSerif, 6f), Padding = Padding.Empty, Width = 22, Dock = DockStyle.Right, Cursor = Cursors.Default, TabStop = false };
 
         public s6TextBoxwithButton()
         {
