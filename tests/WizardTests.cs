@@ -31,6 +31,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Dialogs.Click(w, "Finish");
             });
             var client = DataStore.Table("Clients").Select("Code = 'WIZ01'").Single();
+            Assert.Equal(2, client["PartnerId"]);   // the partner the main page showed, though the finish came on a later page
             var contact = DataStore.Table("Contacts").Select("ContactId = " + client["ContactId"]).Single();
             Assert.Equal("Wizard", contact["LastName"]);
             Assert.Equal("Jane", contact["FirstName"]);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
@@ -34,6 +35,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         /// sign-in is by online account. Empty required boxes get an error mark.</summary>
         public bool IsValid()
         {
+            RememberShown();
             bool codeNeeded = !(chkContact.Checked || _wizType == modEnums.eDetailsFormType.eFormAddNewEntity);
             bool userNameNeeded = _wizType == modEnums.eDetailsFormType.eFormAddNewUser && !LocalSettings.Host.LoginWithMyMyob;
             bool valid = MarkRequired(txtLastName, true);
@@ -98,13 +100,13 @@ namespace Renladex.VPM.Client.ClientFrameWork
             xw.WriteAttributeString("IsContact", chkContact.Checked ? "1" : "0");
             xw.WriteAttributeString("IsInternal", chkInternal.Checked ? "1" : "0");
             xw.WriteAttributeString("IsTaxClient", chkTaxClient.Checked ? "1" : "0");
-            if (cboFamilyGroup.Visible)
+            if (Shown(cboFamilyGroup))
                 xw.WriteAttributeString("FamilyGroupID", Value(cboFamilyGroup));
             xw.WriteAttributeString("ManagerId", Value(cboManager));
-            if (txtCostHour.Visible)
+            if (Shown(txtCostHour))
                 xw.WriteAttributeString("CostHour", txtCostHour.Value.ToString(CultureInfo.InvariantCulture));
-            xw.WriteAttributeString("UTR", txtUTR.Visible ? txtUTR.Text.Trim() : string.Empty);
-            xw.WriteAttributeString("NINumber", txtNINumber.Visible ? txtNINumber.Text.Trim() : string.Empty);
+            xw.WriteAttributeString("UTR", Shown(txtUTR) ? txtUTR.Text.Trim() : string.Empty);
+            xw.WriteAttributeString("NINumber", Shown(txtNINumber) ? txtNINumber.Text.Trim() : string.Empty);
             xw.WriteAttributeString("BalanceMonth", GetBalanceMonthValue());
             xw.WriteEndElement();
             xw.WriteEndElement();
@@ -123,9 +125,23 @@ namespace Renladex.VPM.Client.ClientFrameWork
             cboContactType.SelectedIndex = cboContactType.Items.Count > 0 ? 0 : -1;
         }
 
-        private static string Value(ComboBox combo)
+        // The wizard checks this page before it moves on and writes the XML later, when the page is no longer on screen
+        // (so every box on it reads as hidden): what the page showed is remembered at each check.
+        private readonly Dictionary<Control, bool> _shown = new Dictionary<Control, bool>();
+
+        private void RememberShown()
         {
-            if (!combo.Visible || combo.SelectedIndex < 0)
+            if (!Visible) return;
+            foreach (Control c in new Control[] { cboContactType, cboPartner, cboOffice, cboDept, cboCompany, cboCentre, cboCategory, cboTaxType,
+                                                  cboFamilyGroup, cboManager, txtCostHour, txtUTR, txtNINumber, cboGender })
+                _shown[c] = c.Visible;
+        }
+
+        private bool Shown(Control c) => !Visible && _shown.TryGetValue(c, out bool shown) ? shown : c.Visible;
+
+        private string Value(ComboBox combo)
+        {
+            if (!Shown(combo) || combo.SelectedIndex < 0)
                 return string.Empty;
             return Convert.ToString(UIHelperClass.NZ(combo.SelectedValue, string.Empty), CultureInfo.InvariantCulture);
         }
@@ -135,7 +151,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
         {
             if (rdoOrganisation.Checked)
                 return string.Empty;
-            if (cboGender.Visible)
+            if (Shown(cboGender))
             {
                 string text = cboGender.SelectedIndex < 0 ? string.Empty : cboGender.Text;
                 return text == "Male" ? "M" : text == "Female" ? "F" : string.Empty;
