@@ -416,5 +416,128 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Session.Call(picker, "btnOK_Click", picker, EventArgs.Empty);
             return true;
         }
+
+        // ---- actions on the result grid
+
+        [Fact]
+        public void ClearSearchEmptiesTheScreen()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+
+            Session.Call(find, "OnClearSearchClicked", find, null);
+
+            Assert.Equal("", Control<Control>(find, "txtSearchFor").Text);
+            Assert.Equal("", Control<Label>(find, "lblResultCount").Text);
+            Assert.Equal(0, Grid(find).RowCount);
+        }
+
+        [Fact]
+        public void RefreshRerunsTheSearch()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            DataStore.Table("Clients").Select("Code = 'BROW02'").Single()["Closed"] = DateTime.Today;
+
+            Main.mainSideBar.RefreshButton.InvokeOnClick();
+
+            Assert.Equal(new[] { "BROW01" }, Rows(find).Select(r => (string)r["Code"]));
+        }
+
+        [Fact]
+        public void CopyNameAndAddressFromTheRightClickMenuPutsTheClientsNameAndStoredAddressOnTheClipboard()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Clipboard.SetDataObject("", true);
+            string[] offered = null;
+            var pick = new Timer { Interval = 100 };
+            pick.Tick += (s, e) =>
+            {
+                var menu = ((System.Collections.IList)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                    .Cast<WeakReference>().Select(w => w.Target).OfType<ContextMenuStrip>().FirstOrDefault(m => m.Visible);
+                if (menu == null) return;
+                if (offered != null) { menu.Close(); return; }   // the click did not reach it: give up
+                offered = menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+                var item = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == LocalSettings.VPMRSForms.GetString("frmFind.ContextMenu.CopyNameAddress"));
+                Click(menu.PointToScreen(new System.Drawing.Point(item.Bounds.X + 20, item.Bounds.Y + item.Bounds.Height / 2)), 1);
+            };
+            pick.Start();
+
+            Click(CellOnScreen(Grid(find), 0, "Name"), 3);   // BROW01, David Brown
+
+            pick.Dispose();
+            Assert.Equal(4, offered.Length);   // field chooser, preview, copy name, copy name and address
+            Assert.Equal("David Brown\r\n22 Beach Road\r\nManly  NSW  2095\r\nAustralia\r\n", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void AClickOnAnEmailCellStartsTheMailtoLink()
+        {
+            var find = OpenTab(eFindType.FindSupplier);
+            Search(find, "", anyPart: true);
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
+            Application.ThreadException += caught;
+            try { using (new Dialogs()) Click(CellOnScreen(Grid(find), 0, "Email"), 1); }
+            finally { Application.ThreadException -= caught; }
+
+            // the desktop's opener is not on this machine: Process.Start("mailto: ...") fails, and the program's
+            // unhandled-exception box would say so
+            Assert.IsType<System.ComponentModel.Win32Exception>(failure);
+            Assert.Contains("GridEX1_LinkClicked", failure.StackTrace);
+        }
+
+        [Fact]
+        public void HideWhenOneMatchOpensTheSingleResult()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Control<CheckBox>(find, "chkHide").Checked = true;
+            Control<Control>(find, "txtSearchFor").Text = "Acme";
+
+            Control<Button>(find, "btnGo").PerformClick();
+
+            var client = Main.tabMain.SelectedTab.Controls.OfType<Renladex.VPM.Client.Client.frmClient>().Single();
+            Assert.Equal(1, ((FormFactory.Client.Client)client.Descriptor).ClientId);
+            Assert.True(find.IsDisposed);
+        }
+
+        [Fact]
+        public void AConfiguredApplicationStartsWithTheSelectedClientsCode()
+        {
+            Main = Session.OpenMainForm("jsmith");
+            var dir = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpm-app-" + Guid.NewGuid().ToString("N")));
+            var program = System.IO.Path.Combine(dir.FullName, "vap.sh");
+            System.IO.File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > \"" + dir.FullName + "/args\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + program).WaitForExit();
+            LocalSettings.ConfigurationTable["VAPProgLoc"] = program;
+            new Find(eFindType.Clients).Register(0, false);
+            Application.DoEvents();
+            var find = FindIn(Main.tabMain.SelectedTab);
+            Search(find, "Acme", anyPart: false);
+            var vap = Dialogs.Find<LinkLabel>(Main, l => l.Text == LocalSettings.VPMRSForms.GetString("frmClient.SideBarGroup.MainApp.VAP"));
+
+            Click(vap.PointToScreen(new System.Drawing.Point(10, vap.Height / 2)), 1);
+
+            var args = System.IO.Path.Combine(dir.FullName, "args");
+            for (int i = 0; i < 100 && !System.IO.File.Exists(args); i++) System.Threading.Thread.Sleep(50);
+            Assert.Equal("ACME01", System.IO.File.ReadAllText(args).Trim());
+            dir.Delete(true);
+        }
+
+        // Clicks the pointer there (button 1 left, 3 right) as the user does, and lets the program answer.
+        private static void Click(System.Drawing.Point screen, int button)
+        {
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + screen.X + " " + screen.Y + " click " + button).WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+        }
+
+        private static System.Drawing.Point CellOnScreen(GridEX grid, int row, string column)
+        {
+            for (int y = 0; y < grid.Height; y += 2)
+                for (int x = 0; x < grid.Width; x += 4)
+                    if (grid.RowPositionFromPoint(x, y) == row && grid.ColumnFromPoint(x, y)?.Key == column) return grid.PointToScreen(new System.Drawing.Point(x + 10, y + 2));
+            throw new InvalidOperationException("No cell " + column);
+        }
     }
 }

@@ -62,6 +62,7 @@ namespace Crownwood.DotNetMagic.Menus
                 bool open = true;
                 strip.Closed += (s, e) => open = false;
                 strip.Show(screenPos);
+                strip.Capture = true;   // a popup takes the mouse: under Mono the control whose MouseUp opened it still holds it
                 while (open && !strip.IsDisposed)
                 {
                     Application.DoEvents();

@@ -75,6 +75,8 @@ namespace Janus.Windows.GridEX
                 if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0) return;
                 if (view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) Toggle(e.RowIndex, e.ColumnIndex);
                 else if (HasPicker(ColumnOf(view.Columns[e.ColumnIndex]))) view.BeginEdit(false);
+                else if (ColumnOf(view.Columns[e.ColumnIndex]) is GridEXColumn c && c.CellStyle.FontUnderline == TriState.True && RowAt(e.RowIndex)?.RowType != RowType.FilterRow)
+                    LinkClicked?.Invoke(this, new ColumnActionEventArgs(c));   // a cell drawn as a hyperlink is a link too
             };
             view.CellFormatting += View_CellFormatting;
             view.CellToolTipTextNeeded += View_CellToolTipTextNeeded;
