@@ -189,7 +189,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 if (!(f is frmNote)) return false;
                 Dialogs.Find<TextBox>(f, t => t.Multiline).Text = "Call back";
-                Dialogs.Click(f, Msg("Global.OK"));
+                Dialogs.Click(f, Msg("btnOK.Text"));
                 return true;
             }))
                 note = host.GetNote("Follow up", "");

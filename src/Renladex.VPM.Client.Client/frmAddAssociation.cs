@@ -66,8 +66,8 @@ namespace Renladex.VPM.Client.Client
             AddRow(2, "frmAddAssociation.lblStartDate.Text", dtStart);
             AddRow(3, "frmAddAssociation.lblEndDate.Text", dtEnd);
 
-            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.OK"), Size = new Size(88, 26), Location = new Point(270, 144) };
-            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.Cancel"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(366, 144) };
+            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("btnOK.Text"), Size = new Size(88, 26), Location = new Point(270, 144) };
+            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("btnCancel.Text"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(366, 144) };
             btnOK.Click += (s, e) => Accept();
             Controls.AddRange(new Control[] { btnOK, btnCancel });
             CancelButton = btnCancel;

@@ -43,7 +43,7 @@ namespace Renladex.VPM.Client.Employee
                 return;
             }
             if (MessageBox.Show(LocalSettings.VPMRSForms.GetString("Employee.Delete.Confirm.Message"),
-                                LocalSettings.VPMRSForms.GetString("Employee.Delete.Caption"), MessageBoxButtons.YesNo,
+                                LocalSettings.VPMRSErrors.GetString("Employee.Delete.Caption"), MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
                 return;
             try

@@ -46,8 +46,8 @@ namespace Renladex.VPM.Client.HomePage
             cboMyHomeView.SelectedItem = cboMyHomeView.Items.Cast<Choice>().FirstOrDefault(c => (int)c.Value == _options.DefaultMyHomepageViewId)
                                          ?? cboMyHomeView.Items.Cast<Choice>().FirstOrDefault();
 
-            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.OK"), DialogResult = DialogResult.OK, Size = new Size(88, 26), Location = new Point(236, 92) };
-            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.Cancel"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(330, 92) };
+            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("btnOK.Text"), DialogResult = DialogResult.OK, Size = new Size(88, 26), Location = new Point(236, 92) };
+            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("btnCancel.Text"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(330, 92) };
             btnOK.Click += (s, e) => SaveOptions();
             Controls.AddRange(new Control[] { cboDefaultView, cboMyHomeView, btnOK, btnCancel });
             AcceptButton = btnOK;

@@ -41,7 +41,7 @@ namespace Renladex.VPM.Client.Reports
             dtEnd.Location = new Point(140, 42);
             dtStart.Visible = dtEnd.Visible = takesDates;
             var btnRun = new Button { Text = LocalSettings.VPMRSForms.GetString("frmVizReportsRefine.btnRun.Text"), DialogResult = DialogResult.OK, Size = new Size(88, 26), Location = new Point(164, 82) };
-            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("frmVizReportsRefine.btnCancel.Text"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(260, 82) };
+            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("btnCancel.Text"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Location = new Point(260, 82) };
             Controls.AddRange(new Control[] { dtStart, dtEnd, btnRun, btnCancel });
             AcceptButton = btnRun;
             CancelButton = btnCancel;

@@ -21,8 +21,8 @@ namespace Renladex.VPM.Client.UIHelperClasses
             txtTitle.Text = descriptor.Title;
             txtNote.Size = new Size(ClientSize.Width - 24, ClientSize.Height - 90);
             txtNote.Text = descriptor.NoteText;
-            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.OK"), DialogResult = DialogResult.OK, Size = new Size(88, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("Global.Cancel"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            var btnOK = new Button { Text = LocalSettings.VPMRSForms.GetString("btnOK.Text"), DialogResult = DialogResult.OK, Size = new Size(88, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+            var btnCancel = new Button { Text = LocalSettings.VPMRSForms.GetString("btnCancel.Text"), DialogResult = DialogResult.Cancel, Size = new Size(88, 26), Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
             btnCancel.Location = new Point(ClientSize.Width - 100, ClientSize.Height - 38);
             btnOK.Location = new Point(btnCancel.Left - 96, btnCancel.Top);
             Controls.AddRange(new Control[] { new Label { Text = LocalSettings.VPMRSForms.GetString("frmNote.lblTitle.Text"), Location = new Point(12, 13), AutoSize = true },

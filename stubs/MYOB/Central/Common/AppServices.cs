@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
-using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 
