@@ -184,25 +184,17 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
-        public void MailMergeFromTheSideBarOpensTheWizardWithTheTickedIds()
+        public void AWordMergeFromTheSideBarWritesTheTickedClientsLettersOnly()
         {
             var find = OpenTab(eFindType.Clients);
-            Search(find, "rown", anyPart: true);
-            var ticked = Grid(find).GetRows().First(r => (string)((DataRowView)r.DataRow)["Code"] == "BROW02");
-            ticked.IsChecked = true;
-            var item = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>())
-                .Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"));
-            System.Collections.ArrayList merged = null;
-            using (new Dialogs(f =>
-            {
-                if (!(f is frmMailMerge merge)) return false;
-                merged = merge.MergeArray;
-                merge.Close();
-                return true;
-            }))
-                item.CallBack(find, new SideBarEventArgs(item.Key, item.Name, EventArgs.Empty));
+            Search(find, "", anyPart: true);
+            foreach (var row in Grid(find).GetRows())
+                row.IsChecked = new[] { "ACME01", "BROW01", "NGUY01" }.Contains((string)((DataRowView)row.DataRow)["Code"]);
 
-            Assert.Equal(new object[] { ((DataRowView)ticked.DataRow)["ClientID"] }, merged.Cast<object>());
+            var letters = MergeTickedToWord(find);
+
+            Assert.Equal(new[] { 6, 7, 10 }, letters.Keys);
+            Assert.Contains("Dear David Brown", letters[7]);
         }
 
         [Fact]
@@ -349,6 +341,38 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
         private static DataRow[] Rows(frmFind find) =>
             Grid(find).GetRows().Select(r => ((DataRowView)r.DataRow).Row).ToArray();
+
+        // Sets up a Word template and runs the side bar's mail merge to separate letters with history
+        // notes; returns each note's contact and its letter's text.
+        private static System.Collections.Generic.SortedDictionary<int, string> MergeTickedToWord(frmFind find)
+        {
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpm-merge-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Letter.dot"), "Dear «FName» «LName»\n");
+            LocalSettings.ConfigurationTable["DocumentCreationTemplatesPath"] = folder + "/*.dot";
+            LocalSettings.ConfigurationTable["DocumentCreationStartUpPath"] = folder;
+            DataStore.Table("Configuration").Select("KeyName = 'DocumentTabViewMode'").Single()["KeyValue"] = "HistoryView";
+            var item = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>())
+                .Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"));
+            using (new Dialogs(f =>
+            {
+                if (!(f is frmMailMerge mm)) return false;
+                mm.BeginInvoke(new Action(() =>
+                {
+                    for (int i = 0; i < 4; i++) mm.ctrlWizard.NextButton.PerformClick();
+                    mm.rdoMultiDoc.Checked = true;
+                    mm.chkHistory.Checked = true;
+                    mm.ctrlWizard.FinishButton.PerformClick();
+                }));
+                return true;
+            }))
+                item.CallBack(find, new SideBarEventArgs(item.Key, item.Name, EventArgs.Empty));
+            var letters = new System.Collections.Generic.SortedDictionary<int, string>();
+            foreach (DataRow note in DataStore.Table("ActivityDocuments").Rows)
+                letters[(int)note["ContactId"]] = System.IO.File.ReadAllText((string)note["DocumentPath"]);
+            System.IO.Directory.Delete(folder, true);
+            return letters;
+        }
 
         // ---- searches from reports and lists, and appending to a search
 

@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using MYOB.AF.BusinessLogic.BulkEmail;
 using MYOB.AF.Core.DataObjects.OutlookEmailSystem;
 using MYOB.AF.DataObjects.Client;
-using MYOB.Central.Common.Enums;
 using Renladex.VPM.Client.UIHelperClasses;
 
 namespace Renladex.VPM.Client.ClientFrameWork
@@ -14,21 +13,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
     {
         /// <summary>
         /// The merge request for the server: the people to merge and the precedence chosen on the address and
-        /// relationship pages, as &lt;MailMerge FindType=".."&gt;&lt;Contact ID=".."/&gt;...&lt;AddressType ID=".." Precedence="n"/&gt;...
+        /// relationship pages, as &lt;MailMerge FindType="Contacts"&gt;&lt;Contact ID=".."/&gt;...&lt;AddressType ID=".." Precedence="n"/&gt;...
         /// &lt;Relationship ID=".." Inverse="0|1" Precedence="n"/&gt;...&lt;/MailMerge&gt;. Without contactIds the ids handed to the
-        /// wizard (MergeArray) are sent with the wizard's find type (client, supplier and employee finds hand in client or
-        /// employee ids); given contactIds are contact ids.
+        /// wizard (MergeArray) are sent: contact ids, whichever way the wizard was opened (the finds hand in their grids'
+        /// contact ids, and the e-mail pages read them so too).
         /// </summary>
         private string ReturnContactsAndPrecedenceInfoXml(List<int> contactIds)
         {
             IEnumerable<int> ids = contactIds ?? (MergeArray ?? new System.Collections.ArrayList()).Cast<object>().Select(Convert.ToInt32);
-            string findType = contactIds != null ? "Contacts"
-                : mFindType == eFindType.Clients ? "Clients"
-                : mFindType == eFindType.Suppliers ? "Suppliers"
-                : mFindType == eFindType.Employees ? "Employees"
-                : "Contacts";
 
-            var root = new XElement("MailMerge", new XAttribute("FindType", findType));
+            var root = new XElement("MailMerge", new XAttribute("FindType", "Contacts"));
             foreach (int id in ids.Distinct())
             {
                 root.Add(new XElement("Contact", new XAttribute("ID", id)));
