@@ -396,7 +396,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
-        public void AReportThatTakesNoDatesListsItsContacts()
+        public void AReportThatTakesNoDatesListsItsContactsAndMergesTheTickedOnes()
         {
             var find = OpenTab(eFindType.Contacts);
             using (new Dialogs(f => f is frmSelectReportList reports && Pick(reports, "Contact Details")))
@@ -404,6 +404,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             Assert.Equal(DataStore.Table("Contacts").Rows.Cast<DataRow>().Select(c => (int)c["ContactId"]).OrderBy(i => i),
                          Rows(find).Select(r => (int)r["ID"]).OrderBy(i => i));
+            foreach (var row in Grid(find).GetRows()) row.IsChecked = new[] { 8, 14 }.Contains((int)((DataRowView)row.DataRow)["ID"]);
+            Assert.Equal(new[] { 8, 14 }, MergeTickedToWord(find).Keys);
         }
 
         [Fact]
