@@ -170,6 +170,23 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ATemplateWrittenIntoTheFolderJoinsTheOpenTemplateList()
+        {
+            SignIn();
+            var names = new List<string>();
+            RunWizard(new[] { 7 }, mm =>
+            {
+                Next(mm, 1);
+                File.WriteAllText(Path.Combine(_folder, "Templates", "Memo.dot"), "Memo for «FName»\n");
+                for (var end = DateTime.Now.AddSeconds(10); DateTime.Now < end && mm.grdTemplate.RowCount < 2; System.Threading.Thread.Sleep(20)) Application.DoEvents();
+                for (int i = 0; i < mm.grdTemplate.RowCount; i++) { mm.grdTemplate.Row = i; names.Add((string)mm.grdTemplate.GetValue("TemplateName")); }
+                Dialogs.Click(mm.ctrlWizard, "Cancel");
+            });
+
+            Assert.Equal(new[] { "Letter.dot", "Memo.dot" }, names.OrderBy(n => n));
+        }
+
+        [Fact]
         public void AReportDrivenMergeAddsTheStatementOfInvoicesUpToTheReportsEndDate()
         {
             SignIn();

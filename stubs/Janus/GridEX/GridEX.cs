@@ -336,7 +336,7 @@ namespace Janus.Windows.GridEX
                 shown.Clear();
                 filterEntry = null;
                 newEntry = null;
-                if (rootTable == null) return;
+                if (rootTable == null || view.Columns.Count == 0) return;   // a root table given no columns yet shows no rows
                 if (filterMode == FilterMode.Automatic)
                 {
                     filterEntry = filterEntry ?? new RowEntry { Type = RowType.FilterRow, Table = rootTable };
