@@ -243,7 +243,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
-        public void EmailPortalAndOnlineServicesAnswerNotAvailable()
+        public void BulkEmailFillsTheTemplateForEachRecipientAndPortalAndOnlineServicesAnswerNotAvailable()
         {
             var host = Open();
             Assert.True(host.VerifykOutlookStatus("Send"));
@@ -256,7 +256,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 new MYOB.AF.Core.DataObjects.BulkEmail.ContactBillInfo { ContactId = 6, EmailAddress = "accounts@acme.example" },
                 new List<MYOB.AF.Core.DataObjects.OutlookEmailSystem.SendFromEmailAccount>());
             Assert.True(sent.WasSuccessful, sent.Message);
-            Assert.Contains(Directory.GetFiles(MYOB.AF.BusinessLogic.OutlookEmailSystem.Outbox.Folder), f => File.ReadAllText(f).Contains("accounts@acme.example"));
+            var bills = host.PrepareBillsReadyForEmailing(new List<MYOB.AF.Core.DataObjects.BulkEmail.ContactBillInfo> { new MYOB.AF.Core.DataObjects.BulkEmail.ContactBillInfo { ContactId = 7 } },
+                new MYOB.AF.Core.DataObjects.BulkEmail.TemplatebasedEmailInfo { Template = template });
+            Assert.True(bills.WasSuccessful, bills.Message);
+            var mails = Directory.GetFiles(MYOB.AF.BusinessLogic.OutlookEmailSystem.Outbox.Folder).Select(File.ReadAllText).ToList();
+            Assert.Contains(mails, m => m.Contains("To: accounts@acme.example") && m.Contains("Dear Sir/Madam, please"));
+            Assert.Contains(mails, m => m.Contains("To: david.brown@mail.example") && m.Contains("Dear David, please"));
         }
 
         [Fact]

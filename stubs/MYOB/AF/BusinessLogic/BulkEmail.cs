@@ -169,6 +169,11 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             return text;
         }
 
+        /// <summary>The contact's own merge row (see List.ReturnMailMergeData), or null for no such contact.</summary>
+        private static DataRow MergeRow(int contactId) =>
+            Central.WS.WebServices.List.ReturnMailMergeData("", "<MailMerge FindType=\"Contacts\"><Contact ID=\"" + contactId + "\"/></MailMerge>", 0)
+                .Tables[2].Rows.Cast<DataRow>().FirstOrDefault();
+
         /// <summary>A working folder for the files of one bulk e-mail run.</summary>
         public string GetTempBulkEmailDataLocation()
         {
@@ -215,7 +220,8 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             return results;
         }
 
-        /// <summary>E-mails each bill (file attached) to its contact; ResponseObject holds the bills sent.</summary>
+        /// <summary>E-mails each bill (file attached) to its contact, the template filled from the contact's merge row;
+        /// ResponseObject holds the bills sent.</summary>
         public Response SendEmailInvoices(EmailTemplateInfo template, List<ContactBillInfo> bills, int employeeId,
             List<SendFromEmailAccount> senderAccounts, string documentName, EmailTypes destination)
         {
@@ -223,7 +229,8 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             var sent = new List<ContactBillInfo>();
             foreach (var bill in bills ?? new List<ContactBillInfo>())
             {
-                var result = Send(new List<string> { bill.EmailAddress }, null, null, template?.Subject, template?.Body,
+                var row = MergeRow(bill.ContactId);
+                var result = Send(new List<string> { bill.EmailAddress }, null, null, MergeFields(template?.Subject, row), MergeFields(template?.Body, row),
                     string.IsNullOrEmpty(bill.FilePath) ? new List<string>() : new List<string> { bill.FilePath }, 0, null);
                 if (result.WasSuccessful)
                     sent.Add(bill);
@@ -233,7 +240,7 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             return new Response { WasSuccessful = sent.Count == (bills?.Count ?? 0), ResponseObject = sent, Message = string.Format("{0} of {1} e-mails sent.", sent.Count, bills?.Count ?? 0) };
         }
 
-        /// <summary>Sends each bill with its template; one result (with the item's Key) per item.</summary>
+        /// <summary>Sends each bill with its template filled from the contact's merge row; one result (with the item's Key) per item.</summary>
         public List<SendAndSaveAsEmailResult> BulkSendAndSaveTemplatebasedEmail(List<ContactBillTemplatebasedEmailInfo> items, EmailTypes destination)
         {
             var results = new List<SendAndSaveAsEmailResult>();
@@ -241,9 +248,10 @@ namespace MYOB.AF.BusinessLogic.BulkEmail
             {
                 var template = item.TemplatebasedEmailInfo?.Template;
                 var bill = item.ContactBillInfo;
+                var row = bill == null ? null : MergeRow(bill.ContactId);
                 var response = bill == null
                     ? new Response { WasSuccessful = false, Message = "No bill to send." }
-                    : Send(new List<string> { bill.EmailAddress }, null, null, template?.Subject, template?.Body,
+                    : Send(new List<string> { bill.EmailAddress }, null, null, MergeFields(template?.Subject, row), MergeFields(template?.Body, row),
                         string.IsNullOrEmpty(bill.FilePath) ? new List<string>() : new List<string> { bill.FilePath }, 0, null);
                 results.Add(new SendAndSaveAsEmailResult { Key = item.Key, ResultResponse = response });
                 if (!response.WasSuccessful && !ContinueAfterIssue(response.Message))
