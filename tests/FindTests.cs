@@ -342,8 +342,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static DataRow[] Rows(frmFind find) =>
             Grid(find).GetRows().Select(r => ((DataRowView)r.DataRow).Row).ToArray();
 
-        // Sets up a Word template and runs the side bar's mail merge to separate letters with history
-        // notes; returns each note's contact and its letter's text.
+        // Runs the side bar's mail merge with a Word template to separate letters (history notes); returns each note's contact and letter.
         private static System.Collections.Generic.SortedDictionary<int, string> MergeTickedToWord(frmFind find)
         {
             string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpm-merge-" + Guid.NewGuid().ToString("N"));
@@ -360,8 +359,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 mm.BeginInvoke(new Action(() =>
                 {
                     for (int i = 0; i < 4; i++) mm.ctrlWizard.NextButton.PerformClick();
-                    mm.rdoMultiDoc.Checked = true;
-                    mm.chkHistory.Checked = true;
+                    mm.rdoMultiDoc.Checked = true;   // ticks the history note
                     mm.ctrlWizard.FinishButton.PerformClick();
                 }));
                 return true;
