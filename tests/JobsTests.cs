@@ -42,6 +42,21 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void AClientNameTypedInTheClientBoxAndEnteredTakesTheJobs()
+        {
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                ClickAndType(assign.txtClient, "Brown", "Delete Return"); // Delete drops the name the box appends
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
+                Tick(Find<DataGridView>(Find<GridEX>(assign)), 0);
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Equal("2026", JobsOf(3)["AA"].Single()["Description"]); // BROW02, Brown Family Trust
+        }
+
+        [Fact]
         public void AnEditedJobsChangeIsReadBack()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 1), w =>
@@ -222,6 +237,17 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
         private static List<frmJobDetails> JobTabs(frmJobWizard w) =>
             Find<UITab>(w).TabPages.Cast<UITabPage>().SelectMany(p => p.Controls.OfType<frmJobDetails>()).ToList();
+
+        /// <summary>A user's click into the box, then the text and the keys typed (xdotool).</summary>
+        private static void ClickAndType(Control box, string text, string keys)
+        {
+            var p = box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2));
+            foreach (var args in new[] { "mousemove " + p.X + " " + p.Y + " click 1", "type --delay 50 " + text, "key " + keys })
+            {
+                System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+                for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            }
+        }
 
         /// <summary>A user's click on the check box of a grid row.</summary>
         private static void Tick(DataGridView view, int row)

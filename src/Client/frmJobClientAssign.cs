@@ -1326,7 +1326,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             int clientId = txtClient.SelectedId;
             if (clientId < 0)
             {
-                MYOB.CSSInterface.EntityType entityType = EntityType.Job;
+                MYOB.CSSInterface.EntityType entityType = EntityType.Client;
                 MYOB.CSSInterface.CSSFindResult[] clients = CssContext.Instance.Find(entityType, true, (DataTable)null, txtClient.Text);
                 if (clients.Length > 0)
                 {
