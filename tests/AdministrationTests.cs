@@ -111,7 +111,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }))
                 Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
 
-            Assert.StartsWith("v " + typeof(FrameWork).Assembly.GetName().Version.ToString(3), version);
+            Assert.Equal("v " + typeof(FrameWork).Assembly.GetName().Version.ToString(3) + " ", version);   // no "+<commit id>" to wrap the label
         }
 
         [Fact]
@@ -129,7 +129,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }))
                 Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
 
-            Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["Version"] == new TestApplicationPlugIn().ProductVersion);
+            Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["Version"] == typeof(TestApplicationPlugIn).Assembly.GetName().Version.ToString(3));
             Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["ClassName"] == nameof(TestDeletePlugIn));
         }
 
