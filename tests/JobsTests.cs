@@ -47,13 +47,32 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>
             {
                 var assign = Find<frmJobClientAssign>(w);
-                ClickAndType(assign.txtClient, "Brown", "Delete Return"); // Delete drops the name the box appends
+                User(assign.txtClient, "type --delay 50 Brown", "key Delete Return"); // Delete drops the name the box appends
                 Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
                 Tick(Find<DataGridView>(Find<GridEX>(assign)), 0);
                 Dialogs.Click(w, "Finish");
             });
 
             Assert.Equal("2026", JobsOf(3)["AA"].Single()["Description"]); // BROW02, Brown Family Trust
+        }
+
+        [Fact]
+        public void ANewAssignmentIsStoredWithTheJobFilledInBesideIt()
+        {
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                User(assign.rdoAssignment);
+                var panel = Find<NewAssignment>(assign);
+                User(panel.txtAssignmentName, "type Payroll");
+                User(panel.txtAssignmentCode, "type PAY");
+                User(panel.txtBudget, "key Home shift+End", "type 500");
+                Dialogs.Click(w, "Finish");
+            });
+
+            var job = JobsOf(4)["PAY"].Single();
+            Assert.Equal("2026", job["Description"]);
+            Assert.Equal(500m, job["FeeBudget"]);
         }
 
         [Fact]
@@ -238,11 +257,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static List<frmJobDetails> JobTabs(frmJobWizard w) =>
             Find<UITab>(w).TabPages.Cast<UITabPage>().SelectMany(p => p.Controls.OfType<frmJobDetails>()).ToList();
 
-        /// <summary>A user's click into the box, then the text and the keys typed (xdotool).</summary>
-        private static void ClickAndType(Control box, string text, string keys)
+        /// <summary>A user's click on the control, then what is typed (xdotool commands).</summary>
+        private static void User(Control target, params string[] typed)
         {
-            var p = box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2));
-            foreach (var args in new[] { "mousemove " + p.X + " " + p.Y + " click 1", "type --delay 50 " + text, "key " + keys })
+            var p = target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2));
+            foreach (var args in new[] { "mousemove " + p.X + " " + p.Y + " click 1" }.Concat(typed))
             {
                 System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
                 for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
