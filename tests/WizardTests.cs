@@ -178,6 +178,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         [Fact]
         public void AnAssociateFoundWithTheFindPickerIsRelatedAndStored()
         {
+            string[] shown = null;
             RunWizard(Kind.CLIENT, w =>
             {
                 FillMain(w, "ASC01", "Ann", "Associate");
@@ -194,6 +195,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
                 f.BeginInvoke(new Action(() =>
                 {
+                    shown = add.Controls.Cast<Control>().Select(c => c.Text).ToArray();
                     Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();   // the find picker
                     var relationship = Dialogs.Find<ComboBox>(add, c => true);
                     relationship.SelectedIndex = relationship.FindStringExact("Director");
@@ -205,6 +207,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
             Assert.Equal(10, association["RelatedContactId"]);
             Assert.Equal(1, association["RelationshipId"]);
+            Assert.DoesNotContain(shown, t => t.StartsWith("frmAddAssociation."));   // texts, not their keys
         }
 
         [Fact]
