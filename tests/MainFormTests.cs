@@ -136,6 +136,27 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ClosingTheLastTabTakesItsLocalMenuAndSideBarButtonsAway()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            main.tabMain.CloseTab(main.tabMain.TabPages[1]);
+            Application.DoEvents();
+            Assert.False(main.mnuMain.Commands.Contains("mnuLocalA"));
+
+            new TabDescriptor("B").Register();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0];
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            Assert.Empty(TabTexts(main));
+            Assert.False(main.mainSideBar.ExportButton.Enabled || main.mainSideBar.RefreshButton.Enabled || main.mainSideBar.PrintButton.Enabled);
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.F5));
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.Control | Keys.P));
+            Assert.DoesNotContain(TabForm.Log, l => l.StartsWith("refresh") || l.StartsWith("print"));
+        }
+
+        [Fact]
         public void WindowMenuListsTheTabsAndSelectsOne()
         {
             var main = Open();

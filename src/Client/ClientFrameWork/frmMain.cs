@@ -100,7 +100,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				{
 					Janus.Windows.UI.CommandBars.UICommand subMenuCommand = command.Commands[subMenu.Key];
 					//remove reference back to this command
-					((MYOB.CSSInterface.CSSLocalMenu)command.Tag).CallBack = null;
+					((MYOB.CSSInterface.CSSLocalMenu)subMenuCommand.Tag).CallBack = null;
 
 					//remove reference to parent command of subcommand for the plugin implementation
 					subMenuCommand.Tag = null;

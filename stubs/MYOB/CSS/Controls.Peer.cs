@@ -179,10 +179,15 @@ namespace MYOB.CSS
             return group;
         }
 
-        /// <summary>Removes every task group.</summary>
+        /// <summary>Removes every task group and disables the Export / Refresh / Print buttons, dropping what they were given.</summary>
         public void Clear()
         {
             TaskBar.Groups.Clear();
+            foreach (var button in new[] { ExportButton, RefreshButton, PrintButton })
+            {
+                button.Enabled = false;
+                button.Tag = null;
+            }
         }
     }
 
