@@ -61,6 +61,13 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
     }
 
+    /// <summary>A plug-in's recent pages: the host hands back the ones clicked.</summary>
+    public class BudgetRecent : CSSMRUType
+    {
+        public static readonly List<int> Opened = new List<int>();
+        public override void MRUItemClicked(object sender, MRUEventArgs e) => Opened.Add(e.Item.ID);
+    }
+
     public class MainFormTests : TestBase
     {
         public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
@@ -331,6 +338,21 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             recent.PerformClick();
             // the host opens the client's form: the plug-in frmClient that HostTests supplies in this assembly
             Assert.Contains(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.Cast<Control>().Any(c => c.GetType().Name == "frmClient"));
+
+            // a plug-in's page, recorded through the host, reopens through the plug-in: from the File menu and the home tab's list
+            BudgetRecent.Opened.Clear();
+            LocalSettings.Host.AddMRUItem(41, "Budget 2026", typeof(BudgetRecent).FullName);
+            Popup(file);
+            Assert.Equal("&1 BudgetRecent: Budget 2026", Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1").Text);
+            Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1").PerformClick();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0];
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            ToolbarButton(main, "Global.Home").Controls.OfType<Button>().First().PerformClick();
+            var list = Dialogs.Find<ListBox>(main.tabMain.SelectedTab.Controls[0], l => true);
+            var at = list.PointToScreen(list.GetItemRectangle(0).Location);
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + (at.X + 10) + " " + (at.Y + 5) + " click --repeat 2 1").WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
+            Assert.Equal(new[] { 41, 41 }, BudgetRecent.Opened);
         }
 
         [Fact]

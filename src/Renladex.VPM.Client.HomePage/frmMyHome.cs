@@ -72,6 +72,10 @@ namespace Renladex.VPM.Client.HomePage
                 case MRUItemType.Contact: host.OpenContact(entry.Item.ID); break;
                 case MRUItemType.Employee: host.OpenEmployee(entry.Item.ID); break;
                 case MRUItemType.Job: host.OpenAssignment(entry.Item.ID); break;
+                case MRUItemType.Plugin:
+                    var plugIn = LocalSettings.HomePageApplets["MYOB.CSSInterface.CSSMRUType"][entry.Item.PluginName];
+                    ((CSSMRUType)plugIn?.CreateInstance())?.MRUItemClicked(this, new MRUEventArgs(new CSSMRUItem(entry.Item.ID, entry.Item.Description, MRUItemType.Plugin, entry.Item.PluginName)));
+                    break;
             }
         }
 

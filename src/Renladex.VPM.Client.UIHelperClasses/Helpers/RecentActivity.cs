@@ -72,7 +72,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         private static string TypeLabel(MRUItemType type, string pluginName)
         {
-            if (type == MRUItemType.CSSForm || type == MRUItemType.Plugin)
+            if (type == MRUItemType.Plugin)
                 return pluginName.Length > 0 ? pluginName.Substring(pluginName.LastIndexOf('.') + 1) : type.ToString();
             return type.ToString();
         }

@@ -183,7 +183,7 @@ namespace MYOB.CSSInterface
 
     public enum EntityType { Admin, Client, Employee, Reports, Job, cliEntityContact }
     public enum MergeType { Admin, Clients, Employees, Reports }
-    public enum MRUItemType { CSSForm, Client, Contact, Employee, Job, Plugin, cliItemTypeContact = Contact }
+    public enum MRUItemType { CSSForm, Client, Contact, Employee, Job, Plugin = CSSForm, cliItemTypeContact = Contact }
     public enum ExtrasType { CustomFields, CustomCategories }
     public enum SegmentationMode { Time, Timeless }
     public enum FilePublishedStatus { NotPublished, Published }
