@@ -423,6 +423,26 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 WebServices.Core.GetReportFavourites(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Title"]));
         }
 
+        [Fact]
+        public void AFavouriteReportAndAReportAPlugInRunsShowTheirRowsOnce()
+        {
+            var main = Open();
+            var shown = new List<string>();
+            using (new Dialogs(f =>
+            {
+                if (!(f is Renladex.VPM.Client.Reports.frmReportResult)) return false;
+                shown.Add(f.Text + (Dialogs.Find<DataGridView>(f, g => true).RowCount > 0 ? "" : " (empty)"));
+                f.Close();
+                return true;
+            }))
+            {
+                Popup(Command(main, "mnuFavourites"));
+                Command(main, "mnuFavourites", "mnuFavouritesReports").Commands.Cast<UICommand>().Single(c => c.Text == "Client Contact Details").PerformClick();
+                LocalSettings.Host.RunReport("Client List", new DictionaryEntry("StartDate", new DateTime(2024, 8, 1)), new DictionaryEntry("EndDate", new DateTime(2024, 8, 31)));
+            }
+            Assert.Equal(new[] { "Contact Details", "Client List" }, shown);
+        }
+
         // ---- helpers ----
 
         private static frmMain Open()

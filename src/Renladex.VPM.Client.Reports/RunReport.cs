@@ -38,8 +38,8 @@ namespace Renladex.VPM.Client.Reports
             var descriptor = new VizReportsRefine(Convert.ToInt32(report["ReportID"]), ReportName, report["spName"].ToString(),
                 Convert.ToInt32(report["ReportTemplateID"]), Convert.ToInt32(UIHelperClass.NZ(report["BasedOnTemplateID"], 0)), true,
                 Convert.ToInt32(UIHelperClass.NZ(report["ReportDateTypeID"], 0)),
-                start.HasValue && end.HasValue ? new[] { start.Value, end.Value } : null, start.HasValue && end.HasValue);
-            frmReportResult.RunAndShow(null, descriptor);
+                start.HasValue && end.HasValue ? new[] { start.Value, end.Value } : null, start.HasValue && end.HasValue, "");
+            new frmVizReportsRefine(descriptor);
         }
 
         private DateTime? Parameter(string key)

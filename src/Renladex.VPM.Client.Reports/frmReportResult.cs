@@ -21,14 +21,5 @@ namespace Renladex.VPM.Client.Reports
             };
             Controls.Add(grid);
         }
-
-        /// <summary>Runs the report through its criteria dialog and shows what it returns.</summary>
-        internal static void RunAndShow(IWin32Window owner, UIHelperClasses.FormFactory.Reports.VizReportsRefine report)
-        {
-            var refine = new frmVizReportsRefine(report);
-            if (refine.ResultData == null) return;
-            using (var result = new frmReportResult(report.Title, refine.ResultData))
-                result.ShowDialog(owner);
-        }
     }
 }

@@ -102,8 +102,8 @@ namespace Renladex.VPM.Client.Reports
             var report = (DataRow)lvReports.SelectedItems[0].Tag;
             var descriptor = new VizReportsRefine(Convert.ToInt32(report["ReportID"]), ColumnText(report, "Title"), ColumnText(report, "spName"),
                 Convert.ToInt32(report["ReportTemplateID"]), Convert.ToInt32(UIHelperClass.NZ(report["BasedOnTemplateID"], 0)), true,
-                Convert.ToInt32(UIHelperClass.NZ(report["ReportDateTypeID"], 0)));
-            frmReportResult.RunAndShow(this, descriptor);
+                Convert.ToInt32(UIHelperClass.NZ(report["ReportDateTypeID"], 0)), null, false, "");
+            new frmVizReportsRefine(descriptor);
         }
 
         private static string ColumnText(DataRow row, string column) =>

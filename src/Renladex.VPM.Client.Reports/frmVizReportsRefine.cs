@@ -8,8 +8,9 @@ using Renladex.VPM.Client.UIHelperClasses.FormFactory.Reports;
 namespace Renladex.VPM.Client.Reports
 {
     /// <summary>
-    /// Asks a report's criteria (its date range, when the report takes dates; a DateTime[2] in Criteria presets it) and runs it. The constructor does both,
-    /// as its callers read ResultData straight after creating it: ResultData is null when the user cancels or the run fails.
+    /// Asks a report's criteria (its date range, when the report takes dates; a DateTime[2] in Criteria presets it), runs it and,
+    /// when the descriptor says so (ShowResult), shows its rows. The constructor does it all, as its callers read ResultData
+    /// straight after creating it: ResultData is null when the user cancels or the run fails.
     /// </summary>
     public class frmVizReportsRefine : frmBase
     {
@@ -48,6 +49,9 @@ namespace Renladex.VPM.Client.Reports
 
             if (report.RunWithoutCriteria || !takesDates || ShowDialog() == DialogResult.OK)
                 Run(takesDates);
+            if (ResultData != null && report.ShowResult)
+                using (var result = new frmReportResult(report.Title, ResultData))
+                    result.ShowDialog();
         }
 
         /// <summary>The report's rows (Tables[0]), or null.</summary>

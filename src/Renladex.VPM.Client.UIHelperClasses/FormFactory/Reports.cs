@@ -24,13 +24,19 @@ namespace Renladex.VPM.Client.UIHelperClasses.FormFactory.Reports
 
     /// <summary>
     /// A report run: which report, its stored procedure and template, and how its criteria are asked
-    /// (Renladex.VPM.Client.Reports.frmVizReportsRefine asks them and runs the report).
+    /// (Renladex.VPM.Client.Reports.frmVizReportsRefine asks them, runs the report and shows its rows).
     /// </summary>
     public class VizReportsRefine : FrameworkForm
     {
+        /// <summary>A run whose rows the caller takes from the refine form's ResultData (a search from a report): not shown.</summary>
+        public VizReportsRefine(int reportId, string title, string spName, int reportTemplateId, int basedOnTemplateId, bool modal, int reportDateTypeId)
+            : this(reportId, title, spName, reportTemplateId, basedOnTemplateId, modal, reportDateTypeId, null, false, "")
+        {
+            ShowResult = false;
+        }
+
         public VizReportsRefine(int reportId, string title, string spName, int reportTemplateId, int basedOnTemplateId,
-                                bool modal, int reportDateTypeId, object criteria = null, bool runWithoutCriteria = false,
-                                string extraInfo = "")
+                                bool modal, int reportDateTypeId, object criteria, bool runWithoutCriteria, string extraInfo)
             : base("Renladex.VPM.Client.Reports.frmVizReportsRefine", reportId, reportTemplateId)
         {
             ReportId = reportId;
@@ -43,7 +49,11 @@ namespace Renladex.VPM.Client.UIHelperClasses.FormFactory.Reports
             Criteria = criteria;
             RunWithoutCriteria = runWithoutCriteria;
             ExtraInfo = extraInfo ?? "";
+            ShowResult = true;
         }
+
+        /// <summary>The refine form shows the report's rows once it has run.</summary>
+        public bool ShowResult { get; }
 
         public int ReportId { get; }
         public string Title { get; }
