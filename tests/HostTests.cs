@@ -57,6 +57,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             host.OpenContact(7);
             Assert.Equal(2, ((Renladex.VPM.Client.UIHelperClasses.FormFactory.Client.Client)((PlugInForm)CurrentTab()).Descriptor).ClientId);
+            host.OpenClient(7); // supplier OFFS01
+            Assert.Equal(7, ((Renladex.VPM.Client.UIHelperClasses.FormFactory.Client.SupplierDetails)Assert.IsType<Renladex.VPM.Client.Client.frmSupplierDetails>(CurrentTab()).Descriptor).ClientId);
             host.OpenEmployee(3, "Details");
             Assert.IsType<Renladex.VPM.Client.Employee.frmEmployeeDetails>(CurrentTab());
             host.OpenAssignment(1);
@@ -316,6 +318,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 namespace Renladex.VPM.Client.Client
 {
     public class frmClient : Renladex.VPM.Client.ClientFrameWork.Tests.PlugInForm { public frmClient(MYOB.CSSInterface.FrameworkForm f) : base(f) { } }
+
+    public class frmSupplierDetails : Renladex.VPM.Client.ClientFrameWork.Tests.PlugInForm { public frmSupplierDetails(MYOB.CSSInterface.FrameworkForm f) : base(f) { } }
 }
 
 namespace Renladex.VPM.Client.Employee

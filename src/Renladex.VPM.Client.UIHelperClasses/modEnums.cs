@@ -77,7 +77,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
 
         public class ContactEnums
         {
-            public enum ContactType { Client = 1, Contact = 2, Supplier = 3 }
+            public enum ContactType { Client = 1, Supplier = 2, Contact = 3 }
         }
 
         public class DeleteContacts
