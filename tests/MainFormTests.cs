@@ -349,9 +349,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             main.tabMain.CloseTab(main.tabMain.TabPages[0]);
             ToolbarButton(main, "Global.Home").Controls.OfType<Button>().First().PerformClick();
             var list = Dialogs.Find<ListBox>(main.tabMain.SelectedTab.Controls[0], l => true);
-            var at = list.PointToScreen(list.GetItemRectangle(0).Location);
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + (at.X + 10) + " " + (at.Y + 5) + " click --repeat 2 1").WaitForExit();
-            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
+            DoubleClick(list, list.GetItemRectangle(0));
             Assert.Equal(new[] { 41, 41 }, BudgetRecent.Opened);
         }
 
@@ -439,8 +437,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Popup(Command(main, "mnuFavourites"));
                 Command(main, "mnuFavourites", "mnuFavouritesReports").Commands.Cast<UICommand>().Single(c => c.Text == "Client Contact Details").PerformClick();
                 LocalSettings.Host.RunReport("Client List", new DictionaryEntry("StartDate", new DateTime(2024, 8, 1)), new DictionaryEntry("EndDate", new DateTime(2024, 8, 31)));
+                new Clickable(Items(ToolbarButton(main, "Global.Report").DropdownMenu).OfType<KryptonContextMenuItem>().Single(i => i.Text == LocalSettings.VPMRSForms.GetString("Global.ReportList"))).PerformClick();
+                var templates = main.tabMain.SelectedTab.Controls[0];
+                var tree = Dialogs.Find<TreeView>(templates, t => true);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Contact Details");
+                var list = Dialogs.Find<ListView>(templates, l => true);
+                DoubleClick(list, list.Items[0].Bounds);
             }
-            Assert.Equal(new[] { "Contact Details", "Client List" }, shown);
+            Assert.Equal(new[] { "Contact Details", "Client List", "Contact Details" }, shown);
         }
 
         // ---- helpers ----
@@ -451,6 +455,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var main = Session.OpenMainForm("jsmith");
             Application.DoEvents();
             return main;
+        }
+
+        // a real double click of the pointer, as the user gives it, and time for the program to answer
+        private static void DoubleClick(Control control, System.Drawing.Rectangle item)
+        {
+            var at = control.PointToScreen(item.Location);
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + (at.X + 10) + " " + (at.Y + 5) + " click --repeat 2 1").WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
         }
 
         private static void Popup(UICommand command) => command.GetType().GetMethod("RaisePopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
