@@ -61,6 +61,13 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
     }
 
+    /// <summary>A plug-in's recent pages: the host hands back the ones clicked.</summary>
+    public class BudgetRecent : CSSMRUType
+    {
+        public static readonly List<int> Opened = new List<int>();
+        public override void MRUItemClicked(object sender, MRUEventArgs e) => Opened.Add(e.Item.ID);
+    }
+
     public class MainFormTests : TestBase
     {
         public MainFormTests() { TabForm.Log.Clear(); TabForm.Refuse = false; }
@@ -133,6 +140,27 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.False(Assert.IsType<TabForm>(main.tabMain.TabPages[0].Controls[0]).IsDisposed);
             Assert.True(main.tabMain.TabPages[0].Visible);
             Assert.Contains("A TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
+        }
+
+        [Fact]
+        public void ClosingTheLastTabTakesItsLocalMenuAndSideBarButtonsAway()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            main.tabMain.CloseTab(main.tabMain.TabPages[1]);
+            Application.DoEvents();
+            Assert.False(main.mnuMain.Commands.Contains("mnuLocalA"));
+
+            new TabDescriptor("B").Register();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0];
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            Application.DoEvents();
+            Assert.Empty(TabTexts(main));
+            Assert.False(main.mainSideBar.ExportButton.Enabled || main.mainSideBar.RefreshButton.Enabled || main.mainSideBar.PrintButton.Enabled);
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.F5));
+            Call(main, "frmMain_KeyDown", main, new KeyEventArgs(Keys.Control | Keys.P));
+            Assert.DoesNotContain(TabForm.Log, l => l.StartsWith("refresh") || l.StartsWith("print"));
         }
 
         [Fact]
@@ -310,6 +338,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             recent.PerformClick();
             // the host opens the client's form: the plug-in frmClient that HostTests supplies in this assembly
             Assert.Contains(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>(), p => p.Controls.Cast<Control>().Any(c => c.GetType().Name == "frmClient"));
+
+            // a plug-in's page, recorded through the host, reopens through the plug-in: from the File menu and the home tab's list
+            BudgetRecent.Opened.Clear();
+            LocalSettings.Host.AddMRUItem(41, "Budget 2026", typeof(BudgetRecent).FullName);
+            Popup(file);
+            Assert.Equal("&1 BudgetRecent: Budget 2026", Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1").Text);
+            Command(main, "mnuFile", "mnuRecentActivity", "mnuRecent1").PerformClick();
+            main.tabMain.SelectedTab = main.tabMain.TabPages[0];
+            main.tabMain.CloseTab(main.tabMain.TabPages[0]);
+            ToolbarButton(main, "Global.Home").Controls.OfType<Button>().First().PerformClick();
+            var list = Dialogs.Find<ListBox>(main.tabMain.SelectedTab.Controls[0], l => true);
+            DoubleClick(list, list.GetItemRectangle(0));
+            Assert.Equal(new[] { 41, 41 }, BudgetRecent.Opened);
         }
 
         [Fact]
@@ -380,6 +421,32 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 WebServices.Core.GetReportFavourites(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Title"]));
         }
 
+        [Fact]
+        public void AFavouriteReportAndAReportAPlugInRunsShowTheirRowsOnce()
+        {
+            var main = Open();
+            var shown = new List<string>();
+            using (new Dialogs(f =>
+            {
+                if (!(f is Renladex.VPM.Client.Reports.frmReportResult)) return false;
+                shown.Add(f.Text + (Dialogs.Find<DataGridView>(f, g => true).RowCount > 0 ? "" : " (empty)"));
+                f.Close();
+                return true;
+            }))
+            {
+                Popup(Command(main, "mnuFavourites"));
+                Command(main, "mnuFavourites", "mnuFavouritesReports").Commands.Cast<UICommand>().Single(c => c.Text == "Client Contact Details").PerformClick();
+                LocalSettings.Host.RunReport("Client List", new DictionaryEntry("StartDate", new DateTime(2024, 8, 1)), new DictionaryEntry("EndDate", new DateTime(2024, 8, 31)));
+                new Clickable(Items(ToolbarButton(main, "Global.Report").DropdownMenu).OfType<KryptonContextMenuItem>().Single(i => i.Text == LocalSettings.VPMRSForms.GetString("Global.ReportList"))).PerformClick();
+                var templates = main.tabMain.SelectedTab.Controls[0];
+                var tree = Dialogs.Find<TreeView>(templates, t => true);
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Contact Details");
+                var list = Dialogs.Find<ListView>(templates, l => true);
+                DoubleClick(list, list.Items[0].Bounds);
+            }
+            Assert.Equal(new[] { "Contact Details", "Client List", "Contact Details" }, shown);
+        }
+
         // ---- helpers ----
 
         private static frmMain Open()
@@ -388,6 +455,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var main = Session.OpenMainForm("jsmith");
             Application.DoEvents();
             return main;
+        }
+
+        // a real double click of the pointer, as the user gives it, and time for the program to answer
+        private static void DoubleClick(Control control, System.Drawing.Rectangle item)
+        {
+            var at = control.PointToScreen(item.Location);
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + (at.X + 10) + " " + (at.Y + 5) + " click --repeat 2 1").WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
         }
 
         private static void Popup(UICommand command) => command.GetType().GetMethod("RaisePopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
