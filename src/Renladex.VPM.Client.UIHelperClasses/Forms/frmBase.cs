@@ -3,12 +3,22 @@ using System.Windows.Forms;
 
 namespace Renladex.VPM.Client.UIHelperClasses
 {
-    /// <summary>Common base of the program's forms: the product's font and nothing more, so every Form virtual stays overridable.</summary>
+    /// <summary>Common base of the program's forms: the product's font, so every Form virtual stays overridable.</summary>
     public class frmBase : Form
     {
         public frmBase()
         {
             Font = new Font("Microsoft Sans Serif", 8.25F);
+        }
+
+        /// <summary>Mono scales a docked form (a wizard page) to its font as if it were free, then the parent docks it back without
+        /// moving the controls anchored to its right, which end outside it: the form is scaled undocked, then docked again.</summary>
+        protected override void ScaleCore(float dx, float dy)
+        {
+            DockStyle dock = Dock;
+            Dock = DockStyle.None;
+            base.ScaleCore(dx, dy);
+            Dock = dock;
         }
     }
 }
