@@ -182,8 +182,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASC01", "Ann", "Associate");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");   // Extra fields, Address, Notes, Associated
-                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddAssociation_Click", null, EventArgs.Empty);
-                Dialogs.Click(w, "Finish");
+                Press(Control<Button>(w, "cmdAddAssociation"));
+                Finish(w);
             }, f =>
             {
                 if (f is frmFind find)
@@ -191,15 +191,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     find.BeginInvoke(new Action(() => Pick(find, "Nguyen Bakery")));
                     return true;
                 }
-                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
-                f.BeginInvoke(new Action(() =>
-                {
-                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();   // the find picker
-                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
-                    relationship.SelectedIndex = relationship.FindStringExact("Director");
-                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
-                }));
-                return true;
+                return Associate(f, "Director");
             });
             var contactId = DataStore.Table("Clients").Select("Code = 'ASC01'").Single()["ContactId"];
             var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
@@ -234,8 +226,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASN01", "Nina", "Newassoc");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");
-                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddNew_Click", null, EventArgs.Empty);
-                Dialogs.Click(w, "Finish");
+                Press(Control<Button>(w, "cmdAddNew"));
+                Finish(w);
             }, f =>
             {
                 if (f is frmWizard inner)   // the one-page contact wizard
@@ -243,15 +235,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     inner.BeginInvoke(new Action(() => { FillMain(inner, null, "Sam", "Spousenew"); Dialogs.Click(inner, "Finish"); }));
                     return true;
                 }
-                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
-                f.BeginInvoke(new Action(() =>
-                {
-                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();
-                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
-                    relationship.SelectedIndex = relationship.FindStringExact("Spouse");
-                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
-                }));
-                return true;
+                return Associate(f, "Spouse");
             });
             var spouse = DataStore.Table("Contacts").Select("LastName = 'Spousenew' AND FirstName = 'Sam'").Single();
             var contactId = DataStore.Table("Clients").Select("Code = 'ASN01'").Single()["ContactId"];
@@ -269,9 +253,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 for (int i = 0; i < 3; i++) Dialogs.Click(w, "Next");   // Security groups: the default Staff group is listed
                 var page = Dialogs.Find<frmSecurityGroups>(w, f => f.Visible);
                 Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnRemove.Text"));
-                Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text"));
-                w.Enabled = true;   // Mono leaves the wizard disabled after the nested modal picker, and a disabled form ignores Close
-                Dialogs.Click(w, "Finish");
+                Press(Dialogs.Find<Button>(page, b => b.Text == LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text")));
+                Finish(w);
             }, f =>
             {
                 if (!(f is frmFind find)) return false;
@@ -304,6 +287,36 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Assert.Equal(2, Convert.ToInt32(grid.GetValue("CentreId")));
                 Assert.Equal("Individuals", grid.GetValue("CentreName"));
             }
+        }
+
+        /// <summary>On the add-association dialog: picks the contact with its button, chooses the relationship and presses OK.</summary>
+        private static bool Associate(Form f, string relationship)
+        {
+            if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
+            f.BeginInvoke(new Action(() =>
+            {
+                Press(Dialogs.Find<Button>(add, b => b.Width == 90));   // the picker
+                var relationships = Dialogs.Find<ComboBox>(add, c => true);
+                relationships.SelectedIndex = relationships.FindStringExact(relationship);
+                Press(Dialogs.Find<Button>(add, b => b.Text == LocalSettings.VPMRSForms.GetString("btnOK.Text")));
+                if (add.Visible) add.Dispose();   // OK was ignored: nothing is related
+            }));
+            return true;
+        }
+
+        /// <summary>Presses Finish; fails when the wizard ignores it.</summary>
+        private static void Finish(Form wizard)
+        {
+            Press(Control<Button>(wizard, "cmdFinish"));
+            if (wizard.Visible) throw new InvalidOperationException("The wizard ignored Finish");
+        }
+
+        /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
+        private static void Press(Button button)
+        {
+            var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
         }
 
         /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>

@@ -901,7 +901,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                     UIHelperClasses.LocalSettings.ICSSPlugInSetContext(theForm);
 
+                    // Mono's ShowDialog without an owner leaves the window that opened the form disabled: it takes clicks again
+                    List<Form> enabledForms = Application.OpenForms.Cast<Form>().Where(f => f.Enabled).ToList();
                     propertyBag = ((MYOB.CSSInterface.ICSSDisplayModalForm)theForm).Display();
+                    enabledForms.ForEach(f => f.Enabled = true);
                 }
                 catch (Exception exc)
                 {
