@@ -160,6 +160,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal("ACC-77", ExtraValueOf("EXF02", 11));
         }
 
+        [Fact]
+        public void TaxNumbersTypedOnTheMainPageAndTheExtraFieldsPageReachTheStoredClient()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "TAX01", "Tina", "Taxnumbers");
+                Type(w, "txtTFN", "123456782");
+                Type(w, "txtABN", "51824753556");
+                Control<Control>(w, "txtTitle").Focus();
+                Press(Control<Button>(w, "cmdNext"));   // Extra fields: the numbers are handed over
+                var tfn = ExtraFieldBox(w, "Tax File Number");
+                Assert.Equal("123456782", tfn.Text.Replace(" ", ""));
+                tfn.Focus();
+                tfn.Text = "876543210";
+                Press(Control<Button>(w, "cmdBack"));   // and handed back
+                Type(w, "txtABN", "83914571673");
+                Finish(w);
+            });
+            Assert.Equal("876543210", ExtraValueOf("TAX01", 1).Replace(" ", ""));
+            Assert.Equal("83914571673", ExtraValueOf("TAX01", 2).Replace(" ", ""));
+        }
+
         private static string[] ExtraFieldCaptions(Form wizard) =>
             Dialogs.Find<frmExtraFields>(wizard, f => f.Visible).Controls[0].Controls.OfType<Label>().Select(l => l.Text.TrimEnd(' ', '*')).ToArray();
 

@@ -17,7 +17,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             _wizType = wizType;
             _parentForm = parent;
             _mainEntityTag = entityTag ?? string.Empty;
-            Leave += frmMainDetails_Leave;
+            Validated += frmMainDetails_Leave;   // Mono raises no Leave for a form, even a wizard page; it validates the page the focus leaves
             MYOB.CSSInterface.CSSFormEventHandler.Instance.AddHandle("Renladex.VPM.Client.UIHelperClasses.frmExtraFields", "ToUpdateContactKeyAttributes", new EventHandler(UpdateContactKeyAttributes));
             FormatScreen();
         }

@@ -47,7 +47,7 @@ namespace Renladex.VPM.Client.UIHelperClasses
             BuildBoxes();
 
             CSSFormEventHandler.Instance.AddHandle(MainDetailsForm, "ToUpdateContactKeyAttributes", OnMainDetailsKeyAttributes);
-            Leave += (s, e) => PublishKeyAttributes();
+            Validated += (s, e) => PublishKeyAttributes();   // on leaving the page (Mono raises no Leave for a form)
         }
 
         public int ExtraFieldType { get; }
