@@ -78,18 +78,20 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
-        public void TheAssignTemplateWizardShowsThePlugInStepsAndSavesThemOnFinish()
+        public void TheAssignTemplateWizardMovesBetweenItsPlugInStepsAndSavesEachOnFinish()
         {
-            JobsTemplateStep.Saved = 0;
+            JobsTemplateStep.Saved.Clear();
             RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w =>
             {
                 var tabs = Find<UITab>(w);
-                Assert.Equal(1, tabs.TabPages.Count);
-                Assert.Equal("Schedules", tabs.TabPages[0].Text);
+                Assert.Equal(new[] { "Schedules", "Review" }, tabs.TabPages.Select(p => p.Text));
+                Dialogs.Press(Find<Button>(w, "cmdNext"));
+                Assert.Contains("Review the schedules", w.lblTitle.Text);
+                Dialogs.Press(Find<Button>(w, "cmdBack"));
                 Assert.Contains("Roll schedules", w.lblTitle.Text);
-                Dialogs.Click(w, "Finish");
+                Dialogs.Press(Find<Button>(w, "cmdFinish"));
             });
-            Assert.Equal(1, JobsTemplateStep.Saved);
+            Assert.Equal(new[] { "Schedules", "Review" }, JobsTemplateStep.Saved);
             Assert.Equal(1, JobsTemplateStep.ClientId);
         }
 
@@ -243,20 +245,30 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     /// assembly of the program's folder.</summary>
     public class JobsTemplateStep : Form, ICSSCreationWizardStep
     {
-        public static int Saved, ClientId;
+        public static readonly List<string> Saved = new List<string>();
+        public static int ClientId;
         private PropertyBag _bag;
         public WizardArea Area => WizardArea.AssignTemplateWizard;
         public void WizardProperties(PropertyBag properties) => _bag = properties;
         public bool HasSecurityAccess() => true;
-        public string TabTitle => "Schedules";
-        public string Title => "Roll schedules";
+        public virtual string TabTitle => "Schedules";
+        public virtual string Title => "Roll schedules";
         public string SubTitle => "Choose the schedules.";
-        public int Position => 1;
+        public virtual int Position => 1;
         public bool CanProceed() => true;
         public void RefreshAppletData() { }
         public bool ValidateStep() => true;
-        public void Save() { Saved++; ClientId = _bag.ClientId; }
+        public void Save() { Saved.Add(TabTitle); ClientId = _bag.ClientId; }
         public void Cancelled() { }
-        public WizardButtons EnabledButtons() => WizardButtons.Finish | WizardButtons.Cancel;
+        public virtual WizardButtons EnabledButtons() => WizardButtons.Next | WizardButtons.Finish | WizardButtons.Cancel;
+    }
+
+    /// <summary>The second plug-in step.</summary>
+    public class JobsReviewStep : JobsTemplateStep
+    {
+        public override string TabTitle => "Review";
+        public override string Title => "Review the schedules";
+        public override int Position => 2;
+        public override WizardButtons EnabledButtons() => WizardButtons.Back | WizardButtons.Finish | WizardButtons.Cancel;
     }
 }

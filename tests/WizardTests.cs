@@ -169,12 +169,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Type(w, "txtTFN", "123456782");
                 Type(w, "txtABN", "51824753556");
                 Control<Control>(w, "txtTitle").Focus();
-                Press(Control<Button>(w, "cmdNext"));   // Extra fields: the numbers are handed over
+                Dialogs.Press(Control<Button>(w, "cmdNext"));   // Extra fields: the numbers are handed over
                 var tfn = ExtraFieldBox(w, "Tax File Number");
                 Assert.Equal("123456782", tfn.Text.Replace(" ", ""));
                 tfn.Focus();
                 tfn.Text = "876543210";
-                Press(Control<Button>(w, "cmdBack"));   // and handed back
+                Dialogs.Press(Control<Button>(w, "cmdBack"));   // and handed back
                 Type(w, "txtABN", "83914571673");
                 Finish(w);
             });
@@ -204,7 +204,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASC01", "Ann", "Associate");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");   // Extra fields, Address, Notes, Associated
-                Press(Control<Button>(w, "cmdAddAssociation"));
+                Dialogs.Press(Control<Button>(w, "cmdAddAssociation"));
                 Finish(w);
             }, f =>
             {
@@ -248,7 +248,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASN01", "Nina", "Newassoc");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");
-                Press(Control<Button>(w, "cmdAddNew"));
+                Dialogs.Press(Control<Button>(w, "cmdAddNew"));
                 Finish(w);
             }, f =>
             {
@@ -275,7 +275,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 for (int i = 0; i < 3; i++) Dialogs.Click(w, "Next");   // Security groups: the default Staff group is listed
                 var page = Dialogs.Find<frmSecurityGroups>(w, f => f.Visible);
                 Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnRemove.Text"));
-                Press(Dialogs.Find<Button>(page, b => b.Text == LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text")));
+                Dialogs.Press(Dialogs.Find<Button>(page, b => b.Text == LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text")));
                 Finish(w);
             }, f =>
             {
@@ -317,10 +317,10 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
             f.BeginInvoke(new Action(() =>
             {
-                Press(Dialogs.Find<Button>(add, b => b.Width == 90));   // the picker
+                Dialogs.Press(Dialogs.Find<Button>(add, b => b.Width == 90));   // the picker
                 var relationships = Dialogs.Find<ComboBox>(add, c => true);
                 relationships.SelectedIndex = relationships.FindStringExact(relationship);
-                Press(Dialogs.Find<Button>(add, b => b.Text == LocalSettings.VPMRSForms.GetString("btnOK.Text")));
+                Dialogs.Press(Dialogs.Find<Button>(add, b => b.Text == LocalSettings.VPMRSForms.GetString("btnOK.Text")));
                 if (add.Visible) add.Dispose();   // OK was ignored: nothing is related
             }));
             return true;
@@ -329,16 +329,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         /// <summary>Presses Finish; fails when the wizard ignores it.</summary>
         private static void Finish(Form wizard)
         {
-            Press(Control<Button>(wizard, "cmdFinish"));
+            Dialogs.Press(Control<Button>(wizard, "cmdFinish"));
             if (wizard.Visible) throw new InvalidOperationException("The wizard ignored Finish");
-        }
-
-        /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
-        private static void Press(Button button)
-        {
-            var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
-            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
         }
 
         /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>

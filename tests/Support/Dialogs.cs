@@ -66,6 +66,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             button.PerformClick();
         }
 
+        /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
+        public static void Press(Button button)
+        {
+            var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
+            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+        }
+
         public static T Find<T>(Control root, Func<T, bool> match) where T : Control
         {
             foreach (Control c in root.Controls)

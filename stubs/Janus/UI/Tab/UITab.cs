@@ -32,8 +32,8 @@ namespace Janus.Windows.UI.Tab
     public class UITabPage : TabPage
     {
         public UITabPage() : this("") { }
-        // The text is also the page's key until Key is set.
-        public UITabPage(string text) { Text = text ?? ""; Name = text ?? ""; UseVisualStyleBackColor = false; }
+        // The key is the page's own, empty until set.
+        public UITabPage(string text) { Text = text ?? ""; UseVisualStyleBackColor = false; }
         public string Key { get => Name ?? ""; set => Name = value ?? ""; }
         public UITab TabControl => Parent?.Parent as UITab;
         public int Index => TabControl == null ? -1 : TabControl.TabPages.IndexOf(this);
