@@ -160,6 +160,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal("ACC-77", ExtraValueOf("EXF02", 11));
         }
 
+        [Fact]
+        public void TaxNumbersTypedOnTheMainPageAndTheExtraFieldsPageReachTheStoredClient()
+        {
+            RunWizard(Kind.CLIENT, w =>
+            {
+                FillMain(w, "TAX01", "Tina", "Taxnumbers");
+                Type(w, "txtTFN", "123456782");
+                Type(w, "txtABN", "51824753556");
+                Control<Control>(w, "txtTitle").Focus();
+                Dialogs.Press(Control<Button>(w, "cmdNext"));   // Extra fields: the numbers are handed over
+                var tfn = ExtraFieldBox(w, "Tax File Number");
+                Assert.Equal("123456782", tfn.Text.Replace(" ", ""));
+                tfn.Focus();
+                tfn.Text = "876543210";
+                Dialogs.Press(Control<Button>(w, "cmdBack"));   // and handed back
+                Type(w, "txtABN", "83914571673");
+                Finish(w);
+            });
+            Assert.Equal("876543210", ExtraValueOf("TAX01", 1).Replace(" ", ""));
+            Assert.Equal("83914571673", ExtraValueOf("TAX01", 2).Replace(" ", ""));
+        }
+
         private static string[] ExtraFieldCaptions(Form wizard) =>
             Dialogs.Find<frmExtraFields>(wizard, f => f.Visible).Controls[0].Controls.OfType<Label>().Select(l => l.Text.TrimEnd(' ', '*')).ToArray();
 
@@ -183,8 +205,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASC01", "Ann", "Associate");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");   // Extra fields, Address, Notes, Associated
-                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddAssociation_Click", null, EventArgs.Empty);
-                Dialogs.Click(w, "Finish");
+                Dialogs.Press(Control<Button>(w, "cmdAddAssociation"));
+                Finish(w);
             }, f =>
             {
                 if (f is frmFind find)
@@ -192,16 +214,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     find.BeginInvoke(new Action(() => Pick(find, "Nguyen Bakery")));
                     return true;
                 }
-                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
-                f.BeginInvoke(new Action(() =>
-                {
-                    shown = add.Controls.Cast<Control>().Select(c => c.Text).ToArray();
-                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();   // the find picker
-                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
-                    relationship.SelectedIndex = relationship.FindStringExact("Director");
-                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
-                }));
-                return true;
+                if (f is Renladex.VPM.Client.Client.frmAddAssociation add) shown = add.Controls.Cast<Control>().Select(c => c.Text).ToArray();
+                return Associate(f, "Director");
             });
             var contactId = DataStore.Table("Clients").Select("Code = 'ASC01'").Single()["ContactId"];
             var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
@@ -237,8 +251,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 FillMain(w, "ASN01", "Nina", "Newassoc");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");
-                Session.Call(Dialogs.Find<frmAddAssociate>(w, f => f.Visible), "cmdAddNew_Click", null, EventArgs.Empty);
-                Dialogs.Click(w, "Finish");
+                Dialogs.Press(Control<Button>(w, "cmdAddNew"));
+                Finish(w);
             }, f =>
             {
                 if (f is frmWizard inner)   // the one-page contact wizard
@@ -246,15 +260,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     inner.BeginInvoke(new Action(() => { FillMain(inner, null, "Sam", "Spousenew"); Dialogs.Click(inner, "Finish"); }));
                     return true;
                 }
-                if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
-                f.BeginInvoke(new Action(() =>
-                {
-                    Dialogs.Find<Button>(add, b => b.Width == 90).PerformClick();
-                    var relationship = Dialogs.Find<ComboBox>(add, c => true);
-                    relationship.SelectedIndex = relationship.FindStringExact("Spouse");
-                    Session.Call(add, "Accept");   // OK (Mono leaves the dialog disabled after the nested modal picker, so the button would ignore a click)
-                }));
-                return true;
+                return Associate(f, "Spouse");
             });
             var spouse = DataStore.Table("Contacts").Select("LastName = 'Spousenew' AND FirstName = 'Sam'").Single();
             var contactId = DataStore.Table("Clients").Select("Code = 'ASN01'").Single()["ContactId"];
@@ -272,9 +278,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 for (int i = 0; i < 3; i++) Dialogs.Click(w, "Next");   // Security groups: the default Staff group is listed
                 var page = Dialogs.Find<frmSecurityGroups>(w, f => f.Visible);
                 Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnRemove.Text"));
-                Dialogs.Click(page, LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text"));
-                w.Enabled = true;   // Mono leaves the wizard disabled after the nested modal picker, and a disabled form ignores Close
-                Dialogs.Click(w, "Finish");
+                Dialogs.Press(Dialogs.Find<Button>(page, b => b.Text == LocalSettings.VPMRSForms.GetString("frmEmployeeSecurityGroups.btnAdd.Text")));
+                Finish(w);
             }, f =>
             {
                 if (!(f is frmFind find)) return false;
@@ -307,6 +312,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Assert.Equal(2, Convert.ToInt32(grid.GetValue("CentreId")));
                 Assert.Equal("Individuals", grid.GetValue("CentreName"));
             }
+        }
+
+        /// <summary>On the add-association dialog: picks the contact with its button, chooses the relationship and presses OK.</summary>
+        private static bool Associate(Form f, string relationship)
+        {
+            if (!(f is Renladex.VPM.Client.Client.frmAddAssociation add)) return false;
+            f.BeginInvoke(new Action(() =>
+            {
+                Dialogs.Press(Dialogs.Find<Button>(add, b => b.Width == 90));   // the picker
+                var relationships = Dialogs.Find<ComboBox>(add, c => true);
+                relationships.SelectedIndex = relationships.FindStringExact(relationship);
+                Dialogs.Press(Dialogs.Find<Button>(add, b => b.Text == LocalSettings.VPMRSForms.GetString("btnOK.Text")));
+                if (add.Visible) add.Dispose();   // OK was ignored: nothing is related
+            }));
+            return true;
+        }
+
+        /// <summary>Presses Finish; fails when the wizard ignores it.</summary>
+        private static void Finish(Form wizard)
+        {
+            Dialogs.Press(Control<Button>(wizard, "cmdFinish"));
+            if (wizard.Visible) throw new InvalidOperationException("The wizard ignored Finish");
         }
 
         /// <summary>Searches the modal find screen for <paramref name="text"/> and picks the first hit.</summary>
