@@ -64,7 +64,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Dialogs.Click(w, "Next");   // Extra fields
                 Dialogs.Click(w, "Next");   // Employee address
                 Dialogs.Click(w, "Next");   // Security groups (the default group is listed)
-                Dialogs.Click(w, "Finish");
+                Assert.True(w.ClientRectangle.Contains(Control<Button>(w, "cmdFinish").Bounds));   // the buttons are seen whole
+                Finish(w);
             });
             var employee = DataStore.Table("Employees").Select("UserName = 'ewizard'").Single();
             Assert.Equal("Employeewiz", employee["LastName"]);

@@ -20,5 +20,14 @@ namespace Renladex.VPM.Client.UIHelperClasses
             base.ScaleCore(dx, dy);
             Dock = dock;
         }
+
+        /// <summary>Mono reckons the size of a form without a control box (the wizard) around a frame without title bar while it has
+        /// no text, and keeps that size when the window is made with its title bar, which then takes the bottom of the client
+        /// area: the size is reckoned again from the client size, with the frame the form now has, before the window is made.</summary>
+        protected override void CreateHandle()
+        {
+            if (WindowState == FormWindowState.Normal) ClientSize = ClientSize;
+            base.CreateHandle();
+        }
     }
 }
