@@ -484,11 +484,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 if (offered != null) { menu.Close(); return; }   // the click did not reach it: give up
                 offered = menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 var item = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == LocalSettings.VPMRSForms.GetString("frmFind.ContextMenu.CopyNameAddress"));
-                Click(menu.PointToScreen(new System.Drawing.Point(item.Bounds.X + 20, item.Bounds.Y + item.Bounds.Height / 2)), 1);
+                Dialogs.ClickAt(menu.PointToScreen(new System.Drawing.Point(item.Bounds.X + 20, item.Bounds.Y + item.Bounds.Height / 2)), 1);
             };
             pick.Start();
 
-            Click(CellOnScreen(Grid(find), 0, "Name"), 3);   // BROW01, David Brown
+            Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Name"), 3);   // BROW01, David Brown
 
             pick.Dispose();
             Assert.Equal(4, offered.Length);   // field chooser, preview, copy name, copy name and address
@@ -503,7 +503,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Exception failure = null;
             System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
             Application.ThreadException += caught;
-            try { using (new Dialogs()) Click(CellOnScreen(Grid(find), 0, "Email"), 1); }
+            try { using (new Dialogs()) Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Email"), 1); }
             finally { Application.ThreadException -= caught; }
 
             // the desktop's opener is not on this machine: Process.Start("mailto: ...") fails, and the program's
@@ -541,27 +541,12 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Search(find, "Acme", anyPart: false);
             var vap = Dialogs.Find<LinkLabel>(Main, l => l.Text == LocalSettings.VPMRSForms.GetString("frmClient.SideBarGroup.MainApp.VAP"));
 
-            Click(vap.PointToScreen(new System.Drawing.Point(10, vap.Height / 2)), 1);
+            Dialogs.ClickAt(vap.PointToScreen(new System.Drawing.Point(10, vap.Height / 2)), 1);
 
             var args = System.IO.Path.Combine(dir.FullName, "args");
             for (int i = 0; i < 100 && !System.IO.File.Exists(args); i++) System.Threading.Thread.Sleep(50);
             Assert.Equal("ACME01", System.IO.File.ReadAllText(args).Trim());
             dir.Delete(true);
-        }
-
-        // Clicks the pointer there (button 1 left, 3 right) as the user does, and lets the program answer.
-        private static void Click(System.Drawing.Point screen, int button)
-        {
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + screen.X + " " + screen.Y + " click " + button).WaitForExit();
-            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
-        }
-
-        private static System.Drawing.Point CellOnScreen(GridEX grid, int row, string column)
-        {
-            for (int y = 0; y < grid.Height; y += 2)
-                for (int x = 0; x < grid.Width; x += 4)
-                    if (grid.RowPositionFromPoint(x, y) == row && grid.ColumnFromPoint(x, y)?.Key == column) return grid.PointToScreen(new System.Drawing.Point(x + 10, y + 2));
-            throw new InvalidOperationException("No cell " + column);
         }
     }
 }

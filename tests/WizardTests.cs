@@ -212,7 +212,13 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 if (f is frmFind find)
                 {
-                    find.BeginInvoke(new Action(() => Pick(find, "Nguyen Bakery")));
+                    find.BeginInvoke(new Action(() =>
+                    {
+                        Type(find, "txtSearchFor", "Nguyen");
+                        Dialogs.Press(Control<Button>(find, "btnGo"));   // the bakery and Linh Nguyen
+                        Dialogs.ClickAt(Dialogs.CellOnScreen(Control<Janus.Windows.GridEX.GridEX>(find, "GridEX1"), 1, "Name"));
+                        Dialogs.Press(Control<Button>(find, "btnOK"));
+                    }));
                     return true;
                 }
                 if (f is Renladex.VPM.Client.Client.frmAddAssociation add) shown = add.Controls.Cast<Control>().Select(c => c.Text).ToArray();
@@ -220,7 +226,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
             var contactId = DataStore.Table("Clients").Select("Code = 'ASC01'").Single()["ContactId"];
             var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
-            Assert.Equal(10, association["RelatedContactId"]);
+            Assert.Equal(14, association["RelatedContactId"]);   // Linh Nguyen, the row clicked
             Assert.Equal(1, association["RelationshipId"]);
             Assert.DoesNotContain(shown, t => t.StartsWith("frmAddAssociation."));   // texts, not their keys
         }

@@ -67,11 +67,22 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
-        public static void Press(Button button)
+        public static void Press(Button button) => ClickAt(button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
+
+        /// <summary>Clicks the pointer there (button 1 left, 3 right) as the user does, and lets the program answer.</summary>
+        public static void ClickAt(System.Drawing.Point at, int mouseButton = 1)
         {
-            var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
+            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click " + mouseButton).WaitForExit();
             for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+        }
+
+        /// <summary>A point on the screen inside the cell of the grid's <paramref name="row"/> and <paramref name="column"/>.</summary>
+        public static System.Drawing.Point CellOnScreen(Janus.Windows.GridEX.GridEX grid, int row, string column)
+        {
+            for (int y = 0; y < grid.Height; y += 2)
+                for (int x = 0; x < grid.Width; x += 4)
+                    if (grid.RowPositionFromPoint(x, y) == row && grid.ColumnFromPoint(x, y)?.Key == column) return grid.PointToScreen(new System.Drawing.Point(x + 10, y + 2));
+            throw new InvalidOperationException("No cell " + column);
         }
 
         public static T Find<T>(Control root, Func<T, bool> match) where T : Control
