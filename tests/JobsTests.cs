@@ -260,15 +260,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Find<UITab>(w).TabPages.Cast<UITabPage>().SelectMany(p => p.Controls.OfType<frmJobDetails>()).ToList();
 
         /// <summary>A user's click on the control, then what is typed (xdotool commands).</summary>
-        private static void User(Control target, params string[] typed)
-        {
-            var p = target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2));
-            foreach (var args in new[] { "mousemove " + p.X + " " + p.Y + " click 1" }.Concat(typed))
-            {
-                System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
-                for (var end = DateTime.Now.AddSeconds(1); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
-            }
-        }
+        private static void User(Control target, params string[] typed) =>
+            Dialogs.ClickAt(target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2)), 1, 1, typed);
 
         /// <summary>A user's click on the check box of a grid row.</summary>
         private static void Tick(DataGridView view, int row)

@@ -458,12 +458,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         // a real double click of the pointer, as the user gives it, and time for the program to answer
-        private static void DoubleClick(Control control, System.Drawing.Rectangle item)
-        {
-            var at = control.PointToScreen(item.Location);
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + (at.X + 10) + " " + (at.Y + 5) + " click --repeat 2 1").WaitForExit();
-            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; Thread.Sleep(10)) Application.DoEvents();
-        }
+        private static void DoubleClick(Control control, System.Drawing.Rectangle item) =>
+            Dialogs.ClickAt(control.PointToScreen(item.Location) + new System.Drawing.Size(10, 5), 1, 2);
 
         private static void Popup(UICommand command) => command.GetType().GetMethod("RaisePopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
 

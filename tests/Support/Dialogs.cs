@@ -69,11 +69,15 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
         public static void Press(Button button) => ClickAt(button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
 
-        /// <summary>Clicks the pointer there (button 1 left, 3 right) as the user does, and lets the program answer.</summary>
-        public static void ClickAt(System.Drawing.Point at, int mouseButton = 1)
+        /// <summary>Clicks the pointer there (button 1 left, 3 right; twice for a double click) as the user does, then gives the
+        /// xdotool commands that follow (what is typed), and lets the program answer each.</summary>
+        public static void ClickAt(System.Drawing.Point at, int mouseButton = 1, int clicks = 1, params string[] then)
         {
-            System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click " + mouseButton).WaitForExit();
-            for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            foreach (var args in new[] { "mousemove " + at.X + " " + at.Y + " click --repeat " + clicks + " " + mouseButton }.Concat(then))
+            {
+                System.Diagnostics.Process.Start("xdotool", args).WaitForExit();
+                for (var end = DateTime.Now.AddSeconds(1.5); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
+            }
         }
 
         /// <summary>A point on the screen inside the cell of the grid's <paramref name="row"/> and <paramref name="column"/>.</summary>
