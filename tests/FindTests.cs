@@ -194,7 +194,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var letters = MergeTickedToWord(find);
 
             Assert.Equal(new[] { 6, 7, 10 }, letters.Keys);
-            Assert.Contains("Dear David Brown", letters[7]);
+            Assert.Contains(@"David Brown\par 22 Beach Road\par Manly 2095\par \par Dear David,", letters[7]);
         }
 
         [Fact]
@@ -342,14 +342,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static DataRow[] Rows(frmFind find) =>
             Grid(find).GetRows().Select(r => ((DataRowView)r.DataRow).Row).ToArray();
 
-        // Runs the side bar's mail merge with a Word template to separate letters (history notes); returns each note's contact and letter.
+        // Runs the side bar's mail merge with the shipped Word template to separate letters (history notes); returns each note's contact and letter.
         private static System.Collections.Generic.SortedDictionary<int, string> MergeTickedToWord(frmFind find)
         {
-            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "vpm-merge-" + Guid.NewGuid().ToString("N"));
-            System.IO.Directory.CreateDirectory(folder);
-            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "Letter.dot"), "Dear «FName» «LName»\n");
-            LocalSettings.ConfigurationTable["DocumentCreationTemplatesPath"] = folder + "/*.dot";
-            LocalSettings.ConfigurationTable["DocumentCreationStartUpPath"] = folder;
             DataStore.Table("Configuration").Select("KeyName = 'DocumentTabViewMode'").Single()["KeyValue"] = "HistoryView";
             var item = LocalSettings.Host.RetrieveCurrentSideBarGroups().Cast<SideBarGroup>().SelectMany(g => g.Cast<SideBarItem>())
                 .Single(i => i.Name == LocalSettings.VPMRSForms.GetString("frmFind.MailMergeWizard.Caption"));
@@ -368,7 +363,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var letters = new System.Collections.Generic.SortedDictionary<int, string>();
             foreach (DataRow note in DataStore.Table("ActivityDocuments").Rows)
                 letters[(int)note["ContactId"]] = System.IO.File.ReadAllText((string)note["DocumentPath"]);
-            System.IO.Directory.Delete(folder, true);
             return letters;
         }
 
