@@ -101,7 +101,7 @@ namespace MYOB.Central.Common.AppServices
                 Bitmap bitmap;
                 if (!_bitmaps.TryGetValue(key, out bitmap))
                 {
-                    bitmap = FromFolder(setName, name) ?? Placeholder(name);
+                    bitmap = FromFolder(setName, name) ?? Placeholder();
                     _bitmaps[key] = bitmap;
                 }
                 return new Bitmap(bitmap);
@@ -144,17 +144,13 @@ namespace MYOB.Central.Common.AppServices
             return null;
         }
 
-        /// <summary>A plain picture standing in for a missing one: a soft gradient with the resource name.</summary>
-        private static Bitmap Placeholder(string name)
+        /// <summary>A plain picture standing in for a missing one: a blank soft gradient.</summary>
+        private static Bitmap Placeholder()
         {
             var bitmap = new Bitmap(400, 120);
             using (var g = Graphics.FromImage(bitmap))
             using (var brush = new LinearGradientBrush(new Rectangle(0, 0, bitmap.Width, bitmap.Height), Color.FromArgb(240, 244, 250), Color.FromArgb(200, 212, 232), LinearGradientMode.Vertical))
-            {
                 g.FillRectangle(brush, 0, 0, bitmap.Width, bitmap.Height);
-                using (var font = new Font(FontFamily.GenericSansSerif, 10f))
-                    g.DrawString(name ?? string.Empty, font, Brushes.SlateGray, 8, 8);
-            }
             return bitmap;
         }
     }
