@@ -48,6 +48,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             {
                 var assign = Find<frmJobClientAssign>(w);
                 User(assign.txtClient, "type --delay 50 Brown", "key Delete Return"); // Delete drops the name the box appends
+                Assert.Equal("Brown Family Trust", assign.txtClient.Text);
+                Assert.EndsWith(" - Brown Family Trust", w.Text);
                 Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
                 Tick(Find<DataGridView>(Find<GridEX>(assign)), 0);
                 Dialogs.Click(w, "Finish");

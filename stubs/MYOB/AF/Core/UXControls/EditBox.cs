@@ -88,7 +88,8 @@ namespace MYOB.AF.Core.UXControls
         /// <summary>When true the find button takes the size of its image.</summary>
         public bool UseButtonImageSize { get => _useButtonImageSize; set { _useButtonImageSize = value; LayoutParts(); } }
 
-        /// <summary>Id of the entry whose description is in the box; -1 when none.</summary>
+        /// <summary>Id of the entry whose description is in the box; -1 when none. Setting an id of the list shows its
+        /// description, as choosing it does.</summary>
         public int SelectedId
         {
             get { return _selectedId; }
@@ -96,6 +97,7 @@ namespace MYOB.AF.Core.UXControls
             {
                 if (_selectedId == value) return;
                 _selectedId = value;
+                if (_items.ContainsKey(value)) _text.Text = _items[value];
                 IdChanged?.Invoke(this, EventArgs.Empty);
             }
         }
