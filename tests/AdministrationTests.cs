@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using MYOB.CSS;
 using MYOB.CSSInterface;
 using MYOB.Central.WS;
@@ -208,6 +209,47 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             return DataStore.Table("ScriptHistory").Rows.Cast<DataRow>().Skip(before)
                 .Where(r => (string)r["FileName"] == "UpgradeScript").Select(r => (string)r["Messages"]).ToList();
         }
+
+        [Fact]
+        public void ClosingAfterTheScriptEndsTheProgram()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(file, "update A set B = 1\n");
+            frmMain main;
+            using (Answer(f => false)) main = Session.OpenMainForm();
+
+            // Help ▸ About ▸ Run Script, run it (no backup), "Close it now?" Yes, "Are you sure you want to exit?" OK
+            using (var about = new Timer { Interval = 1 })
+            using (var hang = new Timer { Interval = 30000 })
+            using (Answer(f =>
+            {
+                if (f is frmHelpAbout a) return Dialogs.PressLater(a.cmdRunScript);
+                if (f is frmRunScript run) return Later(run, () =>
+                {
+                    Type(run.txtFileName, file);
+                    Type(run.txtAdminPassword, "Central#2026");
+                    Dialogs.PressLater(run.cmdRunScript);
+                });
+                var text = Dialogs.MessageText(f) ?? "";
+                var answer = text.StartsWith("It is recommended") ? "No"
+                    : text.StartsWith(LocalSettings.VPMRSForms.GetString("frmRunScript.CloseAfterScriptQuestion.Text1")) ? "Yes"
+                    : text == "Are you sure you want to exit?" ? "OK" : null;
+                return answer != null && Dialogs.PressLater(Dialogs.Find<Button>(f, b => b.Text.Replace("&", "") == answer));
+            }))
+            {
+                // About opens from a timer tick, as a hang's exception leaves every loop (a BeginInvoke would keep it)
+                about.Tick += (s, e) => { about.Stop(); Session.Call(main, "OnMnuHelpAboutClicked", null, null); };
+                hang.Tick += (s, e) => throw new TimeoutException("Application.Run has not returned");
+                about.Start();
+                hang.Start();
+                Application.Run(new ApplicationContext(main));   // as FrameWork.Main runs the main window
+            }
+            Assert.Empty(Application.OpenForms);
+        }
+
+        /// <summary>Clicks in the box with the pointer and types the text, as the user does.</summary>
+        private static void Type(Control box, string text) =>
+            Dialogs.ClickAt(box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2)), 1, 1, "type " + text);
 
         [Fact]
         public void SystemInformationCountsTheStoredEmployees()

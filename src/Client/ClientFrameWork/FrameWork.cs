@@ -139,7 +139,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 Interaction.MsgBox(LocalSettings.VPMRSErrors.GetString("Global.FailedToCloseWindows"), MsgBoxStyle.OkOnly);
             }
 
-            System.Windows.Forms.Application.Exit();
+            // Mono's Application.Exit disposes every form and only the innermost message loop takes its quit: the loops under it
+            // (a modal form's, then Application.Run) wait for ever (Run Script, opened from About). The modal forms are hidden, so
+            // that each ShowDialog returns (Mono ignores Close on a form a dialog disables), and the exit is made from the main loop.
+            var modal = false;
+            foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                if (form.Modal) { form.Hide(); modal = true; }
+            if (modal && LocalSettings.Host.CentralForm is object)
+                LocalSettings.Host.CentralForm.BeginInvoke(new System.Windows.Forms.MethodInvoker(System.Windows.Forms.Application.Exit));
+            else
+                System.Windows.Forms.Application.Exit();
         }
 
         #endregion
