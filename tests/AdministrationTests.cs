@@ -119,16 +119,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public void PluginsListsTheSuppliedPlugIn()
         {
             DataTable products = null, plugins = null;
+            var closeSeenWhole = false;
             using (Answer(f =>
             {
                 if (f is frmHelpAbout about) return Later(about, () => { Dialogs.Click(about, "Plugins"); about.Close(); });
                 if (!(f is frmHelp_Plugins list)) return false;
                 products = (DataTable)list.grdProducts.DataSource;
                 plugins = ((DataView)list.grdDetail.DataSource).Table;
-                list.Close();
-                return true;
+                closeSeenWhole = list.ClientRectangle.Contains(list.btnClose.Bounds);
+                return Later(list, () => Dialogs.Press(list.btnClose));
             }))
                 Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
+
+            Assert.True(closeSeenWhole);
 
             Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["Version"] == typeof(TestApplicationPlugIn).Assembly.GetName().Version.ToString(3));
             Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["ClassName"] == nameof(TestDeletePlugIn));

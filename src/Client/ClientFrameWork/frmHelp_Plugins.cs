@@ -22,7 +22,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 {
 	
 	[DesignerGenerated()]
-	public class frmHelp_Plugins : Form, ICSSDisplayModalForm
+	public class frmHelp_Plugins : frmBase, ICSSDisplayModalForm // frmBase: Mono's size of a form without control box
 	{
 		
 		//Form overrides dispose to clean up the component list.

@@ -21,13 +21,14 @@ namespace Renladex.VPM.Client.UIHelperClasses
             Dock = dock;
         }
 
-        /// <summary>Mono reckons the size of a form without a control box (the wizard) around a frame without title bar while it has
-        /// no text, and keeps that size when the window is made with its title bar, which then takes the bottom of the client
-        /// area: the size is reckoned again from the client size, with the frame the form now has, before the window is made.</summary>
-        protected override void CreateHandle()
+        /// <summary>Mono reckons the size of a form without a control box (the wizard, About ▸ Plugins) around a frame without title
+        /// bar while it has no text, and keeps that size when the text gives it its title bar, which then takes the bottom of the
+        /// client area (a form scaled to its font in InitializeComponent is scaled with that frame): the size is reckoned again
+        /// from the client size, with the frame the form now has, when the text is set before the window is made.</summary>
+        protected override void OnTextChanged(System.EventArgs e)
         {
-            if (WindowState == FormWindowState.Normal) ClientSize = ClientSize;
-            base.CreateHandle();
+            if (!IsHandleCreated && WindowState == FormWindowState.Normal) ClientSize = ClientSize;
+            base.OnTextChanged(e);
         }
     }
 }
