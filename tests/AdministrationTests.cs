@@ -229,8 +229,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 if (f is frmHelpAbout a) return Dialogs.PressLater(a.cmdRunScript);
                 if (f is frmRunScript run) return Later(run, () =>
                 {
-                    Type(run.txtFileName, file);
-                    Type(run.txtAdminPassword, "Central#2026");
+                    Dialogs.Press(run.txtFileName, "type " + file);
+                    Dialogs.Press(run.txtAdminPassword, "type Central#2026");
                     Dialogs.PressLater(run.cmdRunScript);
                 });
                 var text = Dialogs.MessageText(f) ?? "";
@@ -249,10 +249,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
             Assert.Empty(Application.OpenForms);
         }
-
-        /// <summary>Clicks in the box with the pointer and types the text, as the user does.</summary>
-        private static void Type(Control box, string text) =>
-            Dialogs.ClickAt(box.PointToScreen(new System.Drawing.Point(box.Width / 2, box.Height / 2)), 1, 1, "type " + text);
 
         [Fact]
         public void SystemInformationCountsTheStoredEmployees()

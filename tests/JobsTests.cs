@@ -47,7 +47,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>
             {
                 var assign = Find<frmJobClientAssign>(w);
-                User(assign.txtClient, "type --delay 50 Brown", "key Delete Return"); // Delete drops the name the box appends
+                Dialogs.Press(assign.txtClient, "type --delay 50 Brown", "key Delete Return"); // Delete drops the name the box appends
                 Assert.Equal("Brown Family Trust", assign.txtClient.Text);
                 Assert.EndsWith(" - Brown Family Trust", w.Text);
                 Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
@@ -64,11 +64,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
             {
                 var assign = Find<frmJobClientAssign>(w);
-                User(assign.rdoAssignment);
+                Dialogs.Press(assign.rdoAssignment);
                 var panel = Find<NewAssignment>(assign);
-                User(panel.txtAssignmentName, "type Payroll");
-                User(panel.txtAssignmentCode, "type PAY");
-                User(panel.txtBudget, "key Home shift+End", "type 500");
+                Dialogs.Press(panel.txtAssignmentName, "type Payroll");
+                Dialogs.Press(panel.txtAssignmentCode, "type PAY");
+                Dialogs.Press(panel.txtBudget, "key Home shift+End", "type 500");
                 Dialogs.Click(w, "Finish");
             });
 
@@ -260,10 +260,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
         private static List<frmJobDetails> JobTabs(frmJobWizard w) =>
             Find<UITab>(w).TabPages.Cast<UITabPage>().SelectMany(p => p.Controls.OfType<frmJobDetails>()).ToList();
-
-        /// <summary>A user's click on the control, then what is typed (xdotool commands).</summary>
-        private static void User(Control target, params string[] typed) =>
-            Dialogs.ClickAt(target.PointToScreen(new System.Drawing.Point(target.Width / 2, target.Height / 2)), 1, 1, typed);
 
         /// <summary>A user's click on the check box of a grid row.</summary>
         private static void Tick(DataGridView view, int row)

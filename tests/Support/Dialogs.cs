@@ -66,17 +66,20 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             button.PerformClick();
         }
 
-        /// <summary>Clicks the button with the pointer, as the user does (a disabled window ignores it), and lets the program answer.</summary>
-        public static void Press(Button button) => ClickAt(button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
+        /// <summary>Clicks the control with the pointer, as the user does (a disabled window ignores it), then gives the xdotool
+        /// commands that follow (what is typed), and lets the program answer each.</summary>
+        public static void Press(Control target, params string[] typed) => ClickAt(Middle(target), 1, 1, typed);
 
         /// <summary>Clicks the button with the pointer and leaves the click to the form's own message loop, which nothing else
         /// pumps (what the program then does, e.g. its end, runs as it does for the user); true, for a handler.</summary>
         public static bool PressLater(Button button)
         {
-            var at = button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2));
+            var at = Middle(button);
             System.Diagnostics.Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " click 1").WaitForExit();
             return true;
         }
+
+        private static System.Drawing.Point Middle(Control control) => control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
 
         /// <summary>Clicks the pointer there (button 1 left, 3 right; twice for a double click) as the user does, then gives the
         /// xdotool commands that follow (what is typed), and lets the program answer each.</summary>
