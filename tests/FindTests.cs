@@ -468,6 +468,40 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var find = OpenTab(eFindType.Clients);
             Search(find, "rown", anyPart: true);
             Clipboard.SetDataObject("", true);
+
+            var offered = CopyNameAndAddress(find);
+
+            Assert.Equal(4, offered.Length);   // field chooser, preview, copy name, copy name and address
+            Assert.Equal("David Brown\r\n22 Beach Road\r\nManly  NSW  2095\r\nAustralia\r\n", Clipboard.GetText());
+        }
+
+        [Fact]
+        public void CopyNameAndAddressWhenTheAddressCannotBeHadSaysSoAndLeavesTheClipboard()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            Clipboard.SetDataObject("copied before", true);
+            DataStore.Table("Addresses").TableName = "Addresses (not reached)";   // the Central server fails the address look-up
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
+            Application.ThreadException += caught;
+            try
+            {
+                using (var dialogs = new Dialogs())
+                {
+                    CopyNameAndAddress(find);
+                    Assert.Contains(LocalSettings.VPMRSErrors.GetString("frmFind.CopyNameAddress.Error.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmFind.CopyNameAddress.Error.Message"), dialogs.Messages);
+                }
+            }
+            finally { Application.ThreadException -= caught; }
+
+            Assert.Null(failure);
+            Assert.Equal("copied before", Clipboard.GetText());
+        }
+
+        // Right-clicks the first row's name (BROW01, David Brown) and picks Copy name and address; returns the items the menu offered.
+        private static string[] CopyNameAndAddress(frmFind find)
+        {
             string[] offered = null;
             var pick = new Timer { Interval = 100 };
             pick.Tick += (s, e) =>
@@ -482,11 +516,10 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             };
             pick.Start();
 
-            Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Name"), 3);   // BROW01, David Brown
+            Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Name"), 3);
 
             pick.Dispose();
-            Assert.Equal(4, offered.Length);   // field chooser, preview, copy name, copy name and address
-            Assert.Equal("David Brown\r\n22 Beach Road\r\nManly  NSW  2095\r\nAustralia\r\n", Clipboard.GetText());
+            return offered;
         }
 
         [Fact]

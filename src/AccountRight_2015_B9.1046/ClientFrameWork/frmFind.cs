@@ -135,7 +135,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     }
                     if (result == command1 & GridEX1.Row > -1)
                     {
-                        Clipboard.SetDataObject(GetAddressText(), true);
+                        string addressText = GetAddressText();
+                        if (addressText != null)
+                            Clipboard.SetDataObject(addressText, true);
                     }
                     if (result == PreviewGridRow)
                     {
