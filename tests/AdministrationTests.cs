@@ -291,6 +291,38 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ADeleteRefusedByAPlugInOfNoProductNameDeletesNothingAndNamesItsAssembly()
+        {
+            Session.SignIn();
+            // the one delete plug-in installed comes from an assembly that carries no product attribute
+            var module = AppDomain.CurrentDomain.DefineDynamicAssembly(new System.Reflection.AssemblyName("PlugInOfNoProductName"), System.Reflection.Emit.AssemblyBuilderAccess.Run)
+                .DefineDynamicModule("PlugInOfNoProductName");
+            var builder = module.DefineType("PlugInOfNoProductName.DeletePlugIn", System.Reflection.TypeAttributes.Public, typeof(TestDeletePlugIn));
+            builder.DefineDefaultConstructor(System.Reflection.MethodAttributes.Public);
+            var plugIn = builder.CreateType();
+            var installed = LocalSettings.HomePageApplets["MYOB.CSSInterface.DeleteEntity"];
+            var ours = installed[typeof(TestDeletePlugIn).FullName];
+            ((System.Collections.IDictionary)installed).Remove(typeof(TestDeletePlugIn).FullName);
+            installed.Add(plugIn.FullName, new Renladex.VPM.Client.UIHelperClasses.Plugins.PlugIn(plugIn));
+            try
+            {
+                TestDeletePlugIn.Refusal = "Karen has open work.";
+                var result = new DeleteContacts().DeleteContact(8);
+
+                Assert.False(result.DeletedContact);
+                Assert.Equal(modEnums.DeleteContacts.FailureReasons.Cancelled, result.ReasonFailed);
+                Assert.Equal("Karen has open work.", result.CancelledMessage);
+                Assert.Equal("PlugInOfNoProductName", result.CancelledProductName);
+                Assert.Single(DataStore.Table("Contacts").Select("ContactId = 8"));
+            }
+            finally
+            {
+                ((System.Collections.IDictionary)installed).Remove(plugIn.FullName);
+                installed.Add(typeof(TestDeletePlugIn).FullName, ours);
+            }
+        }
+
+        [Fact]
         public void AnAllowedDeleteRemovesTheContact()
         {
             Session.SignIn();

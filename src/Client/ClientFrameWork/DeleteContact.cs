@@ -53,8 +53,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                                 // User prevents the DeleteContact method from executiuon
                                 if (eCSSCancel.Cancel)
                                 {
-                                    var attr = (AssemblyProductAttribute)entityListener.GetType().Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0];
-                                    dtlResult.CancelledProductName = attr.Product;
+                                    var attr = (AssemblyProductAttribute)entityListener.GetType().Assembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false).FirstOrDefault();
+                                    dtlResult.CancelledProductName = attr?.Product;
                                     if (Strings.Len(dtlResult.CancelledProductName) == 0)
                                         dtlResult.CancelledProductName = entityListener.GetType().Assembly.GetName().Name;
 
