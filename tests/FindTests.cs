@@ -102,6 +102,43 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.DoesNotContain(List.ReturnLists(modEnums.SmartReportOptions.ListTypes.GeneralSearch).Tables[0].Rows.Cast<DataRow>(), r => (string)r["Title"] == "Browns");
         }
 
+        [Fact]
+        public void DecliningToOverwriteTheListOfThatTitleLeavesItAndTheSaveOpenForAnotherTitle()
+        {
+            var find = OpenTab(eFindType.Clients);
+            Search(find, "rown", anyPart: true);
+            var christmas = DataStore.Table("ListMembers").Select("ListID = 1").Select(m => (int)m["MemberId"]).ToArray();
+            bool? openAfterDeclining = null;
+            using (var dialogs = new Dialogs(f =>
+            {
+                if (!(f is frmListSave save)) return false;
+                var title = Dialogs.Find<TextBox>(save, t => t.Name == "txtTitle");
+                var saveButton = Dialogs.Find<Control>(save, c => c.Name == "btnSave");
+                save.BeginInvoke((Action)(() =>   // outside the timer's tick, so that it answers the overwrite question
+                {
+                    Dialogs.Press(title, "key Home shift+End", "type \"Christmas cards\"");
+                    Dialogs.Press(saveButton);   // Overwrite the selected list? Cancel
+                    openAfterDeclining = save.Visible;
+                    if (save.Visible)
+                    {
+                        Dialogs.Press(title, "key End", "type \" 2024\"");
+                        Dialogs.Press(saveButton);
+                    }
+                }));
+                return true;
+            }, DialogResult.Cancel))
+            {
+                Session.Call(find, "OnSaveListClicked", find, null);
+                Assert.Equal(new[] { "Overwrite: Overwrite the selected list?" }, dialogs.Messages);
+            }
+
+            Assert.True(openAfterDeclining);
+            Assert.Equal(christmas, DataStore.Table("ListMembers").Select("ListID = 1").Select(m => (int)m["MemberId"]));
+            var saved = DataStore.Table("Lists").Select("Title = 'Christmas cards 2024'").Single();
+            Assert.Equal(Rows(find).Select(r => (int)r["ClientID"]).OrderBy(i => i),
+                         DataStore.Table("ListMembers").Select("ListID = " + saved["ListID"]).Select(m => (int)m["MemberId"]).OrderBy(i => i));
+        }
+
         // Open List: picks the list titled so, or deletes it (Delete key, confirmed) and cancels.
         private static void OpenList(frmFind find, string title, bool pick)
         {

@@ -416,6 +416,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     }
                     
                 }
+                else
+                    return;
 
             }
 
