@@ -221,6 +221,34 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void AnEmployeeFindsPreviewShowsTheFirstFoundAndASearchThatFindsNoneLeavesItEmpty()
+        {
+            var find = OpenTab(eFindType.EmployeeFilteredOnPreferences);   // as a plug-in opens it: the preview pane is shown
+            var preview = Control<Panel>(find, "pnlPreview");
+            Func<Control, string> texts = null;
+            texts = c => c is TextBox box ? box.Text : string.Concat(c.Controls.Cast<Control>().Select(texts));
+            Func<string> shown = () => texts(preview);
+            Assert.True(preview.Visible);
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
+            Application.ThreadException += caught;
+            try
+            {
+                Dialogs.Press(Control<Control>(find, "txtSearchFor"), "type J");   // John Smith, Mary Jones
+                Dialogs.Press(Control<Button>(find, "btnGo"));
+                Assert.StartsWith("John Smith (JS)", shown());
+
+                Dialogs.Press(Control<Control>(find, "txtSearchFor"), "key Home shift+End", "type nobody");
+                Dialogs.Press(Control<Button>(find, "btnGo"));
+            }
+            finally { Application.ThreadException -= caught; }
+
+            Assert.Null(failure);
+            Assert.Empty(Rows(find));
+            Assert.Equal("", shown());
+        }
+
+        [Fact]
         public void AWordMergeFromTheSideBarWritesTheTickedClientsLettersOnly()
         {
             var find = OpenTab(eFindType.Clients);

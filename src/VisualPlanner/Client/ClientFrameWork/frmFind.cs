@@ -187,11 +187,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 case MYOB.Central.Common.Enums.eFindType.Employees:
                 case MYOB.Central.Common.Enums.eFindType.EmployeeFilteredOnPreferences:
 
-                    ctlPreview.Details = MYOB.Central.WS.WebServices.Core.PreviewEmployee(LocalSettings.ConnectionStringKey, Conversions.ToInteger(GridEX1.SelectedItems[0].GetRow().Cells[0].Value));
+                    ctlPreview.Details = MYOB.Central.WS.WebServices.Core.PreviewEmployee(LocalSettings.ConnectionStringKey, Id);
                     ctlPreview.SetDisplay(false);
                     break;
                 case MYOB.Central.Common.Enums.eFindType.Suppliers:
-                    ctlPreview.Details = MYOB.Central.WS.WebServices.Core.PreviewSupplier(LocalSettings.ConnectionStringKey, Conversions.ToInteger(GridEX1.SelectedItems[0].GetRow().Cells[0].Value));
+                    ctlPreview.Details = MYOB.Central.WS.WebServices.Core.PreviewSupplier(LocalSettings.ConnectionStringKey, Id);
                     ctlPreview.SetDisplay(false);
                     break;
             }
