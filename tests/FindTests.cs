@@ -453,6 +453,27 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void AListFromAReportOfNoExtraFieldGroupListsTheClientsAndNamesTheList()
+        {
+            var find = OpenTab(eFindType.Clients);
+            DataStore.Table("Reports").Select("ReportTemplateID = 101").Single()["ExtraGroupId"] = DBNull.Value;   // Client Details: no extra-field group
+            using (new Dialogs(f =>
+            {
+                if (f is frmSelectReportList lists) return Pick(lists, "Client details (live)");
+                if (!(f is Renladex.VPM.Client.Reports.frmVizReportsRefine refine)) return false;
+                var dates = refine.Controls.OfType<DateTimePicker>().ToArray();
+                dates[0].Value = new DateTime(2024, 8, 1);   // clients created in August 2024
+                dates[1].Value = new DateTime(2024, 8, 31);
+                refine.AcceptButton.PerformClick();
+                return true;
+            }))
+                Go(find, List.EnumSearchMode.Lists);
+
+            Assert.Equal(new[] { "ACME01", "BROW01", "BROW02" }, Rows(find).Select(r => (string)r["Code"]).OrderBy(c => c));
+            Assert.Equal(LocalSettings.VPMRSForms.GetString("frmFind.lblReport.Text") + " Client details (live)", Control<Label>(find, "lblReport").Text);
+        }
+
+        [Fact]
         public void AReportThatTakesNoDatesListsItsContactsAndMergesTheTickedOnes()
         {
             var find = OpenTab(eFindType.Contacts);

@@ -164,7 +164,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
 											GridEX1.SetDataBinding(ds2, ds2.Tables[0].TableName);
 											if (ds2.Tables.Count > 1 && null != ds2.Tables["ReportData"])
 											{
-												mExtraGroupId = (ExtraFieldGroupEnum)Conversions.ToInteger(reportRow["ExtraGroupId"]);
+												if (reportRow["ExtraGroupId"] != DBNull.Value)
+													mExtraGroupId = (ExtraFieldGroupEnum)Conversions.ToInteger(reportRow["ExtraGroupId"]);
 												mReportData = ds2.Tables["ReportData"];
 												mCurrentReportId = searchDlg.CurrentReportID;
 												lblReport.Text = LocalSettings.VPMRSForms.GetString("frmFind.lblReport.Text") + " " + searchDlg.GridEX1.GetValue("Title").ToString();
