@@ -43,7 +43,19 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
     public class TabDescriptor : Renladex.VPM.Client.UIHelperClasses.FrameworkForm
     {
-        public TabDescriptor(string title) : base(typeof(TabForm).FullName, typeof(TabForm).Assembly.GetName().Name, false, title) { }
+        public TabDescriptor(string title, Type form = null) : base((form ?? typeof(TabForm)).FullName, typeof(TabForm).Assembly.GetName().Name, false, title) { }
+    }
+
+    /// <summary>A main-area form whose side-bar groups name another form of its own, which its tab then shows.</summary>
+    public class FramedTabForm : TabForm, ICSSDisplayMainArea
+    {
+        public FramedTabForm(MYOB.CSSInterface.FrameworkForm descriptor) : base(descriptor) { }
+        public new SideBarGroups Register()
+        {
+            var groups = base.Register();
+            groups.Form = new Form { Text = Text };
+            return groups;
+        }
     }
 
     /// <summary>A plug-in's toolbar button with a drop-down: an entry and a pop-up with an entry of its own.</summary>
@@ -126,6 +138,23 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             Command(main, "mnuWindow", "mnuCloseAll").PerformClick();
             Assert.Empty(TabTexts(main));
+        }
+
+        [Fact]
+        public void AClickLeavesATabThatShowsAFormOfItsOwnForAnotherTab()
+        {
+            var main = Open();
+            new TabDescriptor("A").Register();
+            new TabDescriptor("Framed", typeof(FramedTabForm)).Register();
+            Assert.IsNotAssignableFrom<ICSSDisplayMainArea>(main.tabMain.SelectedTab.Controls[0]);
+            using (var dialogs = new Dialogs(null, DialogResult.Cancel))
+            {
+                ClickTab(main, "A");
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal("A", main.tabMain.SelectedTab.Text);
+            Assert.Contains("gain A", TabForm.Log);
+            Assert.Contains("A TASKS", main.mainSideBar.TaskBar.Groups.Select(g => g.Text));
         }
 
         [Fact]
@@ -460,6 +489,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         // a real double click of the pointer, as the user gives it, and time for the program to answer
         private static void DoubleClick(Control control, System.Drawing.Rectangle item) =>
             Dialogs.ClickAt(control.PointToScreen(item.Location) + new System.Drawing.Size(10, 5), 1, 2);
+
+        // a real click on the tab's title, left of its close box
+        private static void ClickTab(frmMain main, string text)
+        {
+            var strip = (TabControl)main.tabMain.GetType().GetField("Strip", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main.tabMain);
+            var tab = strip.GetTabRect(main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>().ToList().FindIndex(p => p.Text == text));
+            Dialogs.ClickAt(strip.PointToScreen(new System.Drawing.Point(tab.Left + 6, tab.Top + tab.Height / 2)));
+        }
 
         private static void Popup(UICommand command) => command.GetType().GetMethod("RaisePopup", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(command, null);
 

@@ -276,7 +276,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                             RegisterChildForm(entry);
                         }
 
-                        if (prevTabForm != null && tabForm is ICSSDisplayMainArea && entry.CollectionID == ((ICSSDisplayMainArea)prevTabForm).CollectionID
+                        if (prevTabForm != null && prevTabForm is ICSSDisplayMainArea && entry.CollectionID == ((ICSSDisplayMainArea)prevTabForm).CollectionID
                         && entry.Form is ICSSMainTabChange)
                         {
                             ((ICSSMainTabChange)entry.Form).TabLostFocus();
