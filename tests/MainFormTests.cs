@@ -432,9 +432,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal(new[] { "Client List", "Client Contact Details" }, Command(main, "mnuFavourites", "mnuFavouritesReports").Commands.Cast<UICommand>().Select(c => c.Text));
 
             List<string> listed = null;
+            var buttonColours = new List<System.Drawing.Color>();
             using (new Dialogs(f =>
             {
                 if (!(f is frmOrganiseFavourites organise)) return false;
+                buttonColours.AddRange(new[] { "OK", "Cancel" }.Select(t => Dialogs.Find<Button>(organise, b => b.Text.Replace("&", "") == t).BackColor));
                 var grid = Dialogs.Find<Janus.Windows.GridEX.GridEX>(organise, g => true);
                 listed = Enumerable.Range(0, grid.RowCount).Select(i => { grid.Row = i; return Convert.ToString(grid.GetValue("FavouriteName")); }).ToList();
                 grid.Row = 1;
@@ -446,6 +448,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 Command(main, "mnuFavourites", "mnuFavouritesOrganise").PerformClick();
 
             Assert.Equal(new[] { "Client List", "Client Contact Details" }, listed);
+            Assert.Equal(new[] { System.Drawing.SystemColors.Control, System.Drawing.SystemColors.Control }, buttonColours); // as the other dialogs' buttons
             Assert.Equal(new[] { "Client Contact Details", "Client List" },
                 WebServices.Core.GetReportFavourites(LocalSettings.ConnectionStringKey, LocalSettings.EmployeeID).Tables[0].Rows.Cast<DataRow>().Select(r => (string)r["Title"]));
         }

@@ -64,7 +64,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			// btnOK
 			// 
 			this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnOK.BackColor = System.Drawing.Color.Red;
+			this.btnOK.BackColor = System.Drawing.SystemColors.Control;
 			this.btnOK.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnOK.ImeMode = System.Windows.Forms.ImeMode.NoControl;
 			this.btnOK.Location = new System.Drawing.Point(429, 326);
@@ -76,7 +76,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			// btnCancel
 			// 
 			this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-			this.btnCancel.BackColor = System.Drawing.Color.Red;
+			this.btnCancel.BackColor = System.Drawing.SystemColors.Control;
 			this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.btnCancel.ForeColor = System.Drawing.SystemColors.ControlText;
 			this.btnCancel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
