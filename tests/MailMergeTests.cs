@@ -40,6 +40,25 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ASlashInTheHistoryDescriptionKeepsEachLetterInItsClientsFolder()
+        {
+            SignIn();
+            RunWizard(new[] { 7, 10 }, mm =>
+            {
+                for (int i = 0; i < 4; i++) Dialogs.Press(mm.ctrlWizard.NextButton);
+                Dialogs.Press(mm.rdoMultiDoc);
+                Dialogs.Press(mm.txtHistoryDesc, "type --delay 50 \"Fees 2025/26\"");
+                Dialogs.Press(mm.ctrlWizard.FinishButton);
+            });
+
+            var notes = DataStore.Table("ActivityDocuments").Select("", "ContactId");
+            Assert.Equal(new[] { 7, 10 }, notes.Select(n => (int)n["ContactId"]));
+            Assert.All(notes, n => Assert.Equal("Fees 2025/26", n["Description"]));
+            Assert.All(notes, n => Assert.Equal("MM1 - Fees 2025_26.doc", Path.GetFileName((string)n["DocumentPath"])));
+            Assert.Contains("Dear David Brown", File.ReadAllText((string)notes[0]["DocumentPath"]));
+        }
+
+        [Fact]
         public void AWordMergeToOneDocumentUsesTheChosenAddressOrderAndStoresNoNote()
         {
             SignIn();

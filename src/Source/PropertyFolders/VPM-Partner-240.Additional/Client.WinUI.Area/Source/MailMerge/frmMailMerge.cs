@@ -284,7 +284,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
                             docNumberCounter = fileHelper.GetFileSequenceNumber(savePath, prefix);
 
-                            pathForDocs = Path.Combine(savePath, prefix + docNumberCounter + " - " + txtHistoryDesc.Text + ".doc");
+                            pathForDocs = Path.Combine(savePath, prefix + docNumberCounter + " - " + string.Join("_", txtHistoryDesc.Text.Split(Path.GetInvalidFileNameChars())) + ".doc");
                             documentCreationDataAccess.GenerateDocument(oNewDS, _templateFile, pathForDocs);
                             documentCreationDataAccess.UpdateActivityDocument(Conversions.ToInteger(dr["ContactId"]), pathForDocs, txtHistoryDesc.Text);
                         }
