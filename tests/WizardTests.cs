@@ -321,6 +321,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             }
         }
 
+        [Fact]
+        public void TheStationedRecordDeletedFromTheListIsLeftOutOfItsXml()
+        {
+            using (new Dialogs(f => { if (f.GetType().Name != "ActivateMyDotByAdminForm") return false; f.Close(); return true; }))
+                Session.OpenMainForm();
+            using (var stationed = new frmStationed(1, "Sydney", 1, "Tax", 1, "Staff", 1, "Business Services", 1, "Main company"))
+            using (var dialogs = new Dialogs(null, DialogResult.Yes))
+            {
+                stationed.Show();
+                Application.DoEvents();
+                var grid = Control<Janus.Windows.GridEX.GridEX>(stationed, "grdStationed");
+                var row = Dialogs.CellOnScreen(grid, 0, "StartDate");
+                Dialogs.ClickAt(new System.Drawing.Point(grid.PointToScreen(System.Drawing.Point.Empty).X + 8, row.Y), 1, 1, "key Delete");   // its row header, then Delete
+                var xml = new System.IO.StringWriter();
+                using (var writer = new System.Xml.XmlTextWriter(xml))
+                    stationed.GetStationedXml(writer);
+
+                Assert.Equal("<StationedIds />", xml.ToString());
+                Assert.Equal(new[] { LocalSettings.VPMRSErrors.GetString("frmEmployeeEmployeeMain.DeleteStationed.Confirm.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmEmployeeEmployeeMain.DeleteStationed.Confirm.Message") }, dialogs.Messages);
+            }
+        }
+
         /// <summary>On the add-association dialog: picks the contact with its button, chooses the relationship and presses OK.</summary>
         private static bool Associate(Form f, string relationship)
         {

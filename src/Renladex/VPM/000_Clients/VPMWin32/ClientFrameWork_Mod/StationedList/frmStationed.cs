@@ -202,7 +202,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             try
             {
                 xw.WriteStartElement("StationedIds");
-                foreach (DataRow dr in Stationed.Rows)
+                foreach (DataRow dr in Stationed.Select())
                 {
                     xw.WriteStartElement("Table");
                     DateTime tmpDate = DeNullToDate(dr["StartDate"]);
