@@ -24,7 +24,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             {
 
                 BinaryServerFormatterSinkProvider serverProv = new BinaryServerFormatterSinkProvider();
-                serverProv.TypeFilterLevel = TypeFilterLevel.Full;
+                serverProv.TypeFilterLevel = TypeFilterLevel.Low;
 
                 Hashtable props = new Hashtable();
                 props["portName"] = CssContext.DefaultChannelName;
@@ -52,7 +52,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             int counter = 0;
             BinaryServerFormatterSinkProvider serverProv = new BinaryServerFormatterSinkProvider();
             Hashtable props = new Hashtable();
-            serverProv.TypeFilterLevel = TypeFilterLevel.Full;
+            serverProv.TypeFilterLevel = TypeFilterLevel.Low;
 
             props = new Hashtable();
             channelName = CssContext.GetChannelName(serverName, database, counter);
@@ -69,7 +69,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 }
                 catch (Exception ex) when (ex is RemotingException || ex is System.Reflection.TargetInvocationException)
                 {
-                    serverProv = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Full }; // Mono: a failed channel spoils the provider
+                    serverProv = new BinaryServerFormatterSinkProvider { TypeFilterLevel = TypeFilterLevel.Low }; // Mono: a failed channel spoils the provider
                     counter += 1;
                     channelName = CssContext.GetChannelName(serverName, database, counter);
                     props["portName"] = channelName;
