@@ -62,6 +62,22 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void AfterSignInTheCommandLineOpensTheClientFinderHereAskingForNoServerOrDatabase()
+        {
+            frmMain main;
+            using (AdministrationTests.Answer(f => false)) main = Session.OpenMainForm();
+            var args = new ReadOnlyCollection<string>(new[] { "-ClientFinder" });
+            MainApplication.ProcessParametersOnNextLogin = true;   // as CentralApplicationContext leaves it for the main window
+            using (var dialogs = AdministrationTests.Answer(f => false))
+            {
+                main.ProcessCommandLineParameters(ref args);
+                Application.DoEvents();
+                Assert.Empty(dialogs.Messages);
+            }
+            Assert.Equal("Find Clients", main.tabMain.TabPages.Cast<Janus.Windows.UI.Tab.UITabPage>().Last().Text);
+        }
+
+        [Fact]
         public void TheDefaultChannelIsUnregisteredAtTheEnd()
         {
             new Remote().RegisterChannel();

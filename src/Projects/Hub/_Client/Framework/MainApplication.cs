@@ -330,8 +330,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
             string databaseName;
 
             // Server will be ignored if we're not talking remote. Use the deafult host.
-            serverName = GetParameter(ServerNameParam, argv);
-            databaseName = GetParameter(DatabaseNameParam, argv);
+            serverName = GetParameter(ServerNameParam, argv, !runRemotely);
+            databaseName = GetParameter(DatabaseNameParam, argv, !runRemotely);
 
             // Sets up the CSS
             if (runRemotely == true)
