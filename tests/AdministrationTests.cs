@@ -56,6 +56,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
     public class TestUpgradeTo120 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 2, 0, 0); }
     public class TestUpgradeTo110 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 0, 0); }
+    public class TestUpgradeTo110Build100 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 100, 0); }
+    public class TestUpgradeTo110Build2024 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 2024, 1000); }
 
     /// <summary>A main-area tab that refuses to close while Refuse is set.</summary>
     public class RefusingTab : Form, ICSSDisplayMainArea

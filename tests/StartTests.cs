@@ -92,9 +92,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var product = AddTestProduct();
             Assert.True(CheckForUpgrades());
 
-            Assert.Equal(new[] { "1.1.0.0", "1.2.0.0" }, TestUpgradeBase.Ran);
+            Assert.Equal(new[] { "1.1.0.0", "1.1.100.0", "1.1.2024.1000", "1.2.0.0" }, TestUpgradeBase.Ran);
             Assert.Equal(new object[] { 1, 2, 0, 0 }, new[] { "Major", "Minor", "Build", "Revision" }.Select(c => (object)Convert.ToInt32(product[c])));
-            Assert.Equal(new[] { "Upgrade_1.1.0.0.sql", "Upgrade_1.2.0.0.sql" },
+            Assert.Equal(new[] { "Upgrade_1.1.0.0.sql", "Upgrade_1.1.100.0.sql", "Upgrade_1.1.2024.1000.sql", "Upgrade_1.2.0.0.sql" },
                 DataStore.Table("ScriptHistory").Rows.Cast<DataRow>().Select(r => (string)r["FileName"]).Where(n => n.StartsWith("Upgrade_")));
             Assert.True(LocalSettings.LoggedIn);
         }
@@ -132,7 +132,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             AdministrationTests.EndPendingExit();
         }
 
-        /// <summary>The test assembly's product, stored at version 1.0.0.0; its upgrade plug-ins bring it to 1.1 and 1.2.</summary>
+        /// <summary>The test assembly's product, stored at version 1.0.0.0; its upgrade plug-ins bring it to 1.1, 1.1 builds 100 and 2024, and 1.2.</summary>
         private static DataRow AddTestProduct()
         {
             var products = DataStore.Table("Products");

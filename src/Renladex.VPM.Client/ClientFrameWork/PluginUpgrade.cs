@@ -20,7 +20,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 ArrayList list = (ArrayList)mProductUpgrades[productName];
                 PluginUpgrade p;
 
-                int returnedVersionNumber = ReturnVersionNumber(versionMajor, versionMinor, versionBuild, versionRevision);
+                long returnedVersionNumber = ReturnVersionNumber(versionMajor, versionMinor, versionBuild, versionRevision);
 
                 p = new PluginUpgrade(returnedVersionNumber, upgradeObject, productId);
                 list.Add(p);
@@ -32,7 +32,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 ArrayList list = new ArrayList();
                 PluginUpgrade p;
 
-                int returnedVersionNumber = ReturnVersionNumber(versionMajor, versionMinor, versionBuild, versionRevision);
+                long returnedVersionNumber = ReturnVersionNumber(versionMajor, versionMinor, versionBuild, versionRevision);
 
                 p = new PluginUpgrade(returnedVersionNumber, upgradeObject, productId);
                 list.Add(p);
@@ -55,14 +55,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
         }
 
-        private int ReturnVersionNumber(int major, int minor, int build, int revision)
+        private long ReturnVersionNumber(int major, int minor, int build, int revision)
         {
-            int returnedVersionNumber;
+            long returnedVersionNumber;
 
             string buildstring;
-            if (build.ToString().Length == 1)
+            if (build.ToString().Length < 5)
             {
-                buildstring = "0" + build.ToString();
+                buildstring = build.ToString("00000");
             }
             else
             {
@@ -70,9 +70,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
 
             string minorstring;
-            if (minor.ToString().Length == 1)
+            if (minor.ToString().Length < 5)
             {
-                minorstring = "0" + minor.ToString();
+                minorstring = minor.ToString("00000");
             }
             else
             {
@@ -90,16 +90,16 @@ namespace Renladex.VPM.Client.ClientFrameWork
             }
 
             string revisionstring;
-            if (revision.ToString().Length == 1)
+            if (revision.ToString().Length < 5)
             {
-                revisionstring = "0" + revision.ToString();
+                revisionstring = revision.ToString("00000");
             }
             else
             {
                 revisionstring = revision.ToString();
             }
 
-            returnedVersionNumber = Convert.ToInt32(majorstring + minorstring + buildstring + revisionstring);
+            returnedVersionNumber = Convert.ToInt64(majorstring + minorstring + buildstring + revisionstring);
             return returnedVersionNumber;
         }
     }
@@ -107,11 +107,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
 
     public class PluginUpgrade
     {
-        private int mVersion;
+        private long mVersion;
         private CSSUpgrade mUpgrade;
         private int mProductId = 0;
 
-        public int Version
+        public long Version
         {
             get { return mVersion; }
         }
@@ -126,7 +126,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             get { return mUpgrade; }
         }
 
-        public PluginUpgrade(int version, CSSUpgrade upgrade, int productId)
+        public PluginUpgrade(long version, CSSUpgrade upgrade, int productId)
         {
             mVersion = version;
             mUpgrade = upgrade;
