@@ -448,6 +448,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							return;
 						}
 						ProjectData.ClearProjectError();
+						rc = (DialogResult)(Interaction.MsgBox("Backup command failed with the following - \r\n" + oExc.Message + "\r\nContinue to run the script?", Microsoft.VisualBasic.MsgBoxStyle.YesNo | Microsoft.VisualBasic.MsgBoxStyle.Question, "Confirm Script Execution"));
+						if (rc == DialogResult.No)
+						{
+							return;
+						}
 					}
 					break;
 			}

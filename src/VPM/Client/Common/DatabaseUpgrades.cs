@@ -288,6 +288,11 @@ namespace Renladex.VPM.Client.ClientFrameWork
 								return false;
 							}
 							ProjectData.ClearProjectError();
+							result = (DialogResult)Interaction.MsgBox("Backup command failed with the following - \r\n" + e.Message + "\r\nContinue to run the script?", MsgBoxStyle.YesNo | MsgBoxStyle.Question, "Confirm Script Execution");
+							if (result == DialogResult.No)
+							{
+								return false;
+							}
 						}
 
 						break;
