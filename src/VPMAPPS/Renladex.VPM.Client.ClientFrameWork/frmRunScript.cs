@@ -499,6 +499,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 								return;
 							}
 							ProjectData.ClearProjectError();
+							OutPut.Append(oExc.Message + "\n");
 						}
 					}
 					oSW = new StringWriter();
@@ -531,6 +532,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
 						return;
 					}
 					ProjectData.ClearProjectError();
+					OutPut.Append(oExc.Message + "\n");
 				}
 			}
 
