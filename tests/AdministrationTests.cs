@@ -137,6 +137,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["Version"] == typeof(TestApplicationPlugIn).Assembly.GetName().Version.ToString(3));
             Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["ClassName"] == nameof(TestDeletePlugIn));
+
+            // a plug-in whose assembly names no product is listed under the assembly's name
+            var unnamed = typeof(PlugInWithoutProduct.ApplicationWithoutProduct).Assembly.GetName().FullName;
+            Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == unnamed);
+            Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == unnamed && (string)r["ClassName"] == nameof(PlugInWithoutProduct.ApplicationWithoutProduct));
         }
 
         [Fact]

@@ -443,8 +443,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
 						continue;
 					}
 					AssemblyProductAttribute productAttribute;
-					productAttribute = (AssemblyProductAttribute) (myAssembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]);
-					strProduct = productAttribute.Product;
+					productAttribute = (AssemblyProductAttribute) Attribute.GetCustomAttribute(myAssembly, typeof(AssemblyProductAttribute), false);
+					strProduct = productAttribute == null ? "" : productAttribute.Product;
 					if (strProduct == "")
 					{
 						strProduct = myAssembly.GetName().FullName;
@@ -529,8 +529,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
 							{
 								PlugIn p1 = (PlugIn) de.Value;
 								Assembly myAssembly = Assembly.LoadFrom(p1.AssemblyPath);
-								AssemblyProductAttribute productAttribute = (AssemblyProductAttribute) (myAssembly.GetCustomAttributes(typeof(AssemblyProductAttribute), false)[0]);
-								string strProduct = productAttribute.Product;
+								AssemblyProductAttribute productAttribute = (AssemblyProductAttribute) Attribute.GetCustomAttribute(myAssembly, typeof(AssemblyProductAttribute), false);
+								string strProduct = productAttribute == null ? "" : productAttribute.Product;
 								if (strProduct == "")
 								{
 									strProduct = myAssembly.GetName().FullName;
