@@ -56,6 +56,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
     public class TestUpgradeTo120 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 2, 0, 0); }
     public class TestUpgradeTo110 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 0, 0); }
+    public class TestUpgradeTo110Build100 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 100, 0); }
+    public class TestUpgradeTo110Build2024 : TestUpgradeBase { public override Version CurrentVersion => new Version(1, 1, 2024, 1000); }
 
     /// <summary>A main-area tab that refuses to close while Refuse is set.</summary>
     public class RefusingTab : Form, ICSSDisplayMainArea
@@ -135,6 +137,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
             Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["Version"] == typeof(TestApplicationPlugIn).Assembly.GetName().Version.ToString(3));
             Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == ProductName && (string)r["ClassName"] == nameof(TestDeletePlugIn));
+
+            // a plug-in whose assembly names no product is listed under the assembly's name
+            var unnamed = typeof(PlugInWithoutProduct.ApplicationWithoutProduct).Assembly.GetName().FullName;
+            Assert.Contains(products.Rows.Cast<DataRow>(), r => (string)r["Product"] == unnamed);
+            Assert.Contains(plugins.Rows.Cast<DataRow>(), r => (string)r["Product"] == unnamed && (string)r["ClassName"] == nameof(PlugInWithoutProduct.ApplicationWithoutProduct));
         }
 
         [Fact]
