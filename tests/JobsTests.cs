@@ -42,6 +42,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ACodeTypedForATickedTemplateWithoutOneUnticksItAndIsStoredWhenTickedAgain()
+        {
+            DataStore.Table("AssignmentTemplates").Rows.Add(null, 1, "Bookkeeping", "", 1, true, 1, 1, 1, 1, 1, 2, 1); // a Compliance template without a code
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
+                var grid = Find<GridEX>(assign);
+                Tick(Find<DataGridView>(grid), 2);
+                Assert.Single(JobTabs(w));
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 2, "CodeAs"), 1, 1, "type BK");
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 0, "AssignmentTypeId")); // leaving the cell keeps the code
+                Assert.False(grid.GetRow(2).IsChecked); // a changed code unticks the template and drops its job, as for any code
+                Assert.Empty(JobTabs(w));
+                Tick(Find<DataGridView>(grid), 2);
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Equal("2026", JobsOf(4)["BK"].Single()["Description"]);
+        }
+
+        [Fact]
         public void AClientNameTypedInTheClientBoxAndEnteredTakesTheJobs()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>

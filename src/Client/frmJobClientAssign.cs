@@ -1211,11 +1211,8 @@ namespace Renladex.VPM.Client.ClientFrameWork
                     break;
 
                 case "CodeAs":
-                    //since we are removing the hash entry, save the original
-                    if (UIHelperClass.NZ(RuntimeHelpers.GetObjectValue(e.InitialValue), "").ToString().Trim().Length > 0)
-                    {
-                        strOrigCode = e.InitialValue.ToString();
-                    }
+                    //since we are removing the hash entry, save the original (empty when the template had no code)
+                    strOrigCode = UIHelperClass.NZ(RuntimeHelpers.GetObjectValue(e.InitialValue), "").ToString();
 
                     //verify Code was entered and not a duplicate in client
                     if (e.Value.ToString().Trim().Length == 0)
