@@ -119,6 +119,36 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void JobsTheServerCannotStoreAreReportedAndTheWizardStaysOpen()
+        {
+            var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
+                Tick(Find<DataGridView>(Find<GridEX>(assign)), 0);
+                StoreFails(() => Dialogs.Press(Find<Button>(w, "cmdFinish")));
+                Assert.True(w.Visible);
+                Dialogs.Press(Find<Button>(w, "cmdCancel"));
+            }, answer: DialogResult.OK);
+
+            Assert.Contains(messages, m => m.StartsWith(LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Error") + "\r\n") && m.Contains(DataStore.WorkingFile));
+        }
+
+        [Fact]
+        public void AJobChangeTheServerCannotStoreIsReportedAndTheWizardStaysOpen()
+        {
+            var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 1), w =>
+            {
+                Find<s6MediumCurrTextBox>(Find<frmJobDetails>(w), "txtBudget").Value = 3150m;
+                StoreFails(() => Dialogs.Press(Find<Button>(w, "cmdFinish")));
+                Assert.True(w.Visible);
+                Dialogs.Press(Find<Button>(w, "cmdCancel"));
+            }, answer: DialogResult.OK);
+
+            Assert.Contains(messages, m => m.StartsWith(LocalSettings.VPMRSErrors.GetString("frmJobWizard.UpdateJobs.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmJobWizard.UpdateJobs.Error") + "\r\n") && m.Contains(DataStore.WorkingFile));
+        }
+
+        [Fact]
         public void AnAddedJobWithATakenNameIsRefusedAndAFreeNameIsStored()
         {
             var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 0), w =>
@@ -216,8 +246,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         // ---- helpers
 
         /// <summary>Signs in, opens the wizard through the host as a plug-in does, runs the steps once it is shown and
-        /// waits until it closes; returns the message boxes shown (answered Yes/OK).</summary>
-        private static List<string> RunWizard<T>(MYOB.CSSInterface.FrameworkForm descriptor, Action<T> steps, Action<Form> other = null) where T : Form
+        /// waits until it closes; returns the message boxes shown (answered Yes/OK, or <paramref name="answer"/>).</summary>
+        private static List<string> RunWizard<T>(MYOB.CSSInterface.FrameworkForm descriptor, Action<T> steps, Action<Form> other = null, DialogResult answer = DialogResult.Yes) where T : Form
         {
             Exception failure = null;
             List<string> messages;
@@ -240,7 +270,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     return true;
                 }
                 return false;
-            }, DialogResult.Yes))
+            }, answer))
             {
                 Session.OpenMainForm();
                 LocalSettings.Host.RegisterModalForm(descriptor);
@@ -275,6 +305,15 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 duplicates(form);
                 duplicatesAnswered = true;
             });
+        }
+
+        /// <summary>Runs <paramref name="action"/> while the server cannot write its store (a folder stands where its file goes).</summary>
+        private static void StoreFails(Action action)
+        {
+            System.IO.File.Delete(DataStore.WorkingFile);
+            System.IO.Directory.CreateDirectory(DataStore.WorkingFile);
+            try { action(); }
+            finally { System.IO.Directory.Delete(DataStore.WorkingFile); }
         }
 
         private static T Find<T>(Control root, string name = null) where T : Control =>

@@ -456,7 +456,7 @@ namespace Renladex.VPM.Client.ClientFrameWork
             catch (Exception _err)
             {
                 MessageBox.Show(UIHelperClasses.LocalSettings.VPMRSErrors.GetString(
-                    "frmJobWizard.CreateJobs.Error") + "\r\n" + new UIHelperClasses.ErrorHandling((SoapException)_err).Message,
+                    "frmJobWizard.CreateJobs.Error") + "\r\n" + (_err is SoapException _soap ? new UIHelperClasses.ErrorHandling(_soap).Message : _err.Message),
                     UIHelperClasses.LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Caption"),
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 throw _err;
@@ -476,14 +476,14 @@ namespace Renladex.VPM.Client.ClientFrameWork
                 if (this.JobMode == UIHelperClasses.modEnums.JobMode.JobModeAssignClient)
                 {
                     MessageBox.Show(UIHelperClasses.LocalSettings.VPMRSErrors.GetString(
-                        "frmJobWizard.CreateJobs.Error") + "\r\n" + new UIHelperClasses.ErrorHandling((SoapException)_err).Message,
+                        "frmJobWizard.CreateJobs.Error") + "\r\n" + (_err is SoapException _soap ? new UIHelperClasses.ErrorHandling(_soap).Message : _err.Message),
                         UIHelperClasses.LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Caption"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
                     MessageBox.Show(UIHelperClasses.LocalSettings.VPMRSErrors.GetString(
-                        "frmJobWizard.UpdateJobs.Error") + "\r\n" + new UIHelperClasses.ErrorHandling((SoapException)_err).Message,
+                        "frmJobWizard.UpdateJobs.Error") + "\r\n" + (_err is SoapException _soap ? new UIHelperClasses.ErrorHandling(_soap).Message : _err.Message),
                         UIHelperClasses.LocalSettings.VPMRSErrors.GetString("frmJobWizard.UpdateJobs.Caption"),
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
