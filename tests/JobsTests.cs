@@ -100,6 +100,26 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ANewAssignmentsJobTakesTheClientsNominalAccount()
+        {
+            var clients = DataStore.Table("Clients");
+            if (!clients.Columns.Contains("NominalId")) clients.Columns.Add("NominalId", typeof(int));
+            clients.Rows.Find(4)["NominalId"] = 2; // 4100 Fee income - advisory, the second account of the client's company
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Dialogs.Press(assign.rdoAssignment);
+                var panel = Find<NewAssignment>(assign);
+                Assert.Equal("4100 Fee income - advisory", Find<s6MediumFlatCombo>(panel, "cboNominal").Text);
+                Dialogs.Press(panel.txtAssignmentName, "type Advisory");
+                Dialogs.Press(panel.txtAssignmentCode, "type ADV");
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Equal(2, JobsOf(4)["ADV"].Single()["NominalId"]);
+        }
+
+        [Fact]
         public void AnEditedJobsChangeIsReadBack()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 1), w =>

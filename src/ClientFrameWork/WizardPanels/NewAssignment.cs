@@ -436,12 +436,19 @@ namespace Renladex.VPM.Client.ClientFrameWork
 					dv.RowFilter = "CompanyId = '" + Convert.ToString(cboCompany.SelectedValue) + "'";
 					if (dv.Count > 0)
 					{
+						object objNominal = cboNominal.SelectedValue;
 						cboNominal.ValueMember = "NominalID";
 						cboNominal.DisplayMember = "LongDescription";
 						cboNominal.DataSource = dv;
 						if (blnSetDefNomAcc)
 						{
 							cboNominal.SelectedValue = dv[0]["NominalId"];
+						}
+						else
+						{
+							//the new list starts at its first account: keep the one chosen before where the company has it
+							cboNominal.SelectedValue = objNominal;
+							if (cboNominal.SelectedIndex < 0) cboNominal.SelectedIndex = 0;
 						}
 					}
 				}
