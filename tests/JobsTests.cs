@@ -204,6 +204,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void TheAssignTemplateWizardWithoutAStepTheUserMayTakeSaysSoAndCloses()
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            JobsTemplateStep.Access = false;
+            List<string> messages;
+            try
+            {
+                messages = RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w => Assert.False(w.Visible, "The wizard was shown without a step"));
+            }
+            finally
+            {
+                JobsTemplateStep.Access = true;
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(errors);
+            Assert.Equal(new[] { LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadfirstTab.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadFirstTab.Message") },
+                messages.Where(m => !m.Contains("my.MYOB")));
+        }
+
+        [Fact]
         public void RollingForwardByOneMonthKeepsMonthEndsAndOnlyTheTickedFields()
         {
             var announced = 0;
@@ -364,10 +386,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     {
         public static readonly List<string> Saved = new List<string>();
         public static int ClientId;
+        public static bool Access = true;
         private PropertyBag _bag;
         public WizardArea Area => WizardArea.AssignTemplateWizard;
         public void WizardProperties(PropertyBag properties) => _bag = properties;
-        public bool HasSecurityAccess() => true;
+        public bool HasSecurityAccess() => Access;
         public virtual string TabTitle => "Schedules";
         public virtual string Title => "Roll schedules";
         public string SubTitle => "Choose the schedules.";

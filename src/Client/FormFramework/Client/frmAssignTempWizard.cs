@@ -74,8 +74,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
 			if (!this.DesignMode) {
 				FormatScreen();
 				DefineTabs();
-				SetText();
-				DefineButtons();
+				if (this.utWizard.TabPages.Count > 0) {
+					SetText();
+					DefineButtons();
+				}
 			}
 		}
 
@@ -152,6 +154,9 @@ namespace Renladex.VPM.Client.ClientFrameWork
 				} catch (Exception Exception) {
 					AppServices.MessageService.ShowError(Exception);
 				}
+			} else {
+				MessageBox.Show(LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadFirstTab.Message"), LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadfirstTab.Caption"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+				Close();
 			}
 
 		}
