@@ -2143,7 +2143,10 @@ namespace  Renladex.VPM.Client.ClientFrameWork
             {
                 if ((_clientId == 0) && (_contactId == 0) && (_employeeId == 0)) //If not created yet
                 {
-                    CreateAoModeEntity(entryModeOption);
+                    if (!CreateAoModeEntity(entryModeOption))
+                    {
+                        return;
+                    }
                 }
                 //If form is opened from AO appointment in associated grid, no established add-on link exists.
                 if (isOpenedFromAssociated == false)
@@ -2217,7 +2220,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
         //Tells the stored procedure for client creation which method was selected by user.
         //This is done through the radio buttons on the client creation screens.
 
-        private void CreateAoModeEntity(short entryMode)
+        private bool CreateAoModeEntity(short entryMode)
         {
           try
           {
@@ -2235,6 +2238,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
                 mPropertyBag.ClientId = _clientId;
               }
               CacheManager.Default.Flush();
+              return true;
           }
           catch (SqlException ex)
           {
@@ -2243,6 +2247,7 @@ namespace  Renladex.VPM.Client.ClientFrameWork
               string errTitle = LocalSettings.VPMRSErrors.GetString("frmWizard.CreateEntity.Caption");
               MessageService.ShowError((IWin32Window)this, this, (Exception)ex, null, errTitle);
               Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
+              return false;
           }
 
         }
