@@ -42,6 +42,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ACodeTypedForATickedTemplateWithoutOneUnticksItAndIsStoredWhenTickedAgain()
+        {
+            DataStore.Table("AssignmentTemplates").Rows.Add(null, 1, "Bookkeeping", "", 1, true, 1, 1, 1, 1, 1, 2, 1); // a Compliance template without a code
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
+                var grid = Find<GridEX>(assign);
+                Tick(Find<DataGridView>(grid), 2);
+                Assert.Single(JobTabs(w));
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 2, "CodeAs"), 1, 1, "type BK");
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 0, "AssignmentTypeId")); // leaving the cell keeps the code
+                Assert.False(grid.GetRow(2).IsChecked); // a changed code unticks the template and drops its job, as for any code
+                Assert.Empty(JobTabs(w));
+                Tick(Find<DataGridView>(grid), 2);
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Equal("2026", JobsOf(4)["BK"].Single()["Description"]);
+        }
+
+        [Fact]
         public void AClientNameTypedInTheClientBoxAndEnteredTakesTheJobs()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>
@@ -78,6 +100,26 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ANewAssignmentsJobTakesTheClientsNominalAccount()
+        {
+            var clients = DataStore.Table("Clients");
+            if (!clients.Columns.Contains("NominalId")) clients.Columns.Add("NominalId", typeof(int));
+            clients.Rows.Find(4)["NominalId"] = 2; // 4100 Fee income - advisory, the second account of the client's company
+            RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Dialogs.Press(assign.rdoAssignment);
+                var panel = Find<NewAssignment>(assign);
+                Assert.Equal("4100 Fee income - advisory", Find<s6MediumFlatCombo>(panel, "cboNominal").Text);
+                Dialogs.Press(panel.txtAssignmentName, "type Advisory");
+                Dialogs.Press(panel.txtAssignmentCode, "type ADV");
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Equal(2, JobsOf(4)["ADV"].Single()["NominalId"]);
+        }
+
+        [Fact]
         public void AnEditedJobsChangeIsReadBack()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 1), w =>
@@ -94,6 +136,36 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Assert.Equal("2025", job["Description"]);
             var reread = WebServices.Assignment.RetrieveJobDetails(LocalSettings.ConnectionStringKey, 1, 1).Tables["ScheduleDetails"].Rows[0];
             Assert.Equal(3150m, reread["FeeBudget"]);
+        }
+
+        [Fact]
+        public void JobsTheServerCannotStoreAreReportedAndTheWizardStaysOpen()
+        {
+            var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1;
+                Tick(Find<DataGridView>(Find<GridEX>(assign)), 0);
+                StoreFails(() => Dialogs.Press(Find<Button>(w, "cmdFinish")));
+                Assert.True(w.Visible);
+                Dialogs.Press(Find<Button>(w, "cmdCancel"));
+            }, answer: DialogResult.OK);
+
+            Assert.Contains(messages, m => m.StartsWith(LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmJobWizard.CreateJobs.Error") + "\r\n") && m.Contains(DataStore.WorkingFile));
+        }
+
+        [Fact]
+        public void AJobChangeTheServerCannotStoreIsReportedAndTheWizardStaysOpen()
+        {
+            var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(1, 1, 1), w =>
+            {
+                Find<s6MediumCurrTextBox>(Find<frmJobDetails>(w), "txtBudget").Value = 3150m;
+                StoreFails(() => Dialogs.Press(Find<Button>(w, "cmdFinish")));
+                Assert.True(w.Visible);
+                Dialogs.Press(Find<Button>(w, "cmdCancel"));
+            }, answer: DialogResult.OK);
+
+            Assert.Contains(messages, m => m.StartsWith(LocalSettings.VPMRSErrors.GetString("frmJobWizard.UpdateJobs.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmJobWizard.UpdateJobs.Error") + "\r\n") && m.Contains(DataStore.WorkingFile));
         }
 
         [Fact]
@@ -129,6 +201,28 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
             Assert.Equal(new[] { "Schedules", "Review" }, JobsTemplateStep.Saved);
             Assert.Equal(1, JobsTemplateStep.ClientId);
+        }
+
+        [Fact]
+        public void TheAssignTemplateWizardWithoutAStepTheUserMayTakeSaysSoAndCloses()
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            JobsTemplateStep.Access = false;
+            List<string> messages;
+            try
+            {
+                messages = RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w => Assert.False(w.Visible, "The wizard was shown without a step"));
+            }
+            finally
+            {
+                JobsTemplateStep.Access = true;
+                Application.ThreadException -= record;
+            }
+            Assert.Empty(errors);
+            Assert.Equal(new[] { LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadfirstTab.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadFirstTab.Message") },
+                messages.Where(m => !m.Contains("my.MYOB")));
         }
 
         [Fact]
@@ -194,8 +288,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         // ---- helpers
 
         /// <summary>Signs in, opens the wizard through the host as a plug-in does, runs the steps once it is shown and
-        /// waits until it closes; returns the message boxes shown (answered Yes/OK).</summary>
-        private static List<string> RunWizard<T>(MYOB.CSSInterface.FrameworkForm descriptor, Action<T> steps, Action<Form> other = null) where T : Form
+        /// waits until it closes; returns the message boxes shown (answered Yes/OK, or <paramref name="answer"/>).</summary>
+        private static List<string> RunWizard<T>(MYOB.CSSInterface.FrameworkForm descriptor, Action<T> steps, Action<Form> other = null, DialogResult answer = DialogResult.Yes) where T : Form
         {
             Exception failure = null;
             List<string> messages;
@@ -218,7 +312,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     return true;
                 }
                 return false;
-            }, DialogResult.Yes))
+            }, answer))
             {
                 Session.OpenMainForm();
                 LocalSettings.Host.RegisterModalForm(descriptor);
@@ -255,6 +349,15 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
         }
 
+        /// <summary>Runs <paramref name="action"/> while the server cannot write its store (a folder stands where its file goes).</summary>
+        private static void StoreFails(Action action)
+        {
+            System.IO.File.Delete(DataStore.WorkingFile);
+            System.IO.Directory.CreateDirectory(DataStore.WorkingFile);
+            try { action(); }
+            finally { System.IO.Directory.Delete(DataStore.WorkingFile); }
+        }
+
         private static T Find<T>(Control root, string name = null) where T : Control =>
             Dialogs.Find<T>(root, c => name == null || c.Name == name) ?? throw new InvalidOperationException("No " + typeof(T).Name + " " + name);
 
@@ -283,10 +386,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
     {
         public static readonly List<string> Saved = new List<string>();
         public static int ClientId;
+        public static bool Access = true;
         private PropertyBag _bag;
         public WizardArea Area => WizardArea.AssignTemplateWizard;
         public void WizardProperties(PropertyBag properties) => _bag = properties;
-        public bool HasSecurityAccess() => true;
+        public bool HasSecurityAccess() => Access;
         public virtual string TabTitle => "Schedules";
         public virtual string Title => "Roll schedules";
         public string SubTitle => "Choose the schedules.";
