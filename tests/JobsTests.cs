@@ -64,6 +64,30 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ACodeAnotherTemplateHasIsRefusedOnceAndTheTemplateKeepsItsOwn()
+        {
+            var messages = RunWizard<frmJobWizard>(new Descriptors.JobWizard(4), w =>
+            {
+                var assign = Find<frmJobClientAssign>(w);
+                Find<s6MediumFlatCombo>(assign, "cmdTemplateGroup").SelectedValue = 1; // AA and ITR
+                var grid = Find<GridEX>(assign);
+                Tick(Find<DataGridView>(grid), 1);
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 1, "CodeAs"), 1, 1, "type IT2");
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 0, "NameAs")); // a new code for the ticked template is taken without a word
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 0, "CodeAs"), 1, 1, "type IT2");
+                Dialogs.ClickAt(Dialogs.CellOnScreen(grid, 1, "NameAs")); // the same code for the other template is refused, and OK answered
+                Assert.Equal("AA", grid.GetRow(0).Cells["CodeAs"].Value);
+                Tick(Find<DataGridView>(grid), 0);
+                Tick(Find<DataGridView>(grid), 1);
+                Dialogs.Click(w, "Finish");
+            });
+
+            Assert.Single(messages, m => m.EndsWith(LocalSettings.VPMRSErrors.GetString("frmAddAssignment.AssignmentCodeExists.MessageText")));
+            Assert.Single(JobsOf(4)["AA"]);
+            Assert.Single(JobsOf(4)["IT2"]);
+        }
+
+        [Fact]
         public void AClientNameTypedInTheClientBoxAndEnteredTakesTheJobs()
         {
             RunWizard<frmJobWizard>(new Descriptors.JobWizard(0), w =>

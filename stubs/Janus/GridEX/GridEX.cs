@@ -912,22 +912,22 @@ namespace Janus.Windows.GridEX
 
         void View_CellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
-            if (filling || !view.IsCurrentCellInEditMode || view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
+            if (filling || storing || !view.IsCurrentCellInEditMode || view.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
             var col = ColumnOf(view.Columns[e.ColumnIndex]);
             var entry = view.Rows[e.RowIndex].Tag as RowEntry;
             if (col == null || entry == null || entry.Type == RowType.FilterRow) return;
             var args = new UpdatingCellEventArgs(col, GetCellValue(entry, col), e.FormattedValue);
             UpdatingCell?.Invoke(this, args);
-            if (args.Cancel) { view.CancelEdit(); return; }
+            if (args.Cancel) { e.Cancel = true; view.CancelEdit(); return; }   // refused: the DataGridView stores nothing and the cell shows its value again
             pendingValue = args.Value;
             hasPending = true;
         }
         object pendingValue;
-        bool hasPending;
+        bool hasPending, storing;
 
         void View_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (filling || e.RowIndex < 0) return;
+            if (filling || storing || e.RowIndex < 0) return;
             var col = ColumnOf(view.Columns[e.ColumnIndex]);
             var entry = view.Rows[e.RowIndex].Tag as RowEntry;
             if (col == null || entry == null) return;
@@ -947,8 +947,9 @@ namespace Janus.Windows.GridEX
                 if (!entry.Original.ContainsKey(col)) entry.Original[col] = GetCellValue(entry, col);
             }
             SetCellValue(entry, col, value);
-            CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col));
-            CellUpdated?.Invoke(this, new ColumnActionEventArgs(col));
+            storing = true;   // the cell is still in edit mode: a handler that moves the focus has the DataGridView validate and store the same edit again
+            try { CellValueChanged?.Invoke(this, new ColumnActionEventArgs(col)); CellUpdated?.Invoke(this, new ColumnActionEventArgs(col)); }
+            finally { storing = false; }
         }
 
         // A click or Space on a check box: ticks the row (selector column), edits the value, or cycles the filter (any, ticked, clear).
