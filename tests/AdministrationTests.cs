@@ -258,6 +258,45 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ABackupTheServerCannotMakeIsShownAndNoStopsTheScript()
+        {
+            var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
+            File.WriteAllText(file, "update A set B = 1\n");
+            var before = DataStore.Table("ScriptHistory").Rows.Count;
+            List<string> messages;
+            Exception failure = null;
+            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
+            Application.ThreadException += caught;
+            try
+            {
+                // Help ▸ About ▸ Run Script, run it while the server cannot store, backup Yes, "Continue to run the script?" No
+                using (var dialogs = Answer(f =>
+                {
+                    if (f is frmHelpAbout a) return Later(a, () => { Dialogs.Press(a.cmdRunScript); a.Close(); });
+                    if (f is frmRunScript run) return Later(run, () =>
+                    {
+                        Dialogs.Press(run.txtFileName, "type " + file);
+                        Dialogs.Press(run.txtAdminPassword, "type Central#2026");
+                        StoreFails(() => Dialogs.Press(run.cmdRunScript));
+                        run.Close();
+                    });
+                    var text = Dialogs.MessageText(f) ?? "";
+                    var answer = text.StartsWith("It is recommended") ? "Yes" : text.StartsWith("Backup command failed") ? "No" : null;
+                    return answer != null && Dialogs.PressLater(Dialogs.Find<Button>(f, b => b.Text.Replace("&", "") == answer));
+                }))
+                {
+                    Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
+                    messages = dialogs.Messages;
+                }
+            }
+            finally { Application.ThreadException -= caught; }
+
+            Assert.Null(failure);
+            Assert.Contains(messages, m => m.StartsWith("Confirm Script Execution: Backup command failed with the following - \r\n") && m.Contains(DataStore.WorkingFile));
+            Assert.Single(DataStore.Table("ScriptHistory").Rows.Cast<DataRow>().Skip(before));   // the backup's batch, and no more
+        }
+
+        [Fact]
         public void SystemInformationCountsTheStoredEmployees()
         {
             using (Answer(f => false)) Session.OpenMainForm();

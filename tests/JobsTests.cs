@@ -349,15 +349,6 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
         }
 
-        /// <summary>Runs <paramref name="action"/> while the server cannot write its store (a folder stands where its file goes).</summary>
-        private static void StoreFails(Action action)
-        {
-            System.IO.File.Delete(DataStore.WorkingFile);
-            System.IO.Directory.CreateDirectory(DataStore.WorkingFile);
-            try { action(); }
-            finally { System.IO.Directory.Delete(DataStore.WorkingFile); }
-        }
-
         private static T Find<T>(Control root, string name = null) where T : Control =>
             Dialogs.Find<T>(root, c => name == null || c.Name == name) ?? throw new InvalidOperationException("No " + typeof(T).Name + " " + name);
 

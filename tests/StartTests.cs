@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
@@ -112,6 +113,18 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         }
 
         [Fact]
+        public void ABackupTheServerCannotMakeIsShownAndNoStopsTheUpgrade()
+        {
+            var product = AddTestProduct();
+            var messages = new List<string>();
+            StoreFails(() => Assert.False(CheckForUpgrades("Yes", messages)));
+
+            Assert.Contains(messages, m => m.StartsWith("Confirm Script Execution: Backup command failed with the following - \r\n") && m.Contains(DataStore.WorkingFile));
+            Assert.Empty(TestUpgradeBase.Ran);
+            Assert.Equal(0, Convert.ToInt32(product["Minor"]));
+        }
+
+        [Fact]
         public void ExitAsksEveryTabAndATabCanRefuse()
         {
             frmMain main;
@@ -144,15 +157,18 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             return row;
         }
 
-        /// <summary>Signs in and runs the post-login database-upgrade check as LoginService does, saying Yes to frmUpgrade
-        /// and No to the backup.</summary>
-        private static bool CheckForUpgrades()
+        /// <summary>Signs in and runs the post-login database-upgrade check as LoginService does, saying Yes to frmUpgrade,
+        /// <paramref name="backUp"/> to the backup and No to running the scripts after a failed one; adds the message boxes
+        /// shown to <paramref name="messages"/>.</summary>
+        private static bool CheckForUpgrades(string backUp = "No", List<string> messages = null)
         {
             Session.SignIn();
-            using (new Dialogs(f =>
+            using (var dialogs = new Dialogs(f =>
                 f is frmUpgrade u ? AdministrationTests.Later(u, () => ((Button)u.AcceptButton).PerformClick())
-                : Dialogs.MessageText(f)?.StartsWith("It is recommended") == true && AdministrationTests.Later(f, () => Dialogs.Click(f, "No"))))
-                return (bool)Session.Call(new LoginService(), "DoDatabaseUpgradeCheck");
+                : Dialogs.MessageText(f)?.StartsWith("It is recommended") == true ? AdministrationTests.Later(f, () => Dialogs.Click(f, backUp))
+                : Dialogs.MessageText(f)?.StartsWith("Backup command failed") == true && AdministrationTests.Later(f, () => Dialogs.Click(f, "No"))))
+                try { return (bool)Session.Call(new LoginService(), "DoDatabaseUpgradeCheck"); }
+                finally { messages?.AddRange(dialogs.Messages); }
         }
 
         public override void Dispose()

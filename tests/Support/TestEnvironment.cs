@@ -26,5 +26,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Session.End();
             DataStore.Reset();
         }
+
+        /// <summary>Runs <paramref name="action"/> while the server cannot write its store (a folder stands where its file goes).</summary>
+        protected static void StoreFails(Action action)
+        {
+            File.Delete(DataStore.WorkingFile);
+            Directory.CreateDirectory(DataStore.WorkingFile);
+            try { action(); }
+            finally { Directory.Delete(DataStore.WorkingFile); }
+        }
     }
 }
