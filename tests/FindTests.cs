@@ -589,12 +589,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         private static string[] CopyNameAndAddress(frmFind find)
         {
             string[] offered = null;
+            var shown = false;
             var pick = new Timer { Interval = 100 };
             pick.Tick += (s, e) =>
             {
                 var menu = ((System.Collections.IList)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
                     .Cast<WeakReference>().Select(w => w.Target).OfType<ContextMenuStrip>().FirstOrDefault(m => m.Visible);
                 if (menu == null) return;
+                if (!shown) { shown = true; return; }   // a tick more, so that the menu stands where it is drawn before it is clicked
                 if (offered != null) { menu.Close(); return; }   // the click did not reach it: give up
                 offered = menu.Items.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
                 var item = menu.Items.Cast<ToolStripItem>().Single(i => i.Text == LocalSettings.VPMRSForms.GetString("frmFind.ContextMenu.CopyNameAddress"));
