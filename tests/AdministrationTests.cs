@@ -263,11 +263,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             var file = Path.Combine(Path.GetTempPath(), "vpm-script-" + Guid.NewGuid().ToString("N") + ".sql");
             File.WriteAllText(file, "update A set B = 1\n");
             var before = DataStore.Table("ScriptHistory").Rows.Count;
-            List<string> messages;
-            Exception failure = null;
-            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
-            Application.ThreadException += caught;
-            try
+            List<string> messages = null;
+            var errors = Unhandled(() =>
             {
                 // Help ▸ About ▸ Run Script, run it while the server cannot store, backup Yes, "Continue to run the script?" No
                 using (var dialogs = Answer(f =>
@@ -288,10 +285,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                     Session.Call(Session.OpenMainForm(), "OnMnuHelpAboutClicked", null, null);
                     messages = dialogs.Messages;
                 }
-            }
-            finally { Application.ThreadException -= caught; }
+            });
 
-            Assert.Null(failure);
+            Assert.Empty(errors);
             Assert.Contains(messages, m => m.StartsWith("Confirm Script Execution: Backup command failed with the following - \r\n") && m.Contains(DataStore.WorkingFile));
             Assert.Single(DataStore.Table("ScriptHistory").Rows.Cast<DataRow>().Skip(before));   // the backup's batch, and no more
         }

@@ -229,10 +229,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             texts = c => c is TextBox box ? box.Text : string.Concat(c.Controls.Cast<Control>().Select(texts));
             Func<string> shown = () => texts(preview);
             Assert.True(preview.Visible);
-            Exception failure = null;
-            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
-            Application.ThreadException += caught;
-            try
+            var errors = Unhandled(() =>
             {
                 Dialogs.Press(Control<Control>(find, "txtSearchFor"), "type J");   // John Smith, Mary Jones
                 Dialogs.Press(Control<Button>(find, "btnGo"));
@@ -240,10 +237,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
 
                 Dialogs.Press(Control<Control>(find, "txtSearchFor"), "key Home shift+End", "type nobody");
                 Dialogs.Press(Control<Button>(find, "btnGo"));
-            }
-            finally { Application.ThreadException -= caught; }
+            });
 
-            Assert.Null(failure);
+            Assert.Empty(errors);
             Assert.Empty(Rows(find));
             Assert.Equal("", shown());
         }
@@ -437,16 +433,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         public void ASearchFromAReportListsTheClientsTheReportFinds()
         {
             var find = OpenTab(eFindType.Clients);
-            using (new Dialogs(f =>
-            {
-                if (f is frmSelectReportList reports) return Pick(reports, "Client Details");
-                if (!(f is Renladex.VPM.Client.Reports.frmVizReportsRefine refine)) return false;
-                var dates = refine.Controls.OfType<DateTimePicker>().ToArray();
-                dates[0].Value = new DateTime(2024, 8, 1);   // clients created in August 2024
-                dates[1].Value = new DateTime(2024, 8, 31);
-                refine.AcceptButton.PerformClick();
-                return true;
-            }))
+            using (new Dialogs(f => f is frmSelectReportList reports ? Pick(reports, "Client Details") : RefineToAugust2024(f)))
                 Go(find, List.EnumSearchMode.Reports);
 
             Assert.Equal(new[] { "ACME01", "BROW01", "BROW02" }, Rows(find).Select(r => (string)r["Code"]).OrderBy(c => c));
@@ -457,20 +444,22 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var find = OpenTab(eFindType.Clients);
             DataStore.Table("Reports").Select("ReportTemplateID = 101").Single()["ExtraGroupId"] = DBNull.Value;   // Client Details: no extra-field group
-            using (new Dialogs(f =>
-            {
-                if (f is frmSelectReportList lists) return Pick(lists, "Client details (live)");
-                if (!(f is Renladex.VPM.Client.Reports.frmVizReportsRefine refine)) return false;
-                var dates = refine.Controls.OfType<DateTimePicker>().ToArray();
-                dates[0].Value = new DateTime(2024, 8, 1);   // clients created in August 2024
-                dates[1].Value = new DateTime(2024, 8, 31);
-                refine.AcceptButton.PerformClick();
-                return true;
-            }))
+            using (new Dialogs(f => f is frmSelectReportList lists ? Pick(lists, "Client details (live)") : RefineToAugust2024(f)))
                 Go(find, List.EnumSearchMode.Lists);
 
             Assert.Equal(new[] { "ACME01", "BROW01", "BROW02" }, Rows(find).Select(r => (string)r["Code"]).OrderBy(c => c));
             Assert.Equal(LocalSettings.VPMRSForms.GetString("frmFind.lblReport.Text") + " Client details (live)", Control<Label>(find, "lblReport").Text);
+        }
+
+        // The report's date dialog: the clients created in August 2024, then OK.
+        private static bool RefineToAugust2024(Form f)
+        {
+            if (!(f is Renladex.VPM.Client.Reports.frmVizReportsRefine refine)) return false;
+            var dates = refine.Controls.OfType<DateTimePicker>().ToArray();
+            dates[0].Value = new DateTime(2024, 8, 1);
+            dates[1].Value = new DateTime(2024, 8, 31);
+            refine.AcceptButton.PerformClick();
+            return true;
         }
 
         [Fact]
@@ -568,20 +557,16 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Search(find, "rown", anyPart: true);
             Clipboard.SetDataObject("copied before", true);
             DataStore.Table("Addresses").TableName = "Addresses (not reached)";   // the Central server fails the address look-up
-            Exception failure = null;
-            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
-            Application.ThreadException += caught;
-            try
+            var errors = Unhandled(() =>
             {
                 using (var dialogs = new Dialogs())
                 {
                     CopyNameAndAddress(find);
                     Assert.Contains(LocalSettings.VPMRSErrors.GetString("frmFind.CopyNameAddress.Error.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmFind.CopyNameAddress.Error.Message"), dialogs.Messages);
                 }
-            }
-            finally { Application.ThreadException -= caught; }
+            });
 
-            Assert.Null(failure);
+            Assert.Empty(errors);
             Assert.Equal("copied before", Clipboard.GetText());
         }
 
@@ -615,11 +600,7 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var find = OpenTab(eFindType.FindSupplier);
             Search(find, "", anyPart: true);
-            Exception failure = null;
-            System.Threading.ThreadExceptionEventHandler caught = (s, e) => failure = e.Exception;
-            Application.ThreadException += caught;
-            try { using (new Dialogs()) Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Email"), 1); }
-            finally { Application.ThreadException -= caught; }
+            var failure = Unhandled(() => { using (new Dialogs()) Dialogs.ClickAt(Dialogs.CellOnScreen(Grid(find), 0, "Email"), 1); }).LastOrDefault();
 
             // the desktop's opener is not on this machine: Process.Start("mailto: ...") fails, and the program's
             // unhandled-exception box would say so

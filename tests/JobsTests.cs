@@ -230,20 +230,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         [Fact]
         public void TheAssignTemplateWizardWithoutAStepTheUserMayTakeSaysSoAndCloses()
         {
-            var errors = new List<Exception>();
-            System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
-            Application.ThreadException += record;
             JobsTemplateStep.Access = false;
-            List<string> messages;
+            List<string> messages = null;
+            List<Exception> errors;
             try
             {
-                messages = RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w => Assert.False(w.Visible, "The wizard was shown without a step"));
+                errors = Unhandled(() => messages = RunWizard<frmAssignTempWizard>(new Descriptors.AssignTempWizard(1, ""), w => Assert.False(w.Visible, "The wizard was shown without a step")));
             }
-            finally
-            {
-                JobsTemplateStep.Access = true;
-                Application.ThreadException -= record;
-            }
+            finally { JobsTemplateStep.Access = true; }
             Assert.Empty(errors);
             Assert.Equal(new[] { LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadfirstTab.Caption") + ": " + LocalSettings.VPMRSErrors.GetString("frmAssignTempWizard.LoadFirstTab.Message") },
                 messages.Where(m => !m.Contains("my.MYOB")));

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Timer = System.Windows.Forms.Timer;
 using ComponentFactory.Krypton.Toolkit;
@@ -245,15 +244,11 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         {
             var main = Open();
             Form shown = null, details = null;
-            var errors = new List<Exception>();
-            ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
-            Application.ThreadException += record;
-            try
+            var errors = Unhandled(() =>
             {
                 using (new Dialogs(f => { if (!(f is frmWizard)) return false; shown = f; details = Dialogs.Find<frmMainDetails>(f, d => true); f.Close(); return true; }))
                     Command(main, "mnuFile", "mnuNew", "mnuNewClient").PerformClick();
-            }
-            finally { Application.ThreadException -= record; }
+            });
             Assert.Empty(errors);
             Assert.NotNull(shown);
             Assert.NotNull(details); // the client's main page was loaded

@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
 using MYOB.Central.WS;
 using Xunit;
 
@@ -34,6 +36,17 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             Directory.CreateDirectory(DataStore.WorkingFile);
             try { action(); }
             finally { Directory.Delete(DataStore.WorkingFile); }
+        }
+
+        /// <summary>Runs <paramref name="action"/> and returns the exceptions that reached the program's unhandled-exception handler meanwhile.</summary>
+        protected static List<Exception> Unhandled(Action action)
+        {
+            var errors = new List<Exception>();
+            System.Threading.ThreadExceptionEventHandler record = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += record;
+            try { action(); }
+            finally { Application.ThreadException -= record; }
+            return errors;
         }
     }
 }
