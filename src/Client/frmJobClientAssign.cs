@@ -452,7 +452,10 @@ namespace Renladex.VPM.Client.ClientFrameWork
             if (!this.DesignMode)
             {
                 this.FormatScreen();
-                this.RetrieveTemplateData();
+                if (!this.RetrieveTemplateData() && this.TemplateData == null)
+                {
+                    return;
+                }
                 this.InitAssignmentGroupGrid();
                 this.PopulateForm();
                 blnInitialise = false;
