@@ -980,31 +980,31 @@ namespace Renladex.VPM.Client.ClientFrameWork
 						e.Row.Cells["AddressTypeId"].Text = Conversions.ToString(dataRow["AddressDescription"]);
 						System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
 						string separator = "";
-						if (Operators.CompareString(Conversions.ToString(dataRow["Line1"]), "", false) != 0)
+						if (Operators.CompareString(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(dataRow["Line1"], "").ToString(), "", false) != 0)
 						{
 							stringBuilder.Append(separator);
 							stringBuilder.Append(dataRow["Line1"]);
 							separator = "\r\n";
 						}
-						if (Operators.CompareString(Conversions.ToString(dataRow["Line2"]), "", false) != 0)
+						if (Operators.CompareString(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(dataRow["Line2"], "").ToString(), "", false) != 0)
 						{
 							stringBuilder.Append(separator);
 							stringBuilder.Append(dataRow["Line2"]);
 							separator = "\r\n";
 						}
-						if (Operators.CompareString(Conversions.ToString(dataRow["Line3"]), "", false) != 0)
+						if (Operators.CompareString(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(dataRow["Line3"], "").ToString(), "", false) != 0)
 						{
 							stringBuilder.Append(separator);
 							stringBuilder.Append(dataRow["Line3"]);
 							separator = "\r\n";
 						}
-						if (Operators.CompareString(Conversions.ToString(dataRow["Town"]), "", false) != 0)
+						if (Operators.CompareString(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(dataRow["Town"], "").ToString(), "", false) != 0)
 						{
 							stringBuilder.Append(separator);
 							stringBuilder.Append(dataRow["Town"]);
 							separator = "\r\n";
 						}
-						if (Operators.CompareString(Conversions.ToString(dataRow["PostCode"]), "", false) != 0)
+						if (Operators.CompareString(Renladex.VPM.Client.UIHelperClasses.UIHelperClass.NZ(dataRow["PostCode"], "").ToString(), "", false) != 0)
 						{
 							stringBuilder.Append(separator);
 							stringBuilder.Append(dataRow["PostCode"]);
