@@ -201,12 +201,14 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
         [Fact]
         public void AnAssociateFoundWithTheFindPickerIsRelatedAndStored()
         {
-            string[] shown = null;
+            string[] shown = null, listed = null;
             RunWizard(Kind.CLIENT, w =>
             {
                 FillMain(w, "ASC01", "Ann", "Associate");
                 for (int i = 0; i < 4; i++) Dialogs.Click(w, "Next");   // Extra fields, Address, Notes, Associated
                 Dialogs.Press(Control<Button>(w, "cmdAddAssociation"));
+                var row = Dialogs.Find<DataGridView>(Control<Janus.Windows.GridEX.GridEX>(w, "grdAssociated"), g => true).Rows[0];
+                listed = row.Cells.Cast<DataGridViewCell>().Where(c => c.OwningColumn.Visible).Select(c => Convert.ToString(c.FormattedValue)).ToArray();
                 Finish(w);
             }, f =>
             {
@@ -214,9 +216,9 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
                 {
                     find.BeginInvoke(new Action(() =>
                     {
-                        Type(find, "txtSearchFor", "Nguyen");
-                        Dialogs.Press(Control<Button>(find, "btnGo"));   // the bakery and Linh Nguyen
-                        Dialogs.ClickAt(Dialogs.CellOnScreen(Control<Janus.Windows.GridEX.GridEX>(find, "GridEX1"), 1, "Name"));
+                        Type(find, "txtSearchFor", "Brown");
+                        Dialogs.Press(Control<Button>(find, "btnGo"));   // David Brown, Karen Brown and the family trust
+                        Dialogs.ClickAt(Dialogs.CellOnScreen(Control<Janus.Windows.GridEX.GridEX>(find, "GridEX1"), 2, "Name"));
                         Dialogs.Press(Control<Button>(find, "btnOK"));
                     }));
                     return true;
@@ -226,7 +228,8 @@ namespace Renladex.VPM.Client.ClientFrameWork.Tests
             });
             var contactId = DataStore.Table("Clients").Select("Code = 'ASC01'").Single()["ContactId"];
             var association = DataStore.Table("Associations").Select("ContactId = " + contactId).Single();
-            Assert.Equal(14, association["RelatedContactId"]);   // Linh Nguyen, the row clicked
+            Assert.Equal(9, association["RelatedContactId"]);   // the trust, the row clicked
+            Assert.Equal(new[] { "Brown Family Trust", "Postal", "22 Beach Road\r\nManly\r\n2095" }, listed.Take(3));   // no second or third line
             Assert.Equal(1, association["RelationshipId"]);
             Assert.DoesNotContain(shown, t => t.StartsWith("frmAddAssociation."));   // texts, not their keys
         }

@@ -549,6 +549,7 @@ namespace Janus.Windows.GridEX
 
         object ShownValue(RowEntry e, GridEXColumn col)
         {
+            if (e.Cells.TryGetValue(col.Key, out var data) && data.Text != null) return data.Text;
             object v = GetCellValue(e, col);
             if (v is DBNull) v = null;
             if (col.HasValueList || col.ValueList.Count > 0) return col.ValueList.TextOf(v) ?? v;

@@ -35,6 +35,7 @@ namespace Janus.Windows.GridEX
     {
         public bool HasValue;
         public object Value;
+        public string Text;   // the text shown in place of the value (set while formatting the row)
         public Image Image;
         public int ImageIndex = -1;
         public string ToolTipText;
@@ -77,7 +78,7 @@ namespace Janus.Windows.GridEX
         public GridEXColumn Column { get; }
         public GridEXRow Row => row;
         public object Value { get => row.grid.GetCellValue(row.entry, Column); set => row.grid.SetCellValue(row.entry, Column, value); }
-        public string Text { get => row.grid.GetCellText(row.entry, Column); set => Value = value; }
+        public string Text { get => row.grid.GetCellText(row.entry, Column); set { Data.Text = value; row.grid.PaintRow(row.entry); } }
         public Image Image { get => Data.Image; set { Data.Image = value; row.grid.PaintRow(row.entry); } }
         public int ImageIndex { get => Data.ImageIndex; set { Data.ImageIndex = value; row.grid.PaintRow(row.entry); } }
         public string ToolTipText { get => Data.ToolTipText ?? ""; set { Data.ToolTipText = value; row.grid.PaintRow(row.entry); } }
