@@ -12,8 +12,9 @@ namespace Renladex.VPM.Client.UIHelperClasses
 {
     /// <summary>
     /// The extra fields of an entity (the wizard's Extra fields page): one box per field of the entity type, mandatory
-    /// fields marked and checked. Key attributes (ABN, ACN, TFN/IRD, date of birth, balance month) are kept in step with
-    /// the main details page through the form event bus, both ways, for the wizard's entity tag.
+    /// fields marked and checked. Key attributes (ABN, ACN, TFN/IRD, date of birth, balance month) come from the main
+    /// details page through the form event bus for the wizard's entity tag; all but the balance month, which that page
+    /// does not read, go back to it the same way.
     /// </summary>
     public class frmExtraFields : frmBase
     {
